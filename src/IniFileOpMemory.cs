@@ -1,0 +1,9 @@
+namespace CutControl
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state or behavior.
+    /// </summary>
+    public class IniFileOpMemory
+    {
+    }
+}

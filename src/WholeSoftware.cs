@@ -1,0 +1,9 @@
+namespace CutControl
+{
+   public class WholeSoftware
+    {
+       public WholeSoftware()
+       { }
+       public static bool IsActived = true;
+    }
+}
