@@ -1,6 +1,5 @@
 using System;
 using adtoCommon;
-using dmcLib;
 using log4net;
 
 namespace CutControl

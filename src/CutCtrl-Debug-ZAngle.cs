@@ -1,5 +1,4 @@
 using adtoCommon;
-using dmcLib;
 using log4net;
 
 namespace CutControl

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using System.Timers;
-using SelveTec;
-using SelveTecLib;
 using System.Threading;
 using System.Diagnostics;
-using Common;
 using pribevexCommon;
 
 namespace CutControl

@@ -1,5 +1,3 @@
-using Ctlcard;
-using AdToModbusDriver;
 
 namespace CutControl
 {

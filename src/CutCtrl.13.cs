@@ -1,10 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using adt;
-using adtApi;
-using AdtCardBus;
-using adtCommon;
 using log4net;
 using AdToModbus;
 

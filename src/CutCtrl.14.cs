@@ -7,7 +7,6 @@ using System.Xml.XPath;
 using System.Management;
 
 using pribevexCommon;
-using PribeVexModbus;
 
 using log4net;
 using log4net.Config;

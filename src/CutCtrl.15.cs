@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using adtoCommon;
-using adtoCommon.SocketCmdBase;
-using adtoCommon.DataConverter;
-using adtoCommon.Msg;
-using adtoCommon.GvarList;
 
 namespace CutControl
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using AdvMotApi;
-using up;
 using System.IO;
 using System.Diagnostics;
-using skyline.ComClass;
 using adtoCommon;
 using System.Management;
 using AdToModbus;

@@ -1,10 +1,6 @@
-using NorteRa;
-using NorteRaDataClassLib;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CCWin;
-using PaintForControl;
 using System.Diagnostics;
 using System.Net.Sockets;
 

@@ -1,7 +1,4 @@
-using AdPlatform;
-using PribeVexModbus;
 using pribevexCommon;
-using CommonExt.LogExt;
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;

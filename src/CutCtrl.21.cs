@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using PribeVex_Win;
 using System.Windows.Forms;
 using pribevexCommon;
 using log4net;

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using log4net;
-using commonFunc;
 using config;
 using adtoCommon;
 using System.Web;

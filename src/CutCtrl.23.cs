@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
-using MoveDirectionEnum = CutControl.MotionMove.stpMotionMove.MoveDirectionEnum;
-using static CutControl.BedFilesAcn;
-using CutControl.OtherForms;
 using System.Diagnostics;
 
 namespace CutControl

@@ -1,10 +1,6 @@
-using Ad2Modbus;
 
 using pribevexCommon;
-using Cut;
 using CutControl;
-using MarkTaskLib;
-using PramBLL;
 using log4net;
 
 namespace CutControl

@@ -5,7 +5,6 @@ using log4net;
 using System.Management;
 using System.Security.Cryptography;
 using System.Drawing.Drawing2D;
-using ZhuanHuanYingYongCeng;
 using System.Text;
 using System.Threading;
 namespace CutControl

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using AdToCom;
 using System.Xml.Serialization;
 using System.Management;
 using System.Runtime;
@@ -10,7 +9,7 @@ using AdToModbus;
 
 namespace CutControl
 {
-    public class CutCtrl
+    public partial class CutCtrl
     {
         /// <summary>
         /// Shutdown runs from the outside in. The periodic timer stops first so no cycle runs

@@ -1,6 +1,4 @@
-using AdtoCommon;
 using AdToModbus;
-using EM1322_GM;
 using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using AdPackageXDR;
 using log4net;
 using System;
 using System.Timers;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 
-using adtoModbus;
 using System.Windows.Forms;
 
 using System.Management;

@@ -1,6 +1,4 @@
 using System;
-using MyComms;
-using PribevexCommon;
 
 namespace CutControl
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using log4net;
-using PribevexCommLib;
 using System.Web;
-using AdvCutManService;
 
 namespace CutControl
 {

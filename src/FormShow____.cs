@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Timers;
 
-using UserpageUI;
 
 namespace CutControl
 {

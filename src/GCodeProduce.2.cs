@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using CutControl;
 using System.Threading;
-using CutControl.AirPressSys;
 
 namespace CutControl
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using log4net;
 
-using PribevexException;
 
 namespace CutControl
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Timers;
-using AdtoModbus;
-using BitFlags;
 using System.Windows.Forms;
 using System.Management;
 using System.Diagnostics;

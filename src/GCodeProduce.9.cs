@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using String_Operation.Math;
 using System.Collections.Generic;
 using System.Threading;
 using adtoCommon;

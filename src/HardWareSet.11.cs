@@ -1,7 +1,5 @@
 using adtoCommon;
 using AdToModbus;
-using CutControl.Common;
-using CutControl.XmlHelper;
 using log4net;
 using System.Collections.Generic;
 using System.Drawing;
@@ -67,13 +65,6 @@ namespace CutControl
             g.Rows[row].Cells[DI_C_IODevice].Value = IODevice[IODeviceint_Index];
         }
 
-        /// <summary>
-        /// Column Names used by AddRow_DI. They must equal the Name of the DI grid's columns.
-        /// </summary>
-        private string DI_C_ProjectName = "ProjectName";
-        private string DI_C_Logic = "Logic";
-        private string DI_C_Channel = "Channel";
-        private string DI_C_IODevice = "IODevice";
 
         /// <summary>
         /// 添加信号点进表格
@@ -109,169 +100,6 @@ namespace CutControl
             g.Rows[row].Cells[DO_C_IODevice].Value = IODevice[IODeviceint_Index];
         }
 
-        /// <summary>
-        /// Column Names used by AddRow_DO. ProjectName, Channel and IODevice are the same strings
-        /// as the DI ones, so both grids need columns with these Names.
-        /// </summary>
-        private string DO_C_ProjectName = "ProjectName";
-        private string DO_C_Status = "Status";
-        private string DO_C_Channel = "Channel";
-        private string DO_C_IODevice = "IODevice";
-        /// <summary>
-        /// Every static signal field below is read through .Enable by AddDI_Show and AddDO_Show, so
-        /// each must be assigned before those run, or a NullReferenceException follows.
-        /// </summary>
-        public static MyDI DI_Head_Knife_UPPos;     //刀具上升到位  刀具上升位置信号（DI00）
-        public static MyDI DI_Head_Knife_DownPos;       //刀具下降到位
-
-        public static MyDI DI_Head_PuncheHole_UPPos;    //打孔上升
-        public static MyDI DI_Head_PuncheHole_DownPos;  //打孔下降
-
-        public static MyDI DI_Head_GrindingwheelBackPos;     //砂轮初始位置信号检测
-        public static MyDI DI_Head_CoolKnifeBackPos;     //冷刀后退位置信号检测
-
-        public static MyDI DI_Head_ClothPress_UPPos;    //地夹布板上升限位 
-        public static MyDI DI_Head_PunchedPoleMotorFault;    //打孔柱电机故障信号 
-        public static MyDI DI_Head_GrindingwheelMotorFault;    //砂轮电机故障信号 
-
-        public static MyDI DI_YPlatform_StartBtn;       //y平台启动开始键      也是主启动开始键 控制器上下料台
-        public static MyDI DI_YPlatform_CutSet;         //y平台切割设置
-
-        public static MyDI DI_YPlatform_XPDirectionBtn;     //x平台方向 X+
-        public static MyDI DI_YPlatform_XNDirectionBtn;     //x平台方向 X-
-        public static MyDI DI_YPlatform_YPDirectionBtn;     //y平台方向 Y+
-        public static MyDI DI_YPlatform_YNDirectionBtn;     //y平台方向 Y-
-
-        public static MyDI DI_YPlatform_CodeNumFirBit;      //Y平台手操盘码个位
-        public static MyDI DI_YPlatform_CodeNumSecBit;      //Y平台手操盘码十位
-        public static MyDI DI_YPlatform_CodeNumThrBit;      //Y平台手操盘码百位
-        public static MyDI DI_YPlatform_CodeNumFourBit;     //Y平台手操盘码千位
-
-        public static MyDI DI_YPlatform_HandBtn;       //手动键
-        public static MyDI DI_YPlatform_TransformBtn;       //平台转换
-        public static MyDI DI_YPlatform_CancelBtn;          //平台刀具复位按钮 
-        public static MyDI DI_YPlatform_PreventImpactBtn;   //平台点动按钮 YPlatform_Move_JOG
-        public static MyDI DI_YPlatform_PreventImpactBtn_2;     //平台点动按钮
-
-        public static MyDI DI_CBelt_MoveCWBtn;          //C带正转 送料
-        public static MyDI DI_CBelt_MoveCCWBtn;         //C带反转  进料
-        public static MyDI DI_CBelt_MoveStopBtn;        //C带停止键   急停作用
-        public static MyDI DI_CBelt_ORGBtn;             //C带原点
-        public static MyDI DI_CBelt_SizeBtn;            //C带尺寸设定
-        public static MyDI DI_CBelt_StopPos;            // 20161208  //PC送料带在放料平台上的物料的纸板侦测白天黑夜  对应 D的 “inMaterialOut”  放料带是否有布板信号 DI_11.2     DetectCBeltMaterialColor(DI_11.2， CBeltMaterialInout)
-        public static MyDI DI_CBelt_FootBtnSlow;        //脚踏板按钮  慢速  //也没用  和快速作用一样 all PC放料带
-        public static MyDI DI_CBelt_FootBtnFast;        //脚踏板按钮   快速  //用这个当脚踏，PC放料带
-        public static MyDI DI_CBelt_Fault;              //C带故障  //PC送料带电机故障信号
-
-        public static MyDI DI_Vaccum_Fault;             //吸附 
-        public static MyDI DI_Vacuum_MoveNomal;         //上坯前移 对应 D的 “motor_animation” 吸附机构是否到位(只要前下方 这个信号) DI_11.0 Vacuum_CBeltToModuleCBelt()
-
-        public static MyDI DI_TidyTableType2_LianDongMoveBtn;    //整形台连动模式按钮
-        public static MyDI DI_TidyTableType2_DanDongMoveBtn;     //整形台单动模式按钮
-
-        public static MyDI DI_TidyTable_SynMoveBtn;     //整形台同步按钮
-
-        public static MyDI DI_TidyTable_MoveCW;         //整形台正转  送料
-        public static MyDI DI_TidyTable_MoveCCW;        //整形台反转  进料
-        public static MyDI DI_TidyTable_Stop;           //整形台停止
-        public static MyDI DI_TidyTable_FootBtnSlow;    //脚踏按钮整形机装置慢速按钮 //用这个当脚踏，PC整形带
-        public static MyDI DI_TidyTable_FootBtnFast;    //脚踏按钮整形机装置快速按钮 //也没用  和慢速作用一样 
-        public static MyDI DI_TidyTable_Fault;          //整形台故障
-
-        public static MyDI DI_Machine_AirPresureNotEnough;   //气压不足 空压气压传感器
-        public static MyDI DI_PC_PowerON;       //接触器合闸 
-
-        public static MyDI DI_FeedTable_SynMoveBtn;     //进料台同步按钮
-
-        public static MyDI DI_FeedTable_MoveCW;         //进料台正转  送料
-        public static MyDI DI_FeedTable_MoveCCW;        //进料台反转  进料
-        public static MyDI DI_FeedTable_Stop;           //进料台停止
-        public static MyDI DI_FeedTable_FootBtnSlow;    //进料台脚踏按钮  ，用这个当脚踏，PC放料带
-        public static MyDI DI_FeedTable_FootBtnFast;    //进料台脚踏按钮
-        public static MyDI DI_FeedTable_Fault;          //进料台故障
-        #region DO
-
-        public static MyDO DO_Head_Knife_Down;      //T刀具下降
-        public static MyDO DO_Head_PuncheHole_Down;
-        public static MyDO DO_Head_PoleMotorMove;        //打孔电机转动
-        public static MyDO DO_Head_Platen_Down;
-        public static MyDO DO_Head_Grind;           //开砂轮电机
-        public static MyDO DO_Head_GrindingwheelMove;           //砂轮前移 到位 输出气缸信号 电磁阀
-
-        public static MyDO DO_Head_LockPlaten;      //夹紧方式选择    //Vacuum_LockPressing  20171218
-        public static MyDO DO_Head_GrindingwheelMoveBack; //砂轮后移 
-        public static MyDO DO_Head_Grind_Lock;      //进排气阀控制   20181026
-
-        public static MyDO DO_YPlatform_CutBtnLamp;     //Y切割按钮指示灯
-        public static MyDO DO_YPlatform_StartBtnLamp;   //启动按钮灯
-        public static MyDO DO_YPlatform_HighSpeedBtnLamp;       //高速按钮灯
-        public static MyDO DO_YPlatform_CancleBtnLamp;      //复位按钮灯
-
-        public static MyDO DO_CBelt_OrgBtnLamp;         //C带原点按钮指示灯
-        public static MyDO DO_CBelt_SizeBtnLamp;        //C带尺寸设定按钮指示灯
-        public static MyDO DO_CBelt_MoveCWLamp;         //C带正转按钮指示灯
-        public static MyDO DO_CBelt_MoveCCWLamp;        //C带反转按钮指示灯
-        public static MyDO DO_CBelt_StopBtnLamp;        //C带停止指示灯
-        public static MyDO DO_CBelt_MoveCW;         //C带正转按钮  BeltMoveProgram(CBeltIndex0, STOP_BELT)
-        public static MyDO DO_CBelt_MoveCCW;        //C带反转
-        public static MyDO DO_CBelt_MoveFast;       //C带快速     //也没用 都是速度控制器调速度
-        public static MyDO DO_CBelt_UpPlasic;       //C带上纸板 抬起       //20180407 后改用 DI_CBelt_MoveStopBtn 
-
-        public static MyDO DO_TidyTable_MoveCW;     //整形台送料带正转  Conveyor2ToMotor()
-        public static MyDO DO_TidyTable_MoveCCW;    //整形台送料带反转 
-        public static MyDO DO_TidyTable_MoveFast;   //整形台快速
-        public static MyDO DO_TidyTable_MoveBackLamp;   //整形台带回到原位指示灯
-        public static MyDO DO_TidyTable_MoveLamp;       //整形台送料带运动指示灯
-
-        public static MyDO DO_TidyTable_StopBtnLamp;    //整形台送料带停止灯
-
-
-        public static MyDO DO_TidyTableType2_LianDongBtnLamp; //整形台连动按钮指示灯
-        public static MyDO DO_TidyTableType2_DanDongBtnLamp; //整形台单动按钮指示灯
-
-        public static MyDO DO_FeedTable_MoveCW;      //送料台正转  送料
-        public static MyDO DO_FeedTable_MoveCCW;      //送料台反转  进料
-        public static MyDO DO_FeedTable_MoveFast;      //送料台快速
-        public static MyDO DO_FeedTable_MoveBackLamp;   //送料台回原点指示灯
-        public static MyDO DO_FeedTable_MoveLamp;       //送料台运动指示灯
-        public static MyDO DO_FeedTable_StopBtnLamp;    //送料台停止指示灯
-
-        public static MyDO DO_Vacuum_IntakeValve;       //吸气阀 吸附机构气缸打开 保证有前移ressure O11.6 //和OP的 outputstatus 输出信号 SuckOrgIntakeValve_open(0)
-        public static MyDO DO_Vacuum_VacuumMove;      //进料吸取，前侧吸取  出料吸取 后侧吸取   0X3 //对应 D输出 inputstatus  OP输出信号0X030500 (SetBitAndOutPut(0x30500, 1)) 设置 Data_File Bit.501  D输出  SUCK_DATA_TEMP[2] BE[2][1]SetSuckData(&data, BeltIndex, SuckIndex, Status, BELT_CONVEYOR | CONTROL_PART_EEEE);
-        public static MyDO DO_Vacuum_VacuumPreSet;       //抽气阀打开//对应PB OP输出信号 0X030C00  (SetBitAndOutPut ( 0x30C00， 1))//(设置 Data_File Bit C01  D输出TID_DATA_TEMP[2] BE[2][1]= 1SetTidyData(&data, BeltIndex, SuckIndex, Status, BELT_CONVEYOR | CONTROL_PART_EEEE);
-        public static MyDO DO_Vacuum_VacuumFirstBit;    //吸附组- 前位//吸附组后位SuckControl(PART part, BYTE num)
-        public static MyDO DO_Vacuum_VacuumSecBit;     //吸附组- 中位
-        public static MyDO DO_Vacuum_VacuumThirdBit;        //吸附组- 后位
-
-        public static MyDO DO_CoolKnife_Forward;  //冷刀前移
-        public static MyDO DO_CoolKnife_Pen;  //打孔柱打出/ 复位(Pen)
-        public static MyDO DO_Other_Buzzer;     //报警器
-        public static MyDO DO_Other_TricolouredLight_Red;       //三色灯红灯
-        public static MyDO DO_Other_TricolouredLight_Green;     //三色灯绿灯
-        public static MyDO DO_Other_TricolouredLight_Yellow;    //三色灯黄灯
-
-        public static MyDO DO_PC_PowerBtnLamp;      //接触器合闸灯
-
-        public static MyDO DO_Vacuum_IntakeValve_1;     //吸气阀 吸附机构气缸打开 保证有前移pressure O11.6 //和OP的 outputstatus 输出信号 SuckOrgIntakeValve_open(0)
-        public static MyDO DO_Vacuum_IntakeValve_2;
-        public static MyDO DO_Vacuum_IntakeValve_3;
-        public static MyDO DO_Vacuum_IntakeValve_4;
-        public static MyDO DO_Vacuum_IntakeValve_5;
-        public static MyDO DO_Vacuum_IntakeValve_6;
-        public static MyDO DO_Vacuum_IntakeValve_7;
-        public static MyDO DO_Vacuum_IntakeValve_8;
-        public static MyDO DO_Vacuum_IntakeValve_9;
-
-        public static MyDO DO_Vacuum_AreaLamp_1;       //整形台送料带区域灯
-        public static MyDO DO_Vacuum_AreaLamp_2;
-        public static MyDO DO_Vacuum_AreaLamp_3;
-        public static MyDO DO_Vacuum_AreaLamp_4;
-        public static MyDO DO_Vacuum_AreaLamp_5;
-        public static MyDO DO_Vacuum_AreaLamp_6;
-        public static MyDO DO_Vacuum_AreaLamp_7;
-        public static MyDO DO_Vacuum_AreaLamp_8;
-        public static MyDO DO_Vacuum_AreaLamp_9;
-        #endregion
 
         /// <summary>
         /// Rebuilds the list with only the input signals whose Enable is set, in a fixed group

@@ -1,12 +1,8 @@
 using System.Text;
 using System.Windows.Forms;
 using config;
-using PRIBEVEX;
-using _3rd.PRIBEVEX;
 using CutControl;
-using FormsLib;
 using log4net;
-using PribeVex.Ctrl.Modbus;
 
 
 namespace CutControl

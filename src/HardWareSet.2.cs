@@ -1,8 +1,4 @@
 #region 命名空间
-using PribevexControl;
-using pribevexController;
-using PribevexException;
-using PribeVexModbus;
 using CutControl.Properties;
 using System;
 using System.Collections.Generic;
@@ -22,83 +18,6 @@ namespace CutControl
     /// </summary>
     public partial class HardWareSet : Form
     {
-        /// <summary>
-        /// 控制台触发开始运行按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_StartBtn;
-        public static MyDI DI_YPlatform_CutSet;
-        /// <summary>
-        /// X+按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_XPDirectionBtn;
-        /// <summary>
-        /// X-按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_XNDirectionBtn;
-        /// <summary>
-        /// Y+按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_YPDirectionBtn;
-        /// <summary>
-        /// Y-按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_YNDirectionBtn;
-        /// <summary>
-        /// 手动状态
-        /// </summary>
-        public static MyDI DI_YPlatform_HandBtn;
-        /// <summary>
-        /// 切换油缸按钮
-        /// </summary>
-        public static MyDI DI_YPlatform_TransformBtn;
-        /// <summary>
-        /// 回零不需要用
-        /// </summary>
-        public static MyDI DI_YPlatform_CancelBtn;
-        /// <summary>
-        /// 氩气检测
-        /// </summary>
-        public static MyDI DI_YPlatform_PreventImpactBtn;
-        public static MyDI DI_YPlatform_PreventImpactBtn_2;
-        /// <summary>
-        /// 控制皮带开始正转
-        /// </summary>
-        public static MyDI DI_CBelt_MoveCWBtn;
-        /// <summary>
-        /// 控制皮带开始反转
-        /// </summary>
-        public static MyDI DI_CBelt_MoveCCWBtn;
-        /// <summary>
-        /// 皮带停止
-        /// </summary>
-        public static MyDI DI_CBelt_MoveStopBtn;
-        public static MyDI DI_CBelt_ORGBtn;
-        public static MyDI DI_CBelt_SizeBtn;
-        public static MyDI DI_CBelt_StopPos;
-        public static MyDI DI_CBelt_FootBtnSlow;
-        public static MyDI DI_CBelt_FootBtnFast;
-        public static MyDI DI_Vacuum_MoveNomal;
-        public static MyDI DI_TidyTableType2_LianDongMoveBtn;
-        public static MyDI DI_TidyTableType2_DanDongMoveBtn;
-        public static MyDI DI_TidyTable_MoveCW;
-        public static MyDI DI_TidyTable_MoveCCW;
-        public static MyDI DI_TidyTable_Stop;
-        public static MyDI DI_TidyTable_FootBtnSlow;
-        public static MyDI DI_TidyTable_FootBtnFast;
-        public static MyDI DI_PC_PowerON;
-        public static MyDI DI_FeedTable_MoveCW;
-        public static MyDI DI_FeedTable_MoveCCW;
-        public static MyDI DI_FeedTable_Stop;
-        public static MyDI DI_FeedTable_FootBtnSlow;
-        public static MyDI DI_FeedTable_FootBtnFast;
-        /// <summary>
-        /// 发送DO次数，失败次数
-        /// </summary>
-        int setdofailed_num;
-        /// <summary>
-        /// 写DO失败最大次数
-        /// </summary>
-        int setdofailed_maxnum;
         /// <summary>
         /// 发送DO
         /// </summary>
@@ -180,20 +99,6 @@ namespace CutControl
             }
             return true;
         }
-
-        /// <summary>
-        /// G代码执行对象
-        /// </summary>
-        public static GCodeRun GMShandle;
-
-        /// <summary>
-        /// 16防震块IO点值
-        /// </summary>
-        public static UInt64 DOGroupValue;
-        /// <summary>
-        /// 指示IO卡是否打开
-        /// </summary>
-        public static bool ioBoardIsOpen;
 
         /// <summary>
         /// X轴的分辨率或者说倍频是

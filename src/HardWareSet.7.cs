@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using ADToModbus;
 using System.Diagnostics;
 using adtoCommon;
 namespace CutControl

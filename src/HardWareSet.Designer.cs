@@ -2,10 +2,6 @@ namespace CutControl
 {
     partial class HardWareSet
     {
-        /// <summary>
-        /// 设计器
-        /// </summary>
-        private System.ComponentModel.IContainer components;
 
         private void InitializeComponent()
         {

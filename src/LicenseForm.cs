@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using adtoCommon;
 using System.IO;
-using CutControl.Module;
-using CutControl.Module.CMD;
-using CutControl.Module.CmdResult;
 namespace CutControl
 {
     public partial class LicenseForm : System.Windows.Forms.Form

@@ -1,6 +1,5 @@
 using System;
 
-using adtoCommon.API;
 
 namespace CutControl
 {

@@ -1,4 +1,3 @@
-using adtoCommon.API;
 
 namespace CutControl
 {

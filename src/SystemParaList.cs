@@ -8,7 +8,6 @@ using System.Text;
 using System.Data;
 using System.Xml;
 using System.Security.Cryptography;
-using AD.TO.Modbus;
 
 namespace CutControl
 {

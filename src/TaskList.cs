@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using pribevexCommon;
-using RealTek;
 
 namespace CutControl
 {
