@@ -126,7 +126,7 @@ namespace CutControl
     /// <summary>
     /// 移动方向
     /// </summary>
-    public enum MoveDir { P = 0, N = 1 };
+    public enum Dir { P = 0, N = 1 };
 
     /// <summary>
     /// 移动模式（单步或连续）
@@ -494,6 +494,95 @@ namespace CutControl
     };
 
     #endregion
+    /// <summary>
+    /// 裁剪任务步骤（None=0 即无任务）
+    /// </summary>
+    public enum CutTaskEnum
+    {
+        None = 0,
+        T1_ContinueCut_WaitBtn, T1_BZBC_OpenVaccum_Run_WaitDI, T1_BZBC_OpenVaccum_RunNomal_WaitDI, T1_BZBC_SetCuttedLocus, T1_BZBC_SetMoNiPoint,
+        T1_BZBC_MoveToDingWeiDian_Load, T1_BZBC_MoveToDingWeiDian_WaitDone, T1_BZBC_AdjustDingWeiDian, T1_ConfirmCutLocus_WaitBtn, T1_IsMovedCloth_WaitBtn,
+        T2_OpenVaccum_Run_WaitDI, T2_OpenVaccum_RunNomal_WaitDI,
+        T3_ConfirmCutOrg_WaitDI, T3_Y_X_ConFirmSecPos_Move_WaitDone, T3_Y_X_ConFirmSecPos_Move_WaitDI,
+        T4_ConfirmSecPos_WaitDI, T4_ConfirmSecPos_Move_WaitMDone,
+        T5_ConfirmThirdPos_WaitDI, T5_ConfirmThirdPos_Move_WaitMDone,
+        T6_AreaCheck_Move_WaitMDone, T6_AreaCheck_Confirm_WaitDI,
+        T67_ChecksPikesPos_Confirm_WaitDI, T67_ChecksPikesPos_OutLimit_Confirm_WaitDI, T67_ChecksPikesPos_Confirm_WaitDone,
+        T7_AdjustPlaten_Move_WaitDone, T7_AdjustPlaten_Confirm_WaitDI,
+        T8_MarkCutOrg_ConfirmIKnife_Load, T8_MarkCutOrg_ConfirmIKnife_WaitDone, T8_MarkCutOrg_ConfirmLocusPos_Load, T8_MarkCutOrg_ConfirmLocusPos_WaitDone, T8_MarkCutOrg_Load, T8_MarkCutOrg_Move_WaitDone,
+        T9_CutCloth_Load, T9_CutCloth_Move_WaitDone, T9_CutCloth_WaitBZBCMove, T9_CutCloth_WaitLoad,
+        T10_CutRLine_Load, T10_CutRLine_Move_WaitDone,
+        T11_MarkNextBedOrg_Load, T11_MarkNextBedOrg_Move_WaitDone,
+        T12_ChangeBed_Bef_WaitDI, T12_ChangeBed_Bef_WaitVaccumStop, T12_ChangeBed_Bef_WaitVaccumChange, WaitVacuumMoveNomal_AfterChangeLevel_LoseDIFirst,
+        T12_ChangeBed_WaitMDone, T12_ChangeBed_Pause_WaitBtn, T12_ChangeBed_Aft_WaitDI,
+        T13_FinishOp_Load, T13_FinishOp_Move_WaitDone,
+        Cancel_PosCheck_Load, Cancel_PosCheck_WaitDone, ConfirmCutOrg_GoToLastOrg_WaitDone, Cutting_OneCloth_WaitDone, Cutting_OneCloth_Finish_WaitDone,
+        WaitVacuumMoveNomal_AfterChangeLevel, Pause,
+        T50_SomeFile_ConfirmCutOrg_WaitDI, T51_SomeFile_ConfirmSecPos_Move_WaitMDone, T51_SomeFile_ConfirmSecPos_WaitDI,
+        T52_SomeFile_ConfirmThirdPos_Move_WaitMDone, T52_SomeFile_ConfirmThirdPos_WaitDI, T53_SomeFile_AreaCheck_Confirm_WaitDI, T53_SomeFile_AreaCheck_Move_WaitMDone,
+        T55_SomeFile_NextOrgPos_WaitMDone, T56_Y_X_ConFirmSecPos_Move_WaitDone, T56_Y_X_ConFirmSecPos_Move_WaitDI
+    }
+    public enum CutTaskFeedBackEnum { Yes, No, EndCut }
+    public enum CutPlasticTaskEnum { None = 0, WaitMoveToStartPos_WaitMDone, ConfirmMoveToStartPos_WaitDI, Cutting }
+    /// <summary>
+    /// 回零状态：Init 表示已回零
+    /// </summary>
+    public enum HomeStatusEnum { UnInit = 0, Homing, Init }
+    public enum CurrentOperMode { File, MeasureDis, Space }
+    public enum BedTaskEnum { None }
+    public enum Debug_MacError_Z0Enum { None = 0, Warn, MoveWaitDone }
+    public enum Debug_MacError_ZCenterEnum { None = 0, Warn, MoveWaitDone }
+    public enum Debug_MacError_ZCut180Enum { None = 0, Warn, MoveWaitDone }
+    public enum Debug_MacError_CutMaxAreaEnum { None = 0, Warn, MoveWaitDone }
+    public enum Debug_FourCross_Enum { None = 0, Warn, MoveWaitDone }
+    public enum Debug_ZAngleEnum { None = 0, Warn, MoveWaitDone, ZOrg, Grand, Update }
+    public enum Debug_ZPPUEnum { None = 0, Warn, Cross, Update }
+    public enum Debug_GrandTestEnum { None = 0, NowWidthBef, Granding, NowWidthAft, Update }
+    public enum Debug_DisOfPunchAndCrossToKnifeEnum { None = 0, Ready, Action, CrossMoveToKnife, CrossMoveToHole, Update }
+    public enum Debug_ChangeBedSpeedEnum { None = 0, Warn, MoveToXP, SpeedAdjusting }
+    public enum Debug_XYPPUEnum { None = 0, XMove, YMove, Update }
+    public enum Debug_BedRangeEnum { None = 0, WaitPowerOn, Warning, Homing, XY_NEL, XY_NCUT, XY_PEL, XY_PCUT, Update_CanMoveRange, Update_CanCutRange }
+    public enum ExceedRange { None, In, XP, XN, YP, YN }
+    public enum AxisMoveType { PTP = 0, Jog = 1, None = -1 }
+    public enum AxisMoveStatus { None, Wait_Ready_Run, Wait_Run_Ready, MotionDone }
+    public enum GroupMoveStatus { None, Wait_Ready_Run, Wait_Run_Ready, MotionDone }
+    public enum GR_State { Ready, Running, Error }
+    /// <summary>
+    /// G代码行类型
+    /// </summary>
+    public enum GType { SPACE, HOME, ORG, ASP, ASPZ, GSP, M, G0, G1, CUT, WDI, DELAY, SHARPEN, SHARPENEND, GOver }
+    public enum CardType { GG = 0, WJ }
+    public enum IODevice { MotionCard, IOCard, None }
+    public enum IOType { ALL, Head, YPlatform, CBelt, TidyTable, Vacuum, Other, Axis }
+    public enum DI_Type { Common, EMG, Alarm, PEL, NEL }
+    public enum DIResult { DI_ERROR = 0, DI_OK = 1 }
+    public enum CBeltControlStyle { None = 0, WheelCtrl = 1 }
+    public enum CBeltPosModeEnum { ChiLun = 0, BianMaQi = 1 }
+    public enum CBeltCtrlEnum { Stoped, Moving, Stoping }
+    public enum CutDataUnit_Enum { MM_10, Inch_10, MM_100, Inch_100 }
+    public enum DisUnit_Enum { MM, CM, DM, M, INCH, FEET }
+    public enum Enum_AreaCheckType { X_Y = 0, Y_X = 1 }
+    public enum Enum_ChangeBed_MoveType { CBelt_X_Move = 0, X_MoveFirst = 1 }
+    public enum Enum_CtuListType { OnlyOne = 0, CutList = 1 }
+    public enum Enum_DXFType { AutoCad = 0, ClothCad = 1 }
+    public enum Enum_MoDao_TimeType { ZhuanJiao = 0, Dis = 1 }
+    public enum Enum_PlatenCtrl { NoDone = 0, Hand = 1, Auto = 2 }
+    public enum Enum_WasteCut { NoNeed = 0, ParaFirst = 1, BedFirst = 2 }
+    public enum Enum_CadType { Other = 0, Gerber = 1 }
+    public enum GrandType { DieLun = 0, ShuangLun = 1, GeBo = 2 }
+    public enum ICutMethod { CutBef = 0, Cutting = 1, CutAft = 2, DownBack = 3 }
+    public enum CutProcess { CutAll = 0, CutSome = 1, CutOne = 2 }
+    public enum CylinderMode { DI = 0, Delay = 1 }
+    public enum AlarmCode { Non = 0 }
+    public enum DXF_AUTOCAD_ERRORCODE { SUCCESS = 0, AtEmptyFileErr, AtInputLocusNumErr, AtInputPataErr, AtInputSampleNumErr, AtSampleTypeErr }
+    #region enum Direction
+    public enum Direction
+    {
+        CW = 0,
+        CCW = 1,
+    }
+    #endregion
+
     #region 错误
     /// <summary>
     /// Space = -1 means no alarm. Codes are grouped by range: 1 to 19 digital inputs, 30 to 72 axes
@@ -850,6 +939,13 @@ namespace CutControl
     /// </summary>
     /// <param name="CustomMCommand"></param>
     public delegate uint M_Callback(uint CustomMCommand, uint TWordValue);
+
+    public delegate void DIChangeHelper(bool value);
+    public delegate void DIChangeEventHander(object sender, DIChangeEventArgs e);
+    public delegate void CBeltStopDIChangeHelper();
+    public delegate void AlarmMsgHelper(string msg);
+    public delegate uint DI_Callback(uint value);
+    public delegate void BianZouBianCai();
 
     #endregion //event 定义
 

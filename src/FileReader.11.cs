@@ -280,14 +280,6 @@ namespace CutControl
 		}
 		#endregion
 
-		#region enum Direction
-		public enum Direction
-		{
-			CW = 0,
-			CCW = 1,
-		}
-		#endregion
-
 		#region pribevexDXFMotionReader
 		class pribevexDXFMotionReader
 		{

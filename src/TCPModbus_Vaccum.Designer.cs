@@ -7,7 +7,7 @@ namespace CutControl
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        private System.Windows.Forms.IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Clean up any resources being used.
