@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using config;
+using adtoCommon;
 namespace CutControl
 {
     /// <summary>
@@ -160,7 +161,7 @@ namespace CutControl
             MsgShowForm1 msgForm = new MsgShowForm1();
             msgForm.ShowText = Language.Other_SaveSuccess;
             msgForm.StartPosition = FormStartPosition.Manual;
-            Point formLocation = new Point();
+            System.Drawing.Point formLocation = new System.Drawing.Point();
             // The size is recalculated before Width and Height are read, so the centring uses the
             // final size. For example, with this window at X=100 and 800 wide, and a message 200
             // wide, X = 100 + 400 - 100 = 400.
@@ -299,7 +300,7 @@ namespace CutControl
             msgForm.ShowText = Language.Other_SaveSuccess;
             msgForm.StartPosition = FormStartPosition.Manual;
 
-            Point formLocation = new Point();
+            System.Drawing.Point formLocation = new System.Drawing.Point();
             msgForm.ReCalFormSize();
             formLocation.X = this.Location.X + (this.Width / 2) - (msgForm.Width / 2);
             formLocation.Y = this.Location.Y + (this.Height / 2) - (msgForm.Height / 2);
@@ -367,7 +368,7 @@ namespace CutControl
             msgForm.ShowText = Language.Other_SaveSuccess;
             msgForm.StartPosition = FormStartPosition.Manual;
 
-            Point formLocation = new Point();
+            System.Drawing.Point formLocation = new System.Drawing.Point();
             msgForm.ReCalFormSize();
             formLocation.X = this.Location.X + (this.Width / 2) - (msgForm.Width / 2);
             formLocation.Y = this.Location.Y + (this.Height / 2) - (msgForm.Height / 2);
@@ -405,13 +406,13 @@ namespace CutControl
 
         private void btn_LanguageSave_Click(object sender, EventArgs e)
         {
-            Language.WriteFile();
+            Language.WriteFile_xml();
             
             MsgShowForm1 msgForm = new MsgShowForm1();
             msgForm.ShowText = Language.Other_SaveSuccess;
             msgForm.StartPosition = FormStartPosition.Manual;
 
-            Point formLocation = new Point();
+            System.Drawing.Point formLocation = new System.Drawing.Point();
             msgForm.ReCalFormSize();
             formLocation.X = this.Location.X + (this.Width / 2) - (msgForm.Width / 2);
             formLocation.Y = this.Location.Y + (this.Height / 2) - (msgForm.Height / 2);

@@ -146,7 +146,7 @@ namespace CutControl
             adtoCommon.MsgShowForm1 TMsgShow1 = new adtoCommon.MsgShowForm1();
             TMsgShow1.ShowText = Language.Other_ExportSuccess;
             TMsgShow1.StartPosition = FormStartPosition.Manual;
-            Point p = new Point();
+            System.Drawing.Point p = new System.Drawing.Point();
 
             TMsgShow1.ReCalFormSize();
             p.X = Location.X + this.Width / 2 - TMsgShow1.Width / 2;
@@ -170,7 +170,7 @@ namespace CutControl
                 string KEY = "";
                 string filepath = Application.StartupPath + "//SysIni//licccckkkk.txt";
                 HerpEncrypt.Decrypt(aa.FileName, filepath);
-                FileHelper.GetFileContent(filepath, ref result, ref KEY);
+                adtoCommon.FileHelper.GetFileContent(filepath, ref result, ref KEY);
                 result = Class1.BinaryToString(result);
                 ProductKey = fanzhuanBit(result);
                 Global.ProRandomOnce();
@@ -242,7 +242,7 @@ namespace CutControl
             int l_font = 12;//输入框的字体大小
 
             //标题栏背景
-            Point pos = new Point();
+            System.Drawing.Point pos = new System.Drawing.Point();
             pos.X = 0;
             pos.Y = 0;
             panel_Menu.Location = pos;
@@ -288,7 +288,7 @@ namespace CutControl
         private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect, int radius)
         {
             int diameter = radius;
-            Point tmpPoint = rect.Location;
+            System.Drawing.Point tmpPoint = rect.Location;
             Rectangle arcRect = new Rectangle(tmpPoint, new Size(diameter, diameter));
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
 

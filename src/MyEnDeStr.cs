@@ -7,11 +7,11 @@ namespace CutControl
 	{
 		public static string DecryptDES(string decryptString)
 		{
-			return EnDeStr.DecryptDES(decryptString,"CHANGEME");
+			return DESEncrypt.Decrypt(decryptString,"CHANGEME");
 		}
 		public static string EncryptDES(string encryptString)
 		{
-			return EnDeStr.EncryptDES(encryptString,"CHANGEME");
+			return DESEncrypt.Encrypt(encryptString,"CHANGEME");
 		}
 		public MyEnDeStr()
 		{

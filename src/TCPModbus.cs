@@ -200,10 +200,10 @@ namespace CutControl
             PCtoYP_Data_Vaccum.StopVaccum = CtrlCenter.Modbus_PCtoYP_StopVaccum;
 
 
-            // VaccumIsRun is only written for the IOControl and Level8 styles. Under any other
+            // VaccumIsRun is only written for the Level4 and Level8 styles. Under any other
             // style it keeps its last value. It is true only when the vacuum output is both
             // enabled and on.
-            if (FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.IOControl || FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level8)
+            if (FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level4 || FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level8)
             {
                 if (HardWareSet.DO_Vacuum_VacuumMove.Enable && HardWareSet.DO_Vacuum_VacuumMove.Value)
                 {

@@ -140,10 +140,10 @@ namespace CutControl
             fs.Close();
             HerpEncrypt.Encrypt(tempFileNamePath, floder);
             System.IO.File.Delete(tempFileNamePath);
-            MsgShowForm1 Frm = new MsgShowForm1();
+            adtoCommon.MsgShowForm1 Frm = new adtoCommon.MsgShowForm1();
             Frm.ShowText = Language.Other_ExportSuccess;
             Frm.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            System.Drawing.Point p = new Point();
+            System.Drawing.Point p = new System.Drawing.Point();
             // The size is recalculated before Width and Height are read for centering. For
             // example, this form at 412 wide and the message at 200 wide give an X offset of 106.
             Frm.ReCalFormSize();
@@ -205,7 +205,7 @@ namespace CutControl
             // The arc box is only radius wide, so with _arcRadius 10 each corner has a 5-pixel
             // radius.
             int diameter = radius;
-            Point p = rect.Location;
+            System.Drawing.Point p = rect.Location;
             Rectangle arcRect = new Rectangle(p, new Size(diameter, diameter));
             GraphicsPath path = new GraphicsPath();
             // 左上角圆弧
@@ -235,7 +235,7 @@ namespace CutControl
         {
             SetWindowRegion();
 
-            Point p = new Point();
+            System.Drawing.Point p = new System.Drawing.Point();
             p.X = 0;
             p.Y = 0;
 
