@@ -244,14 +244,14 @@ namespace CutControl
                         // On EH_00, EH_02 and EL_01 machines the intake valve is opened before
                         // vacuum starts, and only if it is not already open. Command 18 uses the
                         // cutting pressure and command 44 uses the bed-change pressure.
-                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_00 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
+                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
                         CutCtrl.VacuumPress = SimpleParaList.AirPressCut;
                         CutCtrl.Vaccum_Start();
                         break;
                     }
                 case 44:
                     {
-                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_00 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
+                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
                         CutCtrl.VacuumPress = CutParaList.AirPressChangeBed;
                         CutCtrl.Vaccum_Start();
                         break;

@@ -136,16 +136,16 @@ namespace CutControl
                 if (isCurrentBed)
                 {
                     if (CutCtrl.ShowBedNum)
-                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_CurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Resources.Language.Other_KnifeMoNi + ")") : "") + "(" + dataList.LocusList[j].BedNum.ToString() + ")");
+                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_CurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Language.Other_KnifeMoNi + ")") : "") + "(" + dataList.LocusList[j].BedNum.ToString() + ")");
                     else
-                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_CurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Resources.Language.Other_KnifeMoNi + ")") : ""));
+                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_CurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Language.Other_KnifeMoNi + ")") : ""));
                 }
                 else
                 {
                     if (CutCtrl.ShowBedNum)
-                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_NotCurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Resources.Language.Other_KnifeMoNi + ")") : "") + "(" + dataList.LocusList[j].BedNum.ToString() + ")");
+                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_NotCurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Language.Other_KnifeMoNi + ")") : "") + "(" + dataList.LocusList[j].BedNum.ToString() + ")");
                     else
-                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_NotCurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Resources.Language.Other_KnifeMoNi + ")") : ""));
+                        DrawLocusNum(draw, UserToScreen_XPos(dataList.LocusList[j].centerPos.X - m_FileMinX), UserToScreen_YPos(dataList.LocusList[j].centerPos.Y - m_FileMinY), ColorPen.GetColor(ColorPen.Pen_SerialNum_NotCurBed), 15, dataList.LocusList[j].SerialNum.ToString() + (dataList.LocusList[j].IsNonLocus ? "(×)" : "") + (dataList.LocusList[j].IsMoNiLocus ? ("(" + Language.Other_KnifeMoNi + ")") : ""));
                 }
 
                 for (int i = 0; i < dataList.LocusList[j].PosList.Count; i++)

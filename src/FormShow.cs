@@ -289,7 +289,7 @@ namespace CutControl
                     }
 
                     //显示模拟裁片刀头位置
-                    TaskPos curTaskPos = new TaskPos(); curTaskPos.X = 0; curTaskPos.Y = 0;
+                    Point curTaskPos = new Point(); curTaskPos.X = 0; curTaskPos.Y = 0;
                     if (CutCtrl.CurTask == SysRunStatus.Cutting
                         && (CtrlCenter.CurCutTask == CutTaskEnum.T4_ConfirmSecPos_Move_WaitMDone
                         || CtrlCenter.CurCutTask == CutTaskEnum.T4_ConfirmSecPos_WaitDI

@@ -420,7 +420,7 @@ using System.Globalization;using System.Threading;namespace CutControl
             else if (locus.PosList[part].PosList[i].CutDown || locus.PosList[part].PosList[i].RaiseCut == KnifeRaise.Raise) return SimpleParaList.AssignCutDownBef;
             else if (Math.Abs(Relcorner) > SimpleParaList.RaiseCutAngle) return SimpleParaList.CutDownBef;
             else if (i == locus.PosList[part].PosList.Count - 1) return SimpleParaList.CutDownEndPos;
-            else if ((locus.PosList[part].PosList[i].Pointtype == PointType.ICutpos && SimpleParaList.ICutMethod == ICutMethod.DownBack && SimpleParaList.IsKnifeRaiseBef == IsKnifeRaise.NotRaise))
+            else if ((locus.PosList[part].PosList[i].Pointtype == PointType.ICutpos && SimpleParaList.ICutMethod == ICutMethod.DownBack && SimpleParaList.IsKnifeRaiseBef == IsKnifeRaise.NoRaise))
                 return MachineParaList.RotateGuoQie;
             else if (Math.Abs(Relcorner) < SimpleParaList.RaiseCutAngle && Math.Abs(Relcorner) > SimpleParaList.RotateCutAngle)
                 return MachineParaList.RotateGuoQie;

@@ -125,7 +125,7 @@ namespace CutControl
 
                                         //判断是否有点跟弧线太近
                                         //以弧线上找一个点X作为圆弧AB的圆心，AB为外接矩形左下角和右上角点，若满足点满足在APrex和APost中间，满足形成某圆弧
-                                        PointToLine_MinDis(MustpointPos.Pos.X, MustpointPos.Pos.Y, MustlineX, MustlineY, MustlinenextX, MustlinenextY, out DisnowAndLine_min);
+                                        PointToLine_MinDis(MustpointPos.Pos.X, MustpointPos.Pos.Y, MustlineX, MustlineY, MustlinenextX, MustlinenextY, ref DisnowAndLine_min);
                                         // For an arc, the test is the minimum distance from the
                                         // point to the chord between the two stored ends, as
                                         // computed by PointToLine_MinDis.
@@ -206,7 +206,7 @@ namespace CutControl
                                         double MustlinenextX = Fcurlines[curlinesIndex][linesIndex + 1].Pos.X;
                                         double MustlinenextY = Fcurlines[curlinesIndex][linesIndex + 1].Pos.Y;
                                         //判断是否有点跟弧线太近
-                                        PointToLine_MinDis(MustpointPos.Pos.X, MustpointPos.Pos.Y, MustlineX, MustlineY, MustlinenextX, MustlinenextY, out DisnowAndLine_min);
+                                        PointToLine_MinDis(MustpointPos.Pos.X, MustpointPos.Pos.Y, MustlineX, MustlineY, MustlinenextX, MustlinenextY, ref DisnowAndLine_min);
                                         // A distance above IsBeside_Dis moves on to the next
                                         // cached point. The break below is reached only on a
                                         // match.
@@ -275,7 +275,7 @@ namespace CutControl
                 DataError(2045); ;
 
             bool b = EndPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-                        cutdis, out recalculatex_stop, out recalculatey_stop);
+                        cutdis, ref recalculatex_stop, ref recalculatey_stop);
             if (b)
             {
                 XYZMove_CUTG1(wr, recalculatex_stop, recalculatey_stop, curAngle, _curCutSpeed, _curMaxSpeed, _curUSpeed, isKnifeOpen, jiupAngle, _part, point);
@@ -292,7 +292,7 @@ namespace CutControl
                 DataError(2045);
 
             bool b = EndPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-                        cutdis, out recalculatex_stop, out recalculatey_stop);
+                        cutdis, ref recalculatex_stop, ref recalculatey_stop);
             if (b )
             {
                 // The cut speed is passed twice, once as the cut speed and once as the max speed.
@@ -311,7 +311,7 @@ namespace CutControl
                 DataError(2045);
 
             bool b = EndPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-                        cutdis, out recalculatex_stop, out recalculatey_stop);
+                        cutdis, ref recalculatex_stop, ref recalculatey_stop);
             if (b )
             {
                 XYZMove_CUTG1(wr, recalculatex_stop, recalculatey_stop, curAngle, _curCutSpeed, _curMaxSpeed, _curUSpeed, isKnifeOpen, jiupAngle, _part, point);
@@ -329,7 +329,7 @@ namespace CutControl
                 DataError(2045);
 
             bool b = EndPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-                        cutdis, out recalculatex_stop, out recalculatey_stop);
+                        cutdis, ref recalculatex_stop, ref recalculatey_stop);
             if (b )
             {
                 XYZMove_CUTG1(wr, recalculatex_stop, recalculatey_stop, curAngle, _curCutSpeed, _curMaxSpeed, _curUSpeed, isKnifeOpen, _part, point);
@@ -349,7 +349,7 @@ namespace CutControl
             // The move is a plain G1 to the computed start at the absolute angle Abscorner. No
             // speed or part markers are written.
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 XYZMove_G1(wr, recalculatex_start, recalculatey_start, Abscorner);
@@ -369,7 +369,7 @@ namespace CutControl
                 DataError(2047);
 
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 XYZMove_G1(wr, recalculatex_start, recalculatey_start, Abscorner);
@@ -390,7 +390,7 @@ namespace CutControl
                 DataError(2041);
 
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 if (isknifeup)
@@ -415,7 +415,7 @@ namespace CutControl
                 DataError(2041);
 
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 if (isknifeup)
@@ -441,7 +441,7 @@ namespace CutControl
             double recalculatex_end = NextPosX;
             double recalculatey_end = NextPosY;
             bool b = StartPos_CutDown(NowPosX, NowPosY, recalculatex_end, recalculatey_end,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 if (isknifeup)
@@ -459,7 +459,7 @@ namespace CutControl
                                         curAngle + Relcorner,
                                         recalculatex_end, recalculatey_end,
                                         MINDIS,
-                                        out nowdisX, out nowdisY, out nowAngle);
+                                        ref nowdisX, ref nowdisY, ref nowAngle);
                     for (int i = 0; i < nowdisX.Count; i++)//ic只需要在角度变换的时候再遍历一次，已经开始执行的时候不需要
                     {
                         XYZMove_CUTG1(wr, nowdisX[i], nowdisY[i], nowAngle[i], _curCutSpeed, _curCutSpeed, _curUSpeed, isKnifeOpen, _part, point);
@@ -487,7 +487,7 @@ namespace CutControl
             double recalculatex_end = NextPosX;
             double recalculatey_end = NextPosY;
             bool b = StartPos_CutDown(NowPosX, NowPosY, recalculatex_end, recalculatey_end,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 if (isknifeup)
@@ -502,7 +502,7 @@ namespace CutControl
                                         curAngle + Relcorner,
                                         recalculatex_end, recalculatey_end,
                                         MINDIS,
-                                        out nowdisX, out nowdisY, out nowAngle);
+                                        ref nowdisX, ref nowdisY, ref nowAngle);
                     for (int i = 0; i < nowdisX.Count; i++)//ic只需要在角度变换的时候再遍历一次，已经开始执行的时候不需要
                     {
                         XYZMove_CUTG1(wr, nowdisX[i], nowdisY[i], nowAngle[i], _curCutSpeed, _curCutSpeed, _curUSpeed, isKnifeOpen, _part, point);
@@ -524,7 +524,7 @@ namespace CutControl
 
             //利用静频加点来模拟
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 // With the knife up, the blade is moved with G1 rather than G0, and it turns to
@@ -541,7 +541,7 @@ namespace CutControl
                                         curAngle + Real_Relcorner,
                                         NextPosX, NextPosY,
                                         MINDIS,
-                                        out nowdisX, out nowdisY, out nowAngle);
+                                        ref nowdisX, ref nowdisY, ref nowAngle);
                     for (int i = 0; i < nowdisX.Count; i++)//ic只需要在角度变换的时候再遍历一次，已经开始执行的时候不需要
                     {
                         //这里不用处理run结束的情况，否则ic执行完无法加速
@@ -569,7 +569,7 @@ namespace CutControl
 
             //利用静频加点来模拟
             bool b = StartPos_CutDown(NowPosX, NowPosY, NextPosX, NextPosY,
-              cutdis_start, cutdis_end, out recalculatex_start, out recalculatey_start, out isReachEnd);
+              cutdis_start, cutdis_end, ref recalculatex_start, ref recalculatey_start, ref isReachEnd);
             if (b)
             {
                 if (isknifeup)
@@ -583,7 +583,7 @@ namespace CutControl
                                         curAngle + Real_Relcorner,
                                         NextPosX, NextPosY,
                                         MINDIS,
-                                        out nowdisX, out nowdisY, out nowAngle);
+                                        ref nowdisX, ref nowdisY, ref nowAngle);
                     for (int i = 0; i < nowdisX.Count; i++)//ic只需要在角度变换的时候再遍历一次，已经开始执行的时候不需要
                     {
                         //这里不用处理run结束的情况，否则ic执行完无法加速
@@ -642,7 +642,7 @@ namespace CutControl
                         if (DisLenI < knifewidth_now_totest)  // I点的开始，刀只切了一半
                         {
                             bool isreach = EndPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop, 0,
-                            out newrecalculatex_stop, out newrecalculatey_stop);
+                            ref newrecalculatex_stop, ref newrecalculatey_stop);
                             XYZMove_G1(wr, newrecalculatex_stop, newrecalculatey_stop, cur_Angle);
                             DropKnife(wr);
                         }
@@ -652,9 +652,9 @@ namespace CutControl
                             // the stop point at the same angle.
                             bool isreach = false;
                             isreach = StartPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop,
-                           0, 0, out newrecalculatex_start, out newrecalculatey_start, out isreach);
+                           0, 0, ref newrecalculatex_start, ref newrecalculatey_start, ref isreach);
                             isreach = EndPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop,
-                                 0, out newrecalculatex_stop, out newrecalculatey_stop);
+                                 0, ref newrecalculatex_stop, ref newrecalculatey_stop);
                             XYZMove_G1(wr, newrecalculatex_start, newrecalculatey_start, cur_Angle);
                             DropKnife(wr);
                             XYZMove_G1(wr, newrecalculatex_stop, newrecalculatey_stop, cur_Angle);
@@ -708,7 +708,7 @@ namespace CutControl
                         if (DisLenI < knifewidth_now_totest)  // I点的开始，刀只切了一半
                         {
                             bool isreach = EndPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop, 0,
-                            out newrecalculatex_stop, out newrecalculatey_stop);
+                            ref newrecalculatex_stop, ref newrecalculatey_stop);
                             XYZMove_G1(wr, newrecalculatex_stop, newrecalculatey_stop, cur_Angle);
                             DropKnife(wr);
                         }
@@ -716,9 +716,9 @@ namespace CutControl
                         {
                             bool isreach = false;
                             isreach = StartPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop,
-                           0, 0, out newrecalculatex_start, out newrecalculatey_start, out isreach);
+                           0, 0, ref newrecalculatex_start, ref newrecalculatey_start, ref isreach);
                             isreach = EndPos_CutDown(recalculatex_start, recalculatey_start, recaulculatex_stop, recaulculatey_stop,
-                                 0, out newrecalculatex_stop, out newrecalculatey_stop);
+                                 0, ref newrecalculatex_stop, ref newrecalculatey_stop);
                             XYZMove_G1(wr, newrecalculatex_start, newrecalculatey_start, cur_Angle);
                             DropKnife(wr);
                             XYZMove_G1(wr, newrecalculatex_stop, newrecalculatey_stop, cur_Angle);

@@ -120,7 +120,6 @@ namespace CutControl
             running = false;
         }
 
-        public delegate void ManualTimerEventHandler();	// 定时器委托
         public event ManualTimerEventHandler tick;			// 定时器
         protected void OnTick()
         {
