@@ -241,7 +241,7 @@ namespace CutControl
                     }
                 case 18:
                     {
-                        // On EH_00, EH_02 and EL_01 machines the intake valve is opened before
+                        // On EH_01, EH_02 and EL_01 machines the intake valve is opened before
                         // vacuum starts, and only if it is not already open. Command 18 uses the
                         // cutting pressure and command 44 uses the bed-change pressure.
                         if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
@@ -291,12 +291,12 @@ namespace CutControl
                             double vel1 = 1;
                             // KnifeShock_LowSpeed is a percentage of the normal speed. For
                             // example, 3000 * (40 / 100) = 1200.
-                            vel1 = SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100);
+                            vel1 = SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0);
                             HWSet.UConMove(Dir.N, 0, vel1, MachineParaList.UAcc, MachineParaList.UAcc);
                         }
                         else
                         {
-                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100));
+                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0));
                         }
                         break;
                     }
@@ -304,11 +304,11 @@ namespace CutControl
                     {
                         if (!HWSet.UStatus)
                         {
-                            HWSet.UConMove(Dir.N, 0, SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100), MachineParaList.UAcc, MachineParaList.UAcc);
+                            HWSet.UConMove(Dir.N, 0, SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0), MachineParaList.UAcc, MachineParaList.UAcc);
                         }
                         else
                         {
-                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100));
+                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0));
                         }
                         break;
                     }
@@ -317,11 +317,11 @@ namespace CutControl
                     {
                         if (!HWSet.UStatus)
                         {
-                            HWSet.UConMove(Dir.N, 0, SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100), MachineParaList.UAcc, MachineParaList.UAcc);
+                            HWSet.UConMove(Dir.N, 0, SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0), MachineParaList.UAcc, MachineParaList.UAcc);
                         }
                         else
                         {
-                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100));
+                            HWSet.UChangeVel(SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0));
                         }
                         break;
                     }
@@ -342,7 +342,7 @@ namespace CutControl
                         value_b = 0;
                         // Half of the low speed. For example, 3000 * 40% gives 1200, and the
                         // spindle turns at 600.
-                        value_b = SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100);
+                        value_b = SimpleParaList.KnifeShock_Normal * (SimpleParaList.KnifeShock_LowSpeed / 100.0);
                         if (!HWSet.UStatus)
                         {
                             HWSet.UConMove(Dir.N, 0, value_b / 2, MachineParaList.UAcc, MachineParaList.UAcc);
