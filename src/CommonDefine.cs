@@ -548,6 +548,22 @@ namespace CutControl
     public enum GroupMoveStatus { None, Wait_Ready_Run, Wait_Run_Ready, MotionDone }
     public enum GR_State { Ready, Running, Error }
     /// <summary>
+    /// 轴号（卡上 1..8，9 为钢带编码器）；与 Axistype（点动用 X=0, Y=1）编号不同
+    /// </summary>
+    public enum Axis { X = 1, X_Support = 1, Y = 2, Y_Platform = 2, Z = 3, Z_MoDaoShi = 3, U = 4, U_TXJ = 4, A_DaoJuYiCi = 5, B_DaKongYiCi = 6, R_Angle = 7, Z_MdaoyiciAngle = 8, G = 9 }
+    public enum Axistype { X = 0, Y = 1 }
+    public enum ErrorCode { NoErr = 0 }
+    /// <summary>
+    /// 只作为日志号传给 GcodeRun/StopMotionMove 的代码
+    /// </summary>
+    public enum GCodeEnum { Home_Only = 1, Home_Go, Go_CutOrg }
+    public enum StopMotionEnum { EmgStop = 1 }
+    public enum MotionStopEnum { Error34 = 34, Error102 = 102 }
+    public enum GCodeOrderEnum { GoToDingWeiDian = 1, AdjustPlaten }
+    public enum GcodeRunFrom { CutControl_CheckPikes_Next = 1, CutControl_AdjustPlaten, CutControl_CheckPikes_Prev }
+    public enum MoveStopError { CutControl_1438 = 1438, CutControl_1479 = 1479, CutControl_1510 = 1510 }
+    public enum MotionBTNEnum { DiLouStart = 1, StartRun, InitToBZBC, BZBCToStart, AreaCheckConfirm, SFMarkCancel, SFMarkReConfirm, AdjustPlaten, EmergencyCut }
+    /// <summary>
     /// G代码行类型
     /// </summary>
     public enum GType { SPACE, HOME, ORG, ASP, ASPZ, GSP, M, G0, G1, CUT, WDI, DELAY, SHARPEN, SHARPENEND, GOver }

@@ -86,13 +86,13 @@ namespace CutControl
                     {
                         ErrorInfo.ErrorMsg_Alarm_FileIOError = err.Message;
                         Global.curInfo = Info.Alarm_FileIOError;
-                        this.FIleIOErrorIndex = 58;
+                        FIleIOErrorIndex = 58;
                     }
                     // With no current file the program name is only the suffix, so loading still
                     // gets a name that is not empty.
                     string name = this.CurFileData == null ? "" : this.CurFileData.FileName;
                     name += "-DebugTask_DisOfPunchAndCrossToKnife";
-                    bool ret = this.HardWareSet.LoadRGcode(GCodeProduce.NcPath, name);
+                    bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, name);
                     if (ret)
                         GcodeRun(34);
                     else

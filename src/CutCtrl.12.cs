@@ -194,9 +194,9 @@ namespace CutControl
         //轴正负方向转动
         private void AxisMove(int axisnum, Dir dir, bool value, bool isCanChangeStatus)
         {
-            // In NAND mode the knife must report its up position before any jog, otherwise the
+            // In DI mode the knife must report its up position before any jog, otherwise the
             // raise-knife warning is shown.
-            if (SystemParaList.KnifeCylinderUpMode == KnifeCylinderUpMode.NAND)
+            if (SystemParaList.KnifeCylinderUpMode == CylinderMode.DI)
             {
                 if (!HardWareSet.DI_Head_Knife_UPPos.Value)
                 {
@@ -207,7 +207,7 @@ namespace CutControl
 
             if (FactoryParaList.PunchExit)
             {
-                if (SystemParaList.PunchCylinderUpMode == PunchCylinderUpMode.NAND)
+                if (SystemParaList.PunchCylinderUpMode == CylinderMode.DI)
                 {
                     if (!HardWareSet.DI_Head_PuncheHole_UPPos.Value)
                     {

@@ -55,7 +55,7 @@ namespace CutControl
             Vaccum_Stop();
             // Only these three system versions have the intake valve output, so it is cleared only
             // for them.
-            if (FactoryParaList.MachineSystemVersion == SystemVersion.EU2 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02||FactoryParaList.MachineSystemVersion==SystemVersion.EL_01) HardWareSet.DO_Vacuum_IntakeValve.Value = false;
+            if (FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02||FactoryParaList.MachineSystemVersion==SystemVersion.EL_01) HardWareSet.DO_Vacuum_IntakeValve.Value = false;
             if (FactoryParaList.PunchExit) HardWareSet.DO_Head_PoleMotorMove.Value = false;
 
             grandWheelMoveStop();

@@ -325,11 +325,11 @@ namespace CutControl
                     
                     #region 任务1-开始切割等待布边标识点
                     case CutTaskEnum.T1_ContinueCut_WaitBtn:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.DiLouStart);
+                        StopMotionMove((int)MotionBTNEnum.DiLouStart);
                         CutTask_ContinueCut_WaitBtn(feedBack);
                         break;
                     case CutTaskEnum.T1_BZBC_OpenVaccum_Run_WaitDI:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.StartRun);
+                        StopMotionMove((int)MotionBTNEnum.StartRun);
                         CutTask_BZBC_OpenVaccum_Run_WaitDI(feedBack);
                         break;
                     case CutTaskEnum.T1_BZBC_OpenVaccum_RunNomal_WaitDI:
@@ -351,15 +351,15 @@ namespace CutControl
                         CutTask_BZBC_AdjustDingWeiDian(feedBack);
                         break;
                     case CutTaskEnum.T1_ConfirmCutLocus_WaitBtn:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.InitToBZBC);
+                        StopMotionMove((int)MotionBTNEnum.InitToBZBC);
                         CutTask_ConfirmCutLocus_WaitBtn(feedBack);
                         break;
                     case CutTaskEnum.T1_IsMovedCloth_WaitBtn:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.BZBCToStart);
+                        StopMotionMove((int)MotionBTNEnum.BZBCToStart);
                         CutTask_IsMovedCloth_WaitBtn(feedBack);
                         break;
                     case CutTaskEnum.T2_OpenVaccum_Run_WaitDI:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.StartRun);
+                        StopMotionMove((int)MotionBTNEnum.StartRun);
                         CutTask_OpenVaccum_WaitDI(feedBack);
                         break;
                     case CutTaskEnum.T2_OpenVaccum_RunNomal_WaitDI:
@@ -403,7 +403,7 @@ namespace CutControl
                         CutTask_WaitAreaCheck_WaitMDone(feedBack);
                         break;
                     case CutTaskEnum.T6_AreaCheck_Confirm_WaitDI:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.AreaCheckConfirm);
+                        StopMotionMove((int)MotionBTNEnum.AreaCheckConfirm);
                         CutTask_ConfirmAreaCheck_WaitDI(feedBack);
                         break;
                     #endregion
@@ -412,18 +412,18 @@ namespace CutControl
                     // Both the normal and the out-of-limit confirmation go to the same handler.
                     case CutTaskEnum.T67_ChecksPikesPos_Confirm_WaitDI:
                     case CutTaskEnum.T67_ChecksPikesPos_OutLimit_Confirm_WaitDI:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.SFMarkCancel);
+                        StopMotionMove((int)MotionBTNEnum.SFMarkCancel);
                         CutTask_ChecksPikesPos_Confirm_WaitDI(feedBack);
                         break;
                     case CutTaskEnum.T67_ChecksPikesPos_Confirm_WaitDone:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.SFMarkReConfirm);
+                        StopMotionMove((int)MotionBTNEnum.SFMarkReConfirm);
                         CutTask_ChecksPikesPos_Confirm_WaitDone(feedBack);
                         break;
                     #endregion
 
                     #region 任务7粒压板调整
                     case CutTaskEnum.T7_AdjustPlaten_Move_WaitDone:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.AdjustPlaten);
+                        StopMotionMove((int)MotionBTNEnum.AdjustPlaten);
                         CutTask_AdjustPlaten_WaitDone(feedBack);
                         break;
                     case CutTaskEnum.T7_AdjustPlaten_Confirm_WaitDI:
@@ -544,7 +544,7 @@ namespace CutControl
                         CutTask_WaitVacuumMoveNomal_AfterChangeLevel(feedBack);
                         break;
                     case CutTaskEnum.Pause:
-                        StopMotionMove((int)HardWareSet.MotionBTNEnum.EmergencyCut);
+                        StopMotionMove((int)MotionBTNEnum.EmergencyCut);
                         CutTask_Pause(feedBack);
                         break;
                     #region 任务50粒相邻布料对刀

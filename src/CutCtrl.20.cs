@@ -94,7 +94,7 @@ namespace CutControl
 				{
 					// Only these system versions open the intake valve before the vacuum starts.
 					// Other versions start the vacuum with the valve as it is.
-					if (FactoryParaList.MachineSystemVersion == SystemVersion.E || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01)
+					if (FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01)
 					{
 						if (!HardWareSet.DO_Vacuum_IntakeValve.Value)
 						{
@@ -444,7 +444,7 @@ namespace CutControl
 					// control returns to T10_CutRLine_Load.
 					if (!((!MachineParaList.isPressDI) ? (VacuumPress == SimpleParaList.AirPressCut) : (curSetPress == SimpleParaList.AirPressCut)) || !isVaccumRunning() || !isVaccumRunNormal())
 					{
-						if (FactoryParaList.MachineSystemVersion == SystemVersion.E || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01)
+						if (FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01)
 						{
 							if (!HardWareSet.DO_Vacuum_IntakeValve.Value)
 							{
@@ -536,7 +536,7 @@ namespace CutControl
 			}
 			// When the current job repeats (Num > 1) or links to a following job, the clearing
 			// move is skipped and the step goes straight to finish handling.
-			if ((JobList[0].CurRelation != JobRelation.None && JobList[0].Num > 1) || (JobList[0].CurRelation != JobRelation.None && JobList.Count > 1 && JobList[1].CurRelation != JobRelation.None))
+			if ((JobList[0].CurRelation != ListRelation.None && JobList[0].Num > 1) || (JobList[0].CurRelation != ListRelation.None && JobList.Count > 1 && JobList[1].CurRelation != ListRelation.None))
 			{
 				m_curCutTask = CutTaskEnum.T13_FinishOp_Move_WaitDone;
 				CutTask(CutTaskFeedBackEnum.Yes);
@@ -641,7 +641,7 @@ namespace CutControl
 			{
 				// A linked next job goes straight to the area check and keeps the vacuum running.
 				// If switching files fails, the method returns without changing state.
-				if (JobList.Count > 1 && JobList[1].CurRelation != JobRelation.None)
+				if (JobList.Count > 1 && JobList[1].CurRelation != ListRelation.None)
 				{
 					if (JobList_ChangeNextFile())
 					{

@@ -25,10 +25,10 @@ namespace CutControl
                     if (!((MachineParaList.isPressDI || VacuumPress == SimpleParaList.AirPressCut) &&
                         (!MachineParaList.isPressDI || curSetPress == SimpleParaList.AirPressCut) && isVaccumRunning() && isVaccumRunNormal()))
                     {
-                        // On A7, EH_02 and EL_01 machines the intake valve must be open before the
+                        // On EH_01, EH_02 and EL_01 machines the intake valve must be open before the
                         // vacuum starts. It is only switched on when it is off, so a valve that is
                         // already open is left alone.
-                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.A7 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && (!HardWareSet.DO_Vacuum_IntakeValve.Value))
+                        if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && (!HardWareSet.DO_Vacuum_IntakeValve.Value))
                             HardWareSet.DO_Vacuum_IntakeValve.Value = true;
                         VacuumPress = SimpleParaList.AirPressCut;
                         Vaccum_Start();
@@ -199,7 +199,7 @@ namespace CutControl
                 case CutTaskFeedBackEnum.Yes:
                     // The intake valve rule is the same as at pause: on these three machine
                     // versions it is opened before the vacuum starts.
-                    if ((FactoryParaList.MachineSystemVersion == SystemVersion.A7 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && (!HardWareSet.DO_Vacuum_IntakeValve.Value))
+                    if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && (!HardWareSet.DO_Vacuum_IntakeValve.Value))
                         HardWareSet.DO_Vacuum_IntakeValve.Value = true;
                     VacuumPress = SimpleParaList.AirPressCut;
                     Vaccum_Start();
@@ -580,7 +580,7 @@ namespace CutControl
                         if (isR == false)
                         {
                             Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
-                            StopMotionMove(MoveStopError.CutControl_1438);
+                            StopMotionMove((int)MoveStopError.CutControl_1438);
                             //停止不成功，调用初始化后不允许切割
                             initDo();
                             if (Homestatus == HomeStatusEnum.Init)
@@ -589,7 +589,7 @@ namespace CutControl
                                 m_curTask = SysRunStatus.Space;
                             break;
                         }
-                        GcodeRun(GcodeRunFrom.CutControl_CheckPikes_Next);
+                        GcodeRun((int)GcodeRunFrom.CutControl_CheckPikes_Next);
                         Global.curInfo = Info.CutTask_ChecksPikesPos_Confirm_WaitDone;
                         m_curCutTask = CutTaskEnum.T67_ChecksPikesPos_Confirm_WaitDone;
 
@@ -692,7 +692,7 @@ namespace CutControl
                             if (isR == false)
                             {
                                 Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
-                                StopMotionMove(MoveStopError.CutControl_1479);
+                                StopMotionMove((int)MoveStopError.CutControl_1479);
                                 //停止不成功，调用初始化后不允许切割
                                 initDo();
                                 if (Homestatus == HomeStatusEnum.Init)
@@ -701,7 +701,7 @@ namespace CutControl
                                     m_curTask = SysRunStatus.Space;
                                 break;
                             }
-                            GcodeRun(GcodeRunFrom.CutControl_AdjustPlaten);
+                            GcodeRun((int)GcodeRunFrom.CutControl_AdjustPlaten);
                             Global.curInfo = Info.Space;
                             m_curCutTask = CutTaskEnum.T7_AdjustPlaten_Move_WaitDone;
                         }
@@ -773,7 +773,7 @@ namespace CutControl
                         if (isR == false)
                         {
                             Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
-                            StopMotionMove(MoveStopError.CutControl_1510);
+                            StopMotionMove((int)MoveStopError.CutControl_1510);
                             //停止不成功，调用初始化后不允许切割
                             initDo();
                             if (Homestatus == HomeStatusEnum.Init)
@@ -784,7 +784,7 @@ namespace CutControl
                         }
                         // The previous-position run has its own source tag so its motion can be
                         // told apart from the forward run.
-                        GcodeRun(GcodeRunFrom.CutControl_CheckPikes_Prev);
+                        GcodeRun((int)GcodeRunFrom.CutControl_CheckPikes_Prev);
 
                         Global.curInfo = Info.CutTask_ChecksPikesPos_Confirm_WaitDone;
                         m_curCutTask = CutTaskEnum.T67_ChecksPikesPos_Confirm_WaitDone;

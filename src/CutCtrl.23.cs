@@ -172,7 +172,7 @@ namespace CutControl
             this.someFile_preIndex = 0;
             someFile_LastMaxX = -5.0;
             SomeFile_CuttingList.Clear();
-            // Files are cut together only while following jobs are linked with Relation.and. The
+            // Files are cut together only while following jobs are linked with ListRelation.HebingCut. The
             // chain stops at the first job with another relation, and each linked job is set to
             // one copy.
             if (SomeFile_CuttingList.Count == 0 && JobList.Count > 0)
@@ -180,7 +180,7 @@ namespace CutControl
                 if (JobList[0].FileData != null) SomeFile_CuttingList.Add(JobList[0].FileData.ID);
                 for (int i = 1; i < JobList.Count; ++i)
                 {
-                    if (JobList[i].CurRelation == Relation.and)
+                    if (JobList[i].CurRelation == ListRelation.HebingCut)
                     {
                         if (JobList[i].FileData != null)
                         {
@@ -500,7 +500,7 @@ namespace CutControl
             switch (feedBack)
             {
                 case CutTaskFeedBackEnum.Yes:
-                    if ((FactoryParaList.MachineSystemVersion == SystemVersion.superErosa || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
+                    if ((FactoryParaList.MachineSystemVersion == SystemVersion.EH_01 || FactoryParaList.MachineSystemVersion == SystemVersion.EH_02 || FactoryParaList.MachineSystemVersion == SystemVersion.EL_01) && !HardWareSet.DO_Vacuum_IntakeValve.Value) HardWareSet.DO_Vacuum_IntakeValve.Value = true;
                     VacuumPress = SimpleParaList.AirPressCut;
                     Vaccum_Start();
                     if (isVaccumRunNormal())
@@ -733,13 +733,13 @@ namespace CutControl
                             if (!Ret)
                             {
                                 Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
-                                StopMotionMove(MotionStopEnum.Error102);
+                                StopMotionMove((int)MotionStopEnum.Error102);
                                 initDo();
                                 if (Homestatus == HomeStatusEnum.Init) m_curTask = SysRunStatus.Ready; else m_curTask = SysRunStatus.Space;
                                 break;
                             }
 
-                            GcodeRun(GCodeOrderEnum.GoToDingWeiDian);
+                            GcodeRun((int)GCodeOrderEnum.GoToDingWeiDian);
                             Global.curInfo = Info.CutTask_BZBC_MoveToDingWeiDian_WaitDone;
                             m_curCutTask = CutTaskEnum.T1_BZBC_MoveToDingWeiDian_WaitDone;
                         }
@@ -941,12 +941,12 @@ namespace CutControl
                                 bool Ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, dirName);
                                 if (Ret)
                                 {
-                                    GcodeRun(GCodeOrderEnum.AdjustPlaten);
+                                    GcodeRun((int)GCodeOrderEnum.AdjustPlaten);
                                 }
                                 else
                                 {
                                     Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
-                                    StopMotionMove(MotionStopEnum.Error34);
+                                    StopMotionMove((int)MotionStopEnum.Error34);
                                     initDo();
                                     if (Homestatus == HomeStatusEnum.Init) m_curTask = SysRunStatus.Ready; else m_curTask = SysRunStatus.Space;
                                     break;

@@ -795,7 +795,7 @@ namespace CutControl
             _mainProc = new MyTimer();
             _mainProc.Start();
             _mainProc.Interval = _mainProcInterval;
-            _mainProc.tick += new ManualTimerEventHandler(_mainProc_tick);
+            _mainProc.tick += _mainProc_tick;
             
         }
 

@@ -492,9 +492,9 @@ namespace CutControl
                 Global.curInfo = Info.Alarm_DI_TidyFault;
             if (HardWareSet.DI_Machine_AirPresureNotEnough.Value && InfoLevel(Global.curInfo) > InfoLevel(Info.Alarm_DI_AirPressFault))
                 Global.curInfo = Info.Alarm_DI_AirPressFault;
-            // Switch and Level8 vacuum use a digital input. Any other style reads the alarm code
+            // Level4 and Level8 vacuum use a digital input. Any other style reads the alarm code
             // over Modbus TCP.
-            if (FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Swt || FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level8)
+            if (FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level4 || FactoryParaList.VaccumCtrlStyle == VaccumControlStyle.Level8)
             {
                 if (HardWareSet.DI_Vaccum_Fault.Value && InfoLevel(Global.curInfo) > InfoLevel(Info.Alarm_DI_VeccumStopFault))
                     Global.curInfo = Info.Alarm_DI_VeccumStopFault;

@@ -158,41 +158,41 @@ namespace CutControl
                 Modbus.Init(this);
 
                 //点动
-                Modbus.Event_XPptpBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_XPptpBtn);
-                Modbus.Event_XNptpBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_XNptpBtn);
-                Modbus.Event_YPptpBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_YPptpBtn);
-                Modbus.Event_YNptpBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_YNptpBtn);
+                Modbus.Event_XPptpBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_XPptpBtn);
+                Modbus.Event_XNptpBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_XNptpBtn);
+                Modbus.Event_YPptpBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_YPptpBtn);
+                Modbus.Event_YNptpBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_YNptpBtn);
 
 
                 //按钮
-                Modbus.Event_StartBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_StartBtn);
-                Modbus.Event_CancelBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_CancelBtn);
-                Modbus.Event_VaccumBtn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_VaccumBtn);
-                Modbus.Event_MacORG_Btn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_MacORG_Btn);
-                Modbus.Event_LastCutOrg_Btn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_LastCutOrg_Btn);
-                Modbus.Event_AlarmReset_Btn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_AlarmReset_Btn);
-                Modbus.Event_MacORGOnly_Btn += new PribeVexModbus.ValueChangedHandler(Modbus_Event_MacORGOnly_Btn);
+                Modbus.Event_StartBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_StartBtn);
+                Modbus.Event_CancelBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_CancelBtn);
+                Modbus.Event_VaccumBtn += new AdToModbus.ValueChangedHandler(Modbus_Event_VaccumBtn);
+                Modbus.Event_MacORG_Btn += new AdToModbus.ValueChangedHandler(Modbus_Event_MacORG_Btn);
+                Modbus.Event_LastCutOrg_Btn += new AdToModbus.ValueChangedHandler(Modbus_Event_LastCutOrg_Btn);
+                Modbus.Event_AlarmReset_Btn += new AdToModbus.ValueChangedHandler(Modbus_Event_AlarmReset_Btn);
+                Modbus.Event_MacORGOnly_Btn += new AdToModbus.ValueChangedHandler(Modbus_Event_MacORGOnly_Btn);
 
                 //直按触发，不经过Start
-                Modbus.Event_Code_CutPlastic += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_CutPlastic);
-                Modbus.Event_Code_IntakeValve += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_IntakeValve);
-                Modbus.Event_Code_GrindingwheelMove += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_GrindingwheelMove);
-                Modbus.Event_Code_Pubch += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_Pubch);
-                Modbus.Event_Code_UAxis += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_UAxis);
-                Modbus.Event_Code_ZAxis_MoveP_Low += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_ZAxis_MoveP_Low);
-                Modbus.Event_Code_ZAxis_MoveP_High += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_ZAxis_MoveP_High);
-                Modbus.Event_Code_Grind += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_Grind);
-                Modbus.Event_Code_Knife += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_Knife);
-                Modbus.Event_Code_Platen += new PribeVexModbus.ValueChangedHandler(Modbus_Event_Code_Platen);
+                Modbus.Event_Code_CutPlastic += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_CutPlastic);
+                Modbus.Event_Code_IntakeValve += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_IntakeValve);
+                Modbus.Event_Code_GrindingwheelMove += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_GrindingwheelMove);
+                Modbus.Event_Code_Pubch += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_Pubch);
+                Modbus.Event_Code_UAxis += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_UAxis);
+                Modbus.Event_Code_ZAxis_MoveP_Low += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_ZAxis_MoveP_Low);
+                Modbus.Event_Code_ZAxis_MoveP_High += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_ZAxis_MoveP_High);
+                Modbus.Event_Code_Grind += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_Grind);
+                Modbus.Event_Code_Knife += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_Knife);
+                Modbus.Event_Code_Platen += new AdToModbus.ValueChangedHandler(Modbus_Event_Code_Platen);
 
-                Modbus.Event_CBeltCW += new PribeVexModbus.ValueChangedHandler(Modbus_Event_CBeltCW);
-                Modbus.Event_CBeltCCW += new PribeVexModbus.ValueChangedHandler(Modbus_Event_CBeltCCW);
-                Modbus.Event_CBeltStop += new PribeVexModbus.ValueChangedHandler(Modbus_Event_CBeltStop);
-                Modbus.Event_LockPlaten += new PribeVexModbus.ValueChangedHandler(Modbus_Event_LockPlaten);
-                Modbus.Event_PunchMotor += new PribeVexModbus.ValueChangedHandler(Modbus_Event_PunchMotor);
-                Modbus.Event_PunchCylinder += new PribeVexModbus.ValueChangedHandler(Modbus_Event_PunchCylinder);
-                Modbus.Event_GrindCylinder += new PribeVexModbus.ValueChangedHandler(Modbus_Event_GrindCylinder);
-                Modbus.Event_High_Low_Change += new PribeVexModbus.ValueChangedHandler(Modbus_Event_High_Low_Change);
+                Modbus.Event_CBeltCW += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltCW);
+                Modbus.Event_CBeltCCW += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltCCW);
+                Modbus.Event_CBeltStop += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltStop);
+                Modbus.Event_LockPlaten += new AdToModbus.ValueChangedHandler(Modbus_Event_LockPlaten);
+                Modbus.Event_PunchMotor += new AdToModbus.ValueChangedHandler(Modbus_Event_PunchMotor);
+                Modbus.Event_PunchCylinder += new AdToModbus.ValueChangedHandler(Modbus_Event_PunchCylinder);
+                Modbus.Event_GrindCylinder += new AdToModbus.ValueChangedHandler(Modbus_Event_GrindCylinder);
+                Modbus.Event_High_Low_Change += new AdToModbus.ValueChangedHandler(Modbus_Event_High_Low_Change);
             }
             LogWhole.log.Debug("Modbus Complete");
 

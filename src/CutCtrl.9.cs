@@ -50,7 +50,7 @@ namespace CutControl
                         if (GHome_Only() == false)
                             return;
 
-                        GcodeRun((int)CutCtrl.GCodeEnum.Home_Only);
+                        GcodeRun((int)GCodeEnum.Home_Only);
                         m_curTask = SysRunStatus.Homing;
                     }
                 }
@@ -67,7 +67,7 @@ namespace CutControl
                         ResetError();
                         if (GHome() == false)
                             return;
-                        GcodeRun((int)CutCtrl.GCodeEnum.Home_Go);
+                        GcodeRun((int)GCodeEnum.Home_Go);
                         m_curTask = SysRunStatus.Homing;
                     }
                     else if (m_curTask == SysRunStatus.Cutting)
@@ -434,7 +434,7 @@ namespace CutControl
             // Interlocks run first and return quietly, leaving only a warning. No motion and no
             // state change happen until the knife is up, and the punch too when it is fitted and
             // required up.
-            if (SystemParaList.KnifeCylinderUpMode == KnifeModeMust.Yes)//气缸必须抬起才能移动.状态上升 
+            if (SystemParaList.KnifeCylinderUpMode == CylinderMode.DI)//气缸必须抬起才能移动.状态上升 
             {
                 if (!HardWareSet.DI_Head_Knife_UPPos.Value)
                 {
@@ -444,7 +444,7 @@ namespace CutControl
             }
 
             if (FactoryParaList.PunchExit)//打孔器
-                if (SystemParaList.PunchCylinderUpMode == KnifeModeMust.Yes)//气缸必须抬起才能移动 
+                if (SystemParaList.PunchCylinderUpMode == CylinderMode.DI)//气缸必须抬起才能移动 
                 {
                     if (!HardWareSet.DI_Head_PuncheHole_UPPos.Value)
                     {
@@ -457,7 +457,7 @@ namespace CutControl
             // already jogging (XYMove). In any other substate the button is ignored, including its
             // release, so nothing here stops a motion the cut sequence owns.
             if (m_curTask == SysRunStatus.Cutting &&
-                m_curTask_Cutting != SysRunStatus_Cutting.Space
+                m_curTask_Cutting != SysRunStatus_Cutting.Ready
                 &&
                 m_curTask_Cutting != SysRunStatus_Cutting.XYMove
                 )
@@ -731,7 +731,7 @@ namespace CutControl
             if (m_curTask == SysRunStatus.Cutting && isEnableDI(DIBtn.StartBtn))
             {
                 // Start presses are ignored while a jog or return move owns the cutting substate.
-                if (m_curTask_Cutting != SysRunStatus_Cutting.Space) return;
+                if (m_curTask_Cutting != SysRunStatus_Cutting.Ready) return;
                 //这里全部是DI启动按键的
                 switch (m_curCutTask)
                 {

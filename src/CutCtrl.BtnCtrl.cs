@@ -41,7 +41,7 @@ namespace CutControl
                     // While a cutting sub-task such as the move back to the last origin is
                     // running, the button is ignored so it cannot change m_curCutTask under that
                     // sub-task.
-                    if (m_curTask_Cutting != SysRunStatus_Cutting.Null)
+                    if (m_curTask_Cutting != SysRunStatus_Cutting.Ready)
                         break;
                     switch (m_curCutTask)
                     {
@@ -327,7 +327,7 @@ namespace CutControl
                 // With no current file the program is named only "-GoOrg".
                 string FileName = CurFileData == null ? "" : CurFileData.FileName;
                 FileName += "-GoOrg";
-                bool reGcode = Comm.HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
+                bool reGcode = HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
                 if (reGcode)
                 {
                     GcodeRun(6);
@@ -354,7 +354,7 @@ namespace CutControl
 
                 // Same guard as for the cut-off button: a running cutting sub-task takes no start
                 // presses.
-                if (m_curTask_Cutting != SysRunStatus_Cutting.Null)
+                if (m_curTask_Cutting != SysRunStatus_Cutting.Ready)
                     return;
                 switch (m_curCutTask)
                 {
@@ -578,7 +578,7 @@ namespace CutControl
                         }
                         string FileName = CurFileData == null ? "" : CurFileData.FileName;
                         FileName += "-GoLastCutOrg";
-                        btn1_type = Comm.HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
+                        btn1_type = HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
                         if (btn1_type)
                         {
                             // The state is set to MoveToLastOrg before GcodeRun, so a press
@@ -633,7 +633,7 @@ namespace CutControl
 
                     break;
                 case SysRunStatus.Cutting:
-                    if (m_curTask_Cutting != SysRunStatus_Cutting.Null)
+                    if (m_curTask_Cutting != SysRunStatus_Cutting.Ready)
                         break;
                     switch (m_curCutTask)
                     {
@@ -694,7 +694,7 @@ namespace CutControl
                                     }
                                     string FileName = CurFileData == null ? "" : CurFileData.FileName;
                                     FileName += "-GoLastCutOrg";
-                                    btn1_type = Comm.HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
+                                    btn1_type = HardWareSet.LoadRGcode(GCodeProduce.NcPath, FileName);
                                     if (btn1_type)
                                     {
                                         GcodeRun(59);

@@ -574,7 +574,7 @@ namespace CutControl
             // never taken over. Closing returns to Ready if homed, and to Space otherwise.
             if (isopen)
             {
-                if (m_curTask == SysRunStatus.Init || m_curTask == SysRunStatus.Ready || m_curTask == SysRunStatus.Error)
+                if (m_curTask == SysRunStatus.Space || m_curTask == SysRunStatus.Ready || m_curTask == SysRunStatus.Error)
                 {
                     m_curTask = SysRunStatus.IOTest;//设置特定的任务
                     return true;
@@ -770,8 +770,8 @@ namespace CutControl
                 // The conveyor must not move while the knife cylinder, or the punch cylinder if
                 // fitted, is in normal up mode but not signalled up. Otherwise a lowered tool
                 // would be dragged.
-                if ((SystemParaList.KnifeCylinderUpMode == CylinderUpModel.Normal && !HardWareSet.DI_Head_Knife_UPPos.Value) ||
-                    (FactoryParaList.PunchExit && SystemParaList.PunchCylinderUpMode == CylinderUpModel.Normal && !HardWareSet.DI_Head_PuncheHole_UPPos.Value))
+                if ((SystemParaList.KnifeCylinderUpMode == CylinderMode.DI && !HardWareSet.DI_Head_Knife_UPPos.Value) ||
+                    (FactoryParaList.PunchExit && SystemParaList.PunchCylinderUpMode == CylinderMode.DI && !HardWareSet.DI_Head_PuncheHole_UPPos.Value))
                 {
                     return false;
                 }
@@ -815,8 +815,8 @@ namespace CutControl
             get
             {
                 // Same tool-up interlock as the conveyor, without the vacuum conditions.
-                if ((SystemParaList.KnifeCylinderUpMode == CylinderUpModel.Normal && !HardWareSet.DI_Head_Knife_UPPos.Value) ||
-                    (FactoryParaList.PunchExit && SystemParaList.PunchCylinderUpMode == CylinderUpModel.Normal && !HardWareSet.DI_Head_PuncheHole_UPPos.Value))
+                if ((SystemParaList.KnifeCylinderUpMode == CylinderMode.DI && !HardWareSet.DI_Head_Knife_UPPos.Value) ||
+                    (FactoryParaList.PunchExit && SystemParaList.PunchCylinderUpMode == CylinderMode.DI && !HardWareSet.DI_Head_PuncheHole_UPPos.Value))
                 {
                     return false;
                 }
@@ -936,7 +936,7 @@ namespace CutControl
                 {
                     // The cutting list is built only while it is empty, so it is filled once per
                     // cutting run. The first job is always taken if it has data. The following
-                    // jobs are taken until the first one whose relation is End.
+                    // jobs are taken while they are linked with HebingCut.
                     if (SomeFile_CuttingList.Count == 0 && JobList.Count > 0)
                     {
                         //绑定第一个铺布单数据
@@ -945,7 +945,7 @@ namespace CutControl
                         //绑定其他铺布单数据
                         for (int i = 1; i < JobList.Count; i++)
                         {
-                            if (JobList[i].CurRelation != JobSheetRelation.End)
+                            if (JobList[i].CurRelation == ListRelation.HebingCut)
                             {
                                 if (JobList[i].FileData != null)
                                     SomeFile_CuttingList.Add(JobList[i].FileData.ID);
