@@ -244,6 +244,7 @@ namespace CutControl
 
         //=============================
         public CutPlasticTaskEnum CurCutPlasticTask { get { return m_curCutPlasticTask; } }
+        public CutTaskEnum CurCutTask { get { return m_curCutTask; } }
         //启动裁剪前的塑料膜裁剪
         public void StartCutPlastic()
         {

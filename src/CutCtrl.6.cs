@@ -36,8 +36,8 @@ namespace CutControl
                     onecdPLT = FileReader.ReadDxfFile(js.FilePath, js.FileName, ref js.ShowOnly_FileData);
                     if (onecdPLT == null) return;
                     //拆分
-                    RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
-                    RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
                     FileReader.dataDeal_Again(onecdPLT);
                     ShiBieChongKong_ShiZhi(onecdPLT, ref onecdPLT);
                     for (int i = 0; i < onecdPLT.LocusList.Count; i++)
@@ -76,8 +76,8 @@ namespace CutControl
                         onecdPLT = DXF_ASTM.ReadPGMDXF(js.FilePath, ref js.ShowOnly_FileData);//读图
                     }
                     js.ShowOnly_FileData = FileReader.dataDeal_Again_NoSpline(js.ShowOnly_FileData);
-                    RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
-                    RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
                     FileReader.dataDeal_Again(onecdPLT);
                 }
                 for (int i = 0; i < onecdPLT.LocusList.Count; i++)
@@ -405,8 +405,8 @@ namespace CutControl
                     onecdPLT = FileReader.ReadDxfFile(js.FilePath, js.FileName, ref js.ShowOnly_FileData);
                     if (onecdPLT == null) return false;
                     //拆分
-                    RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
-                    RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
                     FileReader.dataDeal_Again(onecdPLT);
                     ShiBieChongKong_ShiZhi(onecdPLT, ref onecdPLT);
                     for (int i = 0; i < onecdPLT.LocusList.Count; i++)
@@ -435,8 +435,8 @@ namespace CutControl
                         onecdPLT = DXF_ASTM.ReadPGMDXF(js.FilePath, ref js.ShowOnly_FileData);//读图
                     }
                     js.ShowOnly_FileData = FileReader.dataDeal_Again_NoSpline(js.ShowOnly_FileData);
-                    RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
-                    RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
+                    FileReader.RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
                     FileReader.dataDeal_Again(onecdPLT);
 
                 }
