@@ -138,6 +138,7 @@ namespace CutControl
         /// <summary>
         /// I-knife check: goes to I cut number Index + 1 of the simulation pieces on this bed, in
         /// part and point order (as FormShow counts MoNiKnifeID); past the last one it starts again.
+        /// With no I cut the pointer goes to the origin under test, so the step still ends.
         /// </summary>
         private void MarkCutOrg_ConfirmIKnife_MoveToNextPos_Locus(OneCutData data)
         {
@@ -146,22 +147,25 @@ namespace CutControl
                 if (data.LocusList[i].IsMoNiLocus)
                     foreach (OnePosList part in data.LocusList[i].PosList)
                         icuts.AddRange(part.PosList.Where(p => p.Pointtype == PointType.ICutpos).Select(p => Tuple.Create(data.LocusList[i], p)));
-            if (icuts.Count == 0) return;
             if (MarkCutOrg_ConfirmIKnife_MoveToNextPos_Index >= icuts.Count) MarkCutOrg_ConfirmIKnife_MoveToNextPos_Index = 0;
-            var c = icuts[MarkCutOrg_ConfirmIKnife_MoveToNextPos_Index];
-            MarkCutOrg_MoveToDataPos(MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgY,
+            var c = icuts.ElementAtOrDefault(MarkCutOrg_ConfirmIKnife_MoveToNextPos_Index);
+            if (c == null)
+                RunMoveGcode(() => GCodeProduce.MoveToPos(MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgY), "MarkCutOrg_ConfirmIKnife", 122);
+            else MarkCutOrg_MoveToDataPos(MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgY,
                 c.Item2.Pos.X, c.Item2.Pos.Y, c.Item1.B_Rect.MinX, c.Item1.B_Rect.MinY, "MarkCutOrg_ConfirmIKnife", 122);
         }
 
         /// <summary>
-        /// Piece check: goes to point Index of the piece, counted over its parts as calNextPos counts.
+        /// Piece check: goes to point Index of the piece, counted over its parts as calNextPos counts
+        /// (to the origin under test if the piece has no such point).
         /// </summary>
         private void MarkCutOrg_ConfirmLocusPos_MoveToNextPos_Locus(OneCutData data, int locusindex)
         {
             OneLocus locus = data.LocusList[locusindex];
             LocusPos pos = locus.PosList.SelectMany(p => p.PosList).ElementAtOrDefault(MarkCutOrg_ConfirmLocusPos_MoveToNextPos_Index);
-            if (pos == null) return;
-            MarkCutOrg_MoveToDataPos(MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgY,
+            if (pos == null)
+                RunMoveGcode(() => GCodeProduce.MoveToPos(MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgY), "MarkCutOrg_ConfirmLocusPos", 123);
+            else MarkCutOrg_MoveToDataPos(MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgX, MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgY,
                 pos.Pos.X, pos.Pos.Y, locus.B_Rect.MinX, locus.B_Rect.MinY, "MarkCutOrg_ConfirmLocusPos", 123);
         }
 
@@ -364,7 +368,6 @@ namespace CutControl
             {
                 case CutTaskFeedBackEnum.Yes:
                     IsConCut = true;
-                    Global.curInfo = Info.CutTask_OpenVaccum;
                     m_curCutTask = Global.BZBC_IsEnable ? CutTaskEnum.T1_BZBC_OpenVaccum_Run_WaitDI : CutTaskEnum.T2_OpenVaccum_Run_WaitDI;
                     CutTask(CutTaskFeedBackEnum.Yes);
                     break;
