@@ -244,6 +244,7 @@ namespace CutControl
 
         //=============================
         public CutPlasticTaskEnum CurCutPlasticTask { get { return m_curCutPlasticTask; } }
+        public CutTaskEnum CurCutTask { get { return m_curCutTask; } }
         //启动裁剪前的塑料膜裁剪
         public void StartCutPlastic()
         {
@@ -795,7 +796,7 @@ namespace CutControl
             _mainProc = new MyTimer();
             _mainProc.Start();
             _mainProc.Interval = _mainProcInterval;
-            _mainProc.tick += new ManualTimerEventHandler(_mainProc_tick);
+            _mainProc.tick += _mainProc_tick;
             
         }
 
