@@ -575,6 +575,9 @@ namespace CutControl
     public enum CylinderMode { DI = 0, Delay = 1 }
     public enum AlarmCode { Non = 0 }
     public enum DXF_AUTOCAD_ERRORCODE { SUCCESS = 0, AtEmptyFileErr, AtInputLocusNumErr, AtInputPataErr, AtInputSampleNumErr, AtSampleTypeErr }
+    /// <summary>AutoCAD DXF element types; the values equal the DXF_AUTOCAD_STRUCT codes that AtGetType returns.</summary>
+    public enum DXF_AUTOCAD_TYPE { LINE = 0, CIRCLE = 1, ARC = 2, ELLIPSE = 3, SPLINE = 4, LWPOLYLINE = 5, POINT = 6 }
+
     #region enum Direction
     public enum Direction
     {

@@ -571,7 +571,7 @@ namespace CutControl
             pribevexCommon.FileHelper.GetFileContent(filepath, ref FileName, ref Exten);
             String[] lineString = pribevexCommon.StringHelper.SplitString(FileName, '*');
             
-            if (!GetPosData_Jsmg_New(onedata, lineString) || onedata.LocusList.Count == 0)
+            if (!GetPosData_Jsmg(onedata, lineString) || onedata.LocusList.Count == 0)
             {
                 Global.curInfoWarn = InfoWarn.Msg_ReadMarkFailed;
                 return null;

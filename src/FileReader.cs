@@ -404,7 +404,7 @@ namespace CutControl
             //=============读取文件路径
             string gbrData = "";
             string extendField = "";
-            FileHelper.GetFileContent(filepath, ref gbrData, ref extendField);
+            adtoCommon.FileHelper.GetFileContent(filepath, ref gbrData, ref extendField);
             // Carriage returns, line feeds and '*' all end a record. RemoveEmptyEntries drops the
             // blanks between adjacent separators, so "A*\r\n" yields only "A".
             char[] separators = new char[3] { '\r', '\n', '*' };
@@ -576,7 +576,7 @@ namespace CutControl
             //=============读取文件路径
             string gbrData = "";
             string extendField = "";
-            FileHelper.GetFileContent(filepath, ref gbrData, ref extendField);
+            adtoCommon.FileHelper.GetFileContent(filepath, ref gbrData, ref extendField);
             char[] separators = new char[3] { '\r', '\n', '*' };
             string[] fileDataStr = gbrData.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 
