@@ -38,6 +38,7 @@ namespace CutControl
         {
             Ctrl = new CutCtrl();
             Ctrl.Init();
+            pic_Main.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor);
             SetPicBoxSize();
             timer_Refresh.Start();
         }
@@ -53,8 +54,8 @@ namespace CutControl
 
         private void pic_Main_Paint(object sender, PaintEventArgs e)
         {
-            if (Ctrl == null || Ctrl.FormShowCtrl == null) return;
-            Ctrl.FormShowCtrl.RefreshShow(e.Graphics, e.ClipRectangle, pic_Main.ClientSize.Width, pic_Main.ClientSize.Height);
+            if (Ctrl == null || Ctrl.FormShowCtrl == null || pic_Main.ClientSize.Width == 0 || pic_Main.ClientSize.Height == 0) return;
+            Ctrl.FormShowCtrl.RefreshShow(e.Graphics, pic_Main.ClientRectangle, pic_Main.ClientSize.Width, pic_Main.ClientSize.Height);
         }
 
         /// <summary>
