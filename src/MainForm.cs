@@ -6,26 +6,44 @@ namespace CutControl
 {
     /// <summary>
     /// 主窗口：创建 CutCtrl 并初始化硬件，显示裁床画面、当前任务和提示信息，关闭时 UnInit。
+    /// 各部分（作业列表、硬件、裁剪、触摸屏、记录、诊断）在各自的 MainForm.*.cs 中加入控件。
     /// </summary>
     public partial class MainForm : Form
     {
         public CutCtrl Ctrl;
-        private PictureBox pic_Main;
+        protected MenuStrip menu_Main;
+        protected FlowLayoutPanel panel_Buttons;
+        protected PictureBox pic_Main;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel lb_Task, lb_Info;
         private Timer timer_Refresh;
 
+        partial void InitWindowParts();
+        partial void InitHardwareParts();
+        partial void InitCutParts();
+        partial void InitModbusParts();
+        partial void InitRecordsParts();
+        partial void InitDebugParts();
+        partial void RefreshWindowParts();
+        partial void RefreshCutParts();
+        partial void RefreshDebugParts();
+
         public MainForm()
         {
             Text = Language.MainForm_Caption;
-            ClientSize = new Size(1024, 700);
+            ClientSize = new Size(1280, 800);
             pic_Main = new PictureBox { Dock = DockStyle.Fill };
+            panel_Buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            menu_Main = new MenuStrip();
             statusStrip = new StatusStrip();
             lb_Task = new ToolStripStatusLabel();
             lb_Info = new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
             statusStrip.Items.AddRange(new ToolStripItem[] { lb_Task, lb_Info });
             Controls.Add(pic_Main);
+            Controls.Add(panel_Buttons);
+            Controls.Add(menu_Main);
             Controls.Add(statusStrip);
+            MainMenuStrip = menu_Main;
             timer_Refresh = new Timer { Interval = 200 };
             timer_Refresh.Tick += timer_Refresh_Tick;
             pic_Main.Paint += pic_Main_Paint;
@@ -38,9 +56,26 @@ namespace CutControl
         {
             Ctrl = new CutCtrl();
             Ctrl.Init();
+            InitWindowParts();
+            InitHardwareParts();
+            InitCutParts();
+            InitModbusParts();
+            InitRecordsParts();
+            InitDebugParts();
             pic_Main.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor);
             SetPicBoxSize();
             timer_Refresh.Start();
+        }
+
+        /// <summary>
+        /// 按钮：文字来自 Language，点击时执行 click。
+        /// </summary>
+        protected Button AddButton(string text, EventHandler click)
+        {
+            Button b = new Button { Text = text, AutoSize = true };
+            b.Click += click;
+            panel_Buttons.Controls.Add(b);
+            return b;
         }
 
         private void SetPicBoxSize()
@@ -71,6 +106,9 @@ namespace CutControl
         {
             lb_Task.Text = TaskText(CutCtrl.CurTask);
             lb_Info.Text = Ctrl.CurInfoWarn != InfoWarn.Space ? Language.GetMsgWarn(Ctrl.CurInfoWarn) : Language.GetMsg(Ctrl.CurInfo);
+            RefreshWindowParts();
+            RefreshCutParts();
+            RefreshDebugParts();
             pic_Main.Invalidate();
         }
 
