@@ -208,7 +208,7 @@ namespace CutControl
         #region 过切、曲率
         /// <summary>
         /// 转角过切：闭合的外轮廓（非内部线）在需要抬刀的凸角（转角不小于 SimpleParaList.RaiseCutAngle，
-        /// 转向与轮廓绕向相同）处断开，前一段沿来向延长 MachineParaList.RotateGuoQie 后结束，后一段从沿去向
+        /// 转向与轮廓绕向相同；折返的剪口尖及其两侧的点除外）处断开，前一段沿来向延长 MachineParaList.RotateGuoQie 后结束，后一段从沿去向
         /// 反向延长 RotateGuoQie 处开始，使角部各层布都被切透。凹角不过切（会切进布片）。断开后轮廓不再闭合，
         /// 所以再次调用不会重复过切。有改动时重新计算角度。
         /// </summary>
@@ -227,13 +227,13 @@ namespace CutControl
                     double area = 0;
                     for (int i = 0; i < m; i++)
                         area += L[i].Pos.X * L[(i + 1) % m].Pos.Y - L[(i + 1) % m].Pos.X * L[i].Pos.Y;
+                    double[] a = new double[m];
+                    for (int i = 0; i < m; i++) a[i] = turnAt(L[(i + m - 1) % m].Pos, L[i].Pos, L[(i + 1) % m].Pos);
                     List<int> corners = new List<int>();
                     for (int i = 0; i < m; i++)
-                    {
-                        double a = turnAt(L[(i + m - 1) % m].Pos, L[i].Pos, L[(i + 1) % m].Pos);
-                        if (L[i].Pointtype == PointType.Locuspos && Math.Abs(a) >= SimpleParaList.RaiseCutAngle && a * area > 0)
+                        if (L[i].Pointtype == PointType.Locuspos && Math.Abs(a[i]) >= SimpleParaList.RaiseCutAngle && a[i] * area > 0
+                            && Math.Abs(a[i]) < 179 && Math.Abs(a[(i + m - 1) % m]) < 179 && Math.Abs(a[(i + 1) % m]) < 179)
                             corners.Add(i);
-                    }
                     if (corners.Count == 0) continue;
                     List<OnePosList> parts = new List<OnePosList>();
                     for (int c = 0; c < corners.Count; c++)
@@ -297,14 +297,30 @@ namespace CutControl
 
         #region I 型剪口识别
         /// <summary>
-        /// I 型剪口识别：只有两个点、长度在 [minDepth, maxDepth] 内的直线，若一端落在某条轮廓（3 点以上的轨迹段）上
-        /// （距离小于 0.1001），就成为该轮廓上的 I 刀点：落点处插入（或与已有点重合时改为）ICutpos 点，
-        /// IVUCutPos 为直线另一端；原直线删去（空轨迹由调用者清除）。最后把首尾相接的轨迹段连起来。
+        /// I 型剪口识别（深度在 [minDepth, maxDepth] 内），两种画法：
+        /// 轨迹中一去一回的尖（P[k-1]→P[k]→P[k+1]，P[k+1] 回到 P[k-1]）改为 P[k-1] 处的 ICutpos 点、IVUCutPos 为尖点；
+        /// 只有两个点的直线，若一端落在某条轮廓（3 点以上的轨迹段）上，就在落点处插入（或与已有点重合时改为）ICutpos 点，
+        /// IVUCutPos 为直线另一端，原直线删去（空轨迹由调用者清除）。"重合"、"落在"指距离小于 0.1001。
+        /// 最后把首尾相接的轨迹段连起来。
         /// </summary>
         public static void RecognizeIKnife(OneCutData datasave, double maxDepth, double minDepth)
         {
             if (datasave == null) return;
             const double onLine = 0.1001;
+            foreach (OneLocus locus in datasave.LocusList)
+                foreach (OnePosList part in locus.PosList)
+                    for (int k = part.PosList.Count - 2; k >= 1; k--)
+                    {
+                        LocusPos b = part.PosList[k - 1], t = part.PosList[k], e = part.PosList[k + 1];
+                        double depth = MathHelper.Dis(b.Pos, t.Pos);
+                        if (b.Pointtype != PointType.Locuspos || t.Pointtype != PointType.Locuspos || e.Pointtype != PointType.Locuspos
+                            || MathHelper.Dis(b.Pos, e.Pos) >= onLine || depth < minDepth || depth > maxDepth) continue;
+                        b.Pointtype = PointType.ICutpos;
+                        b.IVUCutPos.Pos.X = t.Pos.X;
+                        b.IVUCutPos.Pos.Y = t.Pos.Y;
+                        part.PosList.RemoveRange(k, 2);
+                        k--;
+                    }
             foreach (OneLocus locus in datasave.LocusList)
                 for (int ip = 0; ip < locus.PosList.Count; ip++)
                 {
