@@ -101,7 +101,7 @@ namespace CutControl
         #endregion
 
         #region 样条、弧线拟合
-        //b 点是否属于曲线：普通点，转角不大于 SplineCalMaxAngle，两侧线段都短于直线判定距离
+        //k 点是否属于曲线：普通点，转角不大于 SplineCalMaxAngle，两侧线段都短于直线判定距离
         private static bool isCurvePos(List<LocusPos> pts, int k)
         {
             return pts[k].Pointtype == PointType.Locuspos
@@ -152,7 +152,7 @@ namespace CutControl
 
         /// <summary>
         /// 弧线拟合：从每个点起向后尽量延长一段同向转弯的曲线点，只要全部点到过首、中、尾三点的圆
-        /// 的距离都不超过 SplineCalMaxDis（至少 0.01）且半径小于 MAXQULV；有 4 个点以上的段，
+        /// 的距离都不超过 SplineCalMaxDis（至少 0.01）且半径小于 MAXQULV（每段最多 100 条线段）；有 4 个点以上的段，
         /// 中间点换成该圆弧上间距约 Global.CurveMinDis 的点，段上各线段起点标记 IsSpline 和新的 SplineIndex。
         /// </summary>
         private static void Curve(OneCutData data)
@@ -208,9 +208,9 @@ namespace CutControl
         #region 过切、曲率
         /// <summary>
         /// 转角过切：闭合的外轮廓（非内部线）在需要抬刀的凸角（转角不小于 SimpleParaList.RaiseCutAngle，
-        /// 转向与轮廓绕向相同；折返的剪口尖及其两侧的点除外）处断开，前一段沿来向延长 MachineParaList.RotateGuoQie 后结束，后一段从沿去向
-        /// 反向延长 RotateGuoQie 处开始，使角部各层布都被切透。凹角不过切（会切进布片）。断开后轮廓不再闭合，
-        /// 所以再次调用不会重复过切。有改动时重新计算角度。
+        /// 转向与轮廓绕向相同；折返的剪口尖及其两侧的点除外）处断开：前一段沿来向越过角点
+        /// MachineParaList.RotateGuoQie 后结束，后一段从去向反向延长 RotateGuoQie 处开始，使角部各层布都被切透。
+        /// 凹角不过切（会切进布片）。断开后轮廓不再闭合，所以再次调用不会重复过切。有改动时重新计算角度。
         /// </summary>
         private static void dealGuoQie(OneCutData data)
         {
