@@ -31,7 +31,7 @@ namespace CutControl
         public MainForm()
         {
             Text = Language.MainForm_Caption;
-            ClientSize = new Size(1280, 800);
+            ClientSize = new Size(1200, 740);
             pic_Main = new PictureBox { Dock = DockStyle.Fill };
             panel_Buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             menu_Main = new MenuStrip();
