@@ -207,7 +207,7 @@ namespace CutControl
 
         #region 过切、曲率
         /// <summary>
-        /// 转角过切：闭合的外轮廓（非内部线）在需要抬刀的凸角（转角不小于 SimpleParaList.RaiseCutAngle，
+        /// 转角过切：闭合的外轮廓（非内部线）在需要抬刀的凸角（转角大于 SimpleParaList.RaiseCutAngle，与 G 代码抬刀判断相同，
         /// 转向与轮廓绕向相同；折返的剪口尖及其两侧的点除外）处断开：前一段沿来向越过角点
         /// MachineParaList.RotateGuoQie 后结束，后一段从去向反向延长 RotateGuoQie 处开始，使角部各层布都被切透。
         /// 凹角不过切（会切进布片）。断开后轮廓不再闭合，所以再次调用不会重复过切。有改动时重新计算角度。
@@ -231,7 +231,7 @@ namespace CutControl
                     for (int i = 0; i < m; i++) a[i] = turnAt(L[(i + m - 1) % m].Pos, L[i].Pos, L[(i + 1) % m].Pos);
                     List<int> corners = new List<int>();
                     for (int i = 0; i < m; i++)
-                        if (L[i].Pointtype == PointType.Locuspos && Math.Abs(a[i]) >= SimpleParaList.RaiseCutAngle && a[i] * area > 0
+                        if (L[i].Pointtype == PointType.Locuspos && Math.Abs(a[i]) > SimpleParaList.RaiseCutAngle && a[i] * area > 0
                             && Math.Abs(a[i]) < 179 && Math.Abs(a[(i + m - 1) % m]) < 179 && Math.Abs(a[(i + 1) % m]) < 179)
                             corners.Add(i);
                     if (corners.Count == 0) continue;

@@ -1,0 +1,227 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using CutControl;
+using Xunit;
+
+namespace CutControl.Tests
+{
+    /// <summary>
+    /// Import through CutCtrl.JobList_Add as the Add button calls it (reader on the addjs thread, then the job list
+    /// and the main view's CurFileData). Samples are in tests/samples; all lengths in mm.
+    /// </summary>
+    [Collection("Machine")]
+    public class ImportTests
+    {
+        private readonly MachineFixture m;
+        public ImportTests(MachineFixture m) { this.m = m; }
+
+        static string Sample(string n, [CallerFilePath] string src = "") { return Path.Combine(Path.GetDirectoryName(src), "samples", n); }
+
+        // addjs sets DealStop when the job is queued; a refused file leaves it false and sets the read-failed warning.
+        JobSheet Add(string name)
+        {
+            var js = new JobSheet { FilePath = Sample(name), FileName = name };
+            ShowMsg_DealDataClass.DealStop = false;
+            Assert.True(m.Ctrl.JobList_Add(js));
+            for (int i = 0; i < 200 && !ShowMsg_DealDataClass.DealStop && Global.curInfoWarn != InfoWarn.Msg_ReadMarkFailed; i++) Thread.Sleep(25);
+            return js;
+        }
+
+        void Clear() { while (m.Ctrl.JobList.Count > 0) m.Ctrl.JobList_Del(0); }
+
+        static void At(double x, double y, Point p) { Assert.Equal(x, p.X, 2); Assert.Equal(y, p.Y, 2); }
+
+        static void Square(OnePosList part, params double[] xy)
+        {
+            Assert.Equal(xy.Length / 2, part.PosList.Count);
+            for (int i = 0; i < part.PosList.Count; i++) At(xy[2 * i], xy[2 * i + 1], part.PosList[i].Pos);
+        }
+
+        // Imports one file, checks that it is queued and shown, runs check on its data, and empties the list.
+        void Import(string name, Action<OneCutData> check)
+        {
+            try
+            {
+                JobSheet js = Add(name);
+                Assert.Single(m.Ctrl.JobList);
+                Assert.Same(js.FileData, m.Ctrl.CurFileData);
+                check(js.FileData);
+            }
+            finally { Clear(); }
+        }
+
+        [Fact]
+        public void Gerber_file_gives_a_square_with_punch_and_a_circle()
+        {
+            Import("sample.cut", d =>
+            {
+                Assert.Equal(2, d.LocusList.Count);
+                Square(d.LocusList[0].PosList.Single(), 0, 0, 50, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+                At(50, 50, d.LocusList[0].PolePosList.Single().Pos);
+                var circle = d.LocusList[1].PosList.Single().PosList;
+                Assert.Equal(25, circle.Count);
+                Assert.All(circle, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(150, 50)), 29.9, 30.1));
+            });
+        }
+
+        [Fact]
+        public void Mark_file_gives_a_square_with_punch()
+        {
+            Import("sample.mark", d =>
+            {
+                Square(d.LocusList.Single().PosList.Single(), 0, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+                At(50, 50, d.LocusList[0].PolePosList.Single().Pos);
+            });
+        }
+
+        [Fact]
+        public void Jsmg_file_decodes_its_coordinates()
+        {
+            Import("sample.jsmg", d => Square(d.LocusList.Single().PosList.Single(), 0, 0, 100, 0, 100, 100, 0, 100, 0, 0));
+        }
+
+        [Fact]
+        public void Astm_dxf_gives_piece_punch_notch_and_label_strokes()
+        {
+            bool read = CutParaList.DXF_Text_PieceName_Read;
+            CutParaList.DXFType = Enum_DXFType.ClothCad;
+            CutParaList.DXF_Text_PieceName_Read = true;
+            try
+            {
+                Import("astm.dxf", d =>
+                {
+                    OneLocus l = d.LocusList.Single();
+                    Square(l.PosList.Single(), 0, 0, 50, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+                    LocusPos notch = l.PosList[0].PosList[1];
+                    Assert.Equal(PointType.ICutpos, notch.Pointtype);
+                    At(50, 5, notch.IVUCutPos.Pos);
+                    At(50, 50, l.PolePosList.Single().Pos);
+                    // "PieceName:A1" at (20,60), height 5: 'a' and '1' in two strokes each; 'a' starts at its right stem
+                    Assert.Equal(4, l.PenPList.Count);
+                    At(20 + 4 * 5 / 6.0, 60 + 4 * 5 / 6.0, l.PenPList[0].PosList[0].Pos);
+                    At(20 + 4 * 5 / 6.0, 60, l.PenPList[0].PosList[1].Pos);
+                });
+            }
+            finally { CutParaList.DXF_Text_PieceName_Read = read; }
+        }
+
+        [Fact]
+        public void Dxf_without_blocks_is_read_again_as_PGM()
+        {
+            CutParaList.DXFType = Enum_DXFType.ClothCad;
+            Import("pgm.dxf", d =>
+            {
+                Square(d.LocusList[0].PosList.Single(), 0, 0, 100, 0, 100, 50, 0, 50, 0, 0);
+                Square(d.LocusList[1].PosList.Single(), 200, 0, 260, 0, 230, 40, 200, 0);
+            });
+        }
+
+        [Fact]
+        public void AutoCad_dxf_chains_entities_and_finds_notch_and_punch_cross()
+        {
+            CutParaList.DXFType = Enum_DXFType.AutoCad;
+            try
+            {
+                Import("acad.dxf", d =>
+                {
+                    Assert.Equal(2, d.LocusList.Count);
+                    OneLocus sq = d.LocusList[0];
+                    Square(sq.PosList.Single(), 0, 0, 50, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+                    Assert.Equal(PointType.ICutpos, sq.PosList[0].PosList[1].Pointtype);
+                    At(50, 2, sq.PosList[0].PosList[1].IVUCutPos.Pos);
+                    At(50, 50, sq.PolePosList.Single().Pos);
+                    Assert.All(d.LocusList[1].PosList.Single().PosList, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(200, 50)), 29.99, 30.01));
+                });
+            }
+            finally { CutParaList.DXFType = Enum_DXFType.ClothCad; }
+        }
+
+        [Fact]
+        public void Refused_file_sets_the_read_warning_and_leaves_the_job_list()
+        {
+            InfoWarn warn = Global.curInfoWarn;
+            try
+            {
+                JobSheet first = Add("sample.jsmg");
+                Global.curInfoWarn = InfoWarn.Space;
+                Add("bad.cut");
+                Assert.Equal(InfoWarn.Msg_ReadMarkFailed, m.Ctrl.CurInfoWarn);
+                Assert.Equal(Language.Info_Msg_ReadMarkFailed, Language.GetMsgWarn(m.Ctrl.CurInfoWarn));
+                Assert.Same(first, m.Ctrl.JobList.Single());
+                Assert.Same(first.FileData, m.Ctrl.CurFileData);
+            }
+            finally { Clear(); Global.curInfoWarn = warn; }
+        }
+
+        [Fact]
+        public void Over_cut_opens_lift_corners_and_runs_past_them_by_RotateGuoQie()
+        {
+            double g = MachineParaList.RotateGuoQie, raise = SimpleParaList.RaiseCutAngle;
+            MachineParaList.RotateGuoQie = 0.5;
+            try
+            {
+                SimpleParaList.RaiseCutAngle = 90;
+                Import("sample.jsmg", d => Assert.Single(d.LocusList[0].PosList));
+                SimpleParaList.RaiseCutAngle = 60;
+                Import("sample.jsmg", d =>
+                {
+                    var parts = d.LocusList.Single().PosList;
+                    Assert.Equal(4, parts.Count);
+                    Square(parts[0], -0.5, 0, 100, 0, 100.5, 0);
+                    Square(parts[1], 100, -0.5, 100, 100, 100, 100.5);
+                    Square(parts[3], 0, 100.5, 0, 0, 0, -0.5);
+                });
+            }
+            finally { MachineParaList.RotateGuoQie = g; SimpleParaList.RaiseCutAngle = raise; }
+        }
+
+        [Fact]
+        public void Curvature_is_straight_on_a_straight_run_and_the_radius_on_an_arc()
+        {
+            Import("sample.cut", d =>
+            {
+                Assert.Equal(LocusPos.MAXQULV, d.LocusList[0].PosList[0].PosList[1].QuLv);
+                var circle = d.LocusList[1].PosList[0].PosList;
+                for (int k = 1; k < circle.Count - 1; k++) Assert.InRange(circle[k].QuLv, 28, 32);
+            });
+        }
+
+        [Fact]
+        public void Ripple_is_flattened_and_real_corners_stay()
+        {
+            double small = MachineParaList.TooSmallLine, angle = MachineParaList.BoLangWenCalMinAngle;
+            MachineParaList.TooSmallLine = 1;
+            MachineParaList.BoLangWenCalMinAngle = 15;
+            try
+            {
+                // the 0.4 mm bump at x 40..60 on the top edge goes, the four 90° corners stay
+                Import("ripple.cut", d => Square(d.LocusList.Single().PosList.Single(), 0, 0, 100, 0, 100, 100, 59.9, 100.2, 40.1, 100.2, 0, 100, 0, 0));
+            }
+            finally { MachineParaList.TooSmallLine = small; MachineParaList.BoLangWenCalMinAngle = angle; }
+        }
+
+        [Fact]
+        public void Gerber_units_scale_by_the_unit_setting_and_a_G70_file_is_inch_100()
+        {
+            CutDataUnit_Enum unit = MachineParaList.CutDataUnit;
+            SycleType cycle = MachineParaList.IsCycle;
+            try
+            {
+                foreach (var u in new[] { Tuple.Create(CutDataUnit_Enum.MM_10, 100.0), Tuple.Create(CutDataUnit_Enum.Inch_10, 254.0),
+                    Tuple.Create(CutDataUnit_Enum.MM_100, 10.0), Tuple.Create(CutDataUnit_Enum.Inch_100, 25.4) })
+                {
+                    MachineParaList.CutDataUnit = u.Item1;
+                    Import("sample.cut", d => { Assert.Equal(u.Item1, d.CurUnit); At(u.Item2, u.Item2, d.LocusList[0].PosList[0].PosList[3].Pos); });
+                }
+                // the file's unit wins without asking in the multi-piece cycle mode (elsewhere a Yes/No box asks)
+                MachineParaList.CutDataUnit = CutDataUnit_Enum.MM_10;
+                MachineParaList.IsCycle = SycleType.SomePic;
+                Import("inch.cut", d => { Assert.Equal(CutDataUnit_Enum.Inch_100, d.CurUnit); At(25.4, 25.4, d.LocusList[0].PosList[0].PosList[2].Pos); });
+            }
+            finally { MachineParaList.CutDataUnit = unit; MachineParaList.IsCycle = cycle; }
+        }
+    }
+}
