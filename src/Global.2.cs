@@ -47,8 +47,8 @@ namespace CutControl
 
         /// <summary>
         /// These starting values last only until ColorParaListFile.ReadFile runs. ReadFile replaces
-        /// each one with the INI value or with its own default. For example, Pen_Pole starts at 2
-        /// here but becomes 1 when its key is missing from the file. Every value is a color number
+        /// each one with the INI value; a missing key keeps the starting value here, except the
+        /// background (1) and Locus_Cutted/Locus_WillCut (4 and 3). Every value is a color number
         /// for GetColor.
         /// </summary>
         public static int Pen_BackGroundColor = 1;      // 背景
@@ -144,20 +144,20 @@ namespace CutControl
             // still have an instance.
             if (inifile == null) inifile = new IniFile(Path);
             ColorPen.Pen_BackGroundColor = inifile.GetInt32("Color", "Pen_BackGroundColor", 1);
-            ColorPen.Pen_Pole = inifile.GetInt32("Color", "Pen_Pole", 1);
-            ColorPen.Pen_IVU = inifile.GetInt32("Color", "Pen_IVU", 1);
-            ColorPen.Pen_ResidualClothLine = inifile.GetInt32("Color", "Pen_ResidualClothLine", 1);
+            ColorPen.Pen_Pole = inifile.GetInt32("Color", "Pen_Pole", ColorPen.Pen_Pole);
+            ColorPen.Pen_IVU = inifile.GetInt32("Color", "Pen_IVU", ColorPen.Pen_IVU);
+            ColorPen.Pen_ResidualClothLine = inifile.GetInt32("Color", "Pen_ResidualClothLine", ColorPen.Pen_ResidualClothLine);
             ColorPen.Locus_Cutted = inifile.GetInt32("Color", "Locus_Cutted", 4);
             ColorPen.Locus_WillCut = inifile.GetInt32("Color", "Locus_WillCut", 3);
-            ColorPen.Locus_Cutting = inifile.GetInt32("Color", "Locus_Cutting", 1);
-            ColorPen.Pen_KnifeHeadPos = inifile.GetInt32("Color", "Pen_KnifeHeadPos", 1);
-            ColorPen.Pen_SerialNum_CurBed = inifile.GetInt32("Color", "Pen_SerialNum_CurBed", 1);
-            ColorPen.Pen_SerialNum_NotCurBed = inifile.GetInt32("Color", "Pen_SerialNum_NotCurBed", 1);
-            ColorPen.Locus_Cutting = inifile.GetInt32("Color", "Locus_Cutting", 1);
-            ColorPen.Pen_StartPos = inifile.GetInt32("Color", "Pen_StartPos", 1);
-            ColorPen.Pen_ChecksPikesPos = inifile.GetInt32("Color", "Pen_ChecksPikesPos", 1);
-            ColorPen.Pen_NonLocus = inifile.GetInt32("Color", "Pen_NonLocus", 1);
-            ColorPen.Pen_LineInSide = inifile.GetInt32("Color", "Pen_LineInSide", 1);
+            ColorPen.Locus_Cutting = inifile.GetInt32("Color", "Locus_Cutting", ColorPen.Locus_Cutting);
+            ColorPen.Pen_KnifeHeadPos = inifile.GetInt32("Color", "Pen_KnifeHeadPos", ColorPen.Pen_KnifeHeadPos);
+            ColorPen.Pen_SerialNum_CurBed = inifile.GetInt32("Color", "Pen_SerialNum_CurBed", ColorPen.Pen_SerialNum_CurBed);
+            ColorPen.Pen_SerialNum_NotCurBed = inifile.GetInt32("Color", "Pen_SerialNum_NotCurBed", ColorPen.Pen_SerialNum_NotCurBed);
+            ColorPen.Locus_Cutting = inifile.GetInt32("Color", "Locus_Cutting", ColorPen.Locus_Cutting);
+            ColorPen.Pen_StartPos = inifile.GetInt32("Color", "Pen_StartPos", ColorPen.Pen_StartPos);
+            ColorPen.Pen_ChecksPikesPos = inifile.GetInt32("Color", "Pen_ChecksPikesPos", ColorPen.Pen_ChecksPikesPos);
+            ColorPen.Pen_NonLocus = inifile.GetInt32("Color", "Pen_NonLocus", ColorPen.Pen_NonLocus);
+            ColorPen.Pen_LineInSide = inifile.GetInt32("Color", "Pen_LineInSide", ColorPen.Pen_LineInSide);
         }
 
         /// <summary>
