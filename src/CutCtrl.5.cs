@@ -707,6 +707,13 @@ namespace CutControl
         }
         public void Modbus_ShowDataSheet_Vaccum()
         {
+            // The vacuum data sheet's server is created on first use and kept until UnInit.
+            if (Modbus_Vaccum == null)
+            {
+                Modbus_Vaccum = new TCPModbus_Vaccum();
+                Modbus_Vaccum.Init(this);
+            }
+            Modbus_Vaccum.ShowDataSheet();
         }
         #endregion
 

@@ -113,6 +113,11 @@ namespace CutControl
                 if (ModbusTcpClient_Vaccum != null)
                     ModbusTcpClient_Vaccum.UnInit();
             }
+            if (Modbus_Vaccum != null)
+            {
+                Modbus_Vaccum.UnInit();
+                Modbus_Vaccum = null;
+            }
 
             // All digital-input handlers must be detached before HardWare.UnInit and Dispose
             // below. Otherwise a late input change could reach a disposed object.

@@ -31,6 +31,7 @@ namespace CutControl
         public int RemoveRepetLineTest_LocusIndex = 0;
         public static HardWareSet HardWare = null;
         public static TCPModbus Modbus = null;
+        public static TCPModbus_Vaccum Modbus_Vaccum = null;
         public static ModbusClient_Vaccum_New ModbusTcpClient_Vaccum = null;
         public FormShow FormShowCtrl = null;
         public bool Modbus_YPtoPC_XPptpBtn = false;
