@@ -107,6 +107,17 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void Vacuum_coil_switches_the_vacuum_output_and_the_client_reads_its_run_flag()
+        {
+            StartTouchScreen();
+            Assert.True(Idle && !HardWareSet.DO_Vacuum_VacuumMove.Value);
+            WriteCoil(7, true);   // YPtoPC_Data.VaccumBtn; PCtoYP_Data.VaccumIsRun is coil 15
+            Assert.True(Until(() => HardWareSet.DO_Vacuum_VacuumMove.Value && ReadCoil(15)));
+            WriteCoil(7, false);
+            Assert.True(Until(() => !HardWareSet.DO_Vacuum_VacuumMove.Value && !ReadCoil(15)));
+        }
+
+        [Fact]
         public void Vacuum_data_sheet_opens_and_serves_the_frequency_the_program_sets()
         {
             int before = Application.OpenForms.Count;
