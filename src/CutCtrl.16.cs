@@ -724,10 +724,10 @@ namespace CutControl
                 {
                     System.IO.Directory.CreateDirectory(strFromPath);
                 }
-                // The folder name is the text after the last backslash. For "D:\\App\\Para" this
-                // is "Para". A path ending in a backslash gives an empty name, and the files then
-                // go straight into strToPath.
-                String folderName = strFromPath.Substring(strFromPath.LastIndexOf("\\") + 1, strFromPath.Length - strFromPath.LastIndexOf("\\") - 1);
+                // The folder name is the text after the last backslash or slash. For "D:\\App\\Para"
+                // this is "Para". A path ending in a separator gives an empty name, and the files
+                // then go straight into strToPath.
+                String folderName = strFromPath.Substring(strFromPath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                 if (!System.IO.Directory.Exists(strToPath + "\\" + folderName))
                 {
                     try
@@ -747,7 +747,7 @@ namespace CutControl
                 string[] files = System.IO.Directory.GetFiles(strFromPath);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string fileName = files[i].Substring(files[i].LastIndexOf("\\") + 1, files[i].Length - files[i].LastIndexOf("\\") - 1);
+                    string fileName = files[i].Substring(files[i].LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     try
                     {
                         // Existing files in the target are overwritten, so a restore replaces the
@@ -770,7 +770,7 @@ namespace CutControl
                 //拷贝子目录       
                 for (int j = 0; j < dirs.Length; j++)
                 {
-                    string folderPath = strFromPath + "\\" + dirs[j].ToString();
+                    string folderPath = strFromPath + "\\" + dirs[j].Name;
                     // The destination passed down is this folder's copy, so each subfolder lands
                     // under it with its own name kept.
                     CopyFolder(folderPath, strToPath + "\\" + folderName);

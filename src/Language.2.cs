@@ -65,7 +65,7 @@ namespace CutControl
                     PathDirectory = System.IO.Path.GetFullPath(@".\" + Directory_Lang);
                     Path = System.IO.Path.GetFullPath(@".\" + Directory_Lang + @"\other.ini");
                     PathDirectory_xml = System.IO.Path.GetFullPath(@".\" + Directory_Lang);
-                    Path_xml = System.IO.Path.GetFullPath(@".\" + Directory_Lang + @"\other.ini");
+                    Path_xml = System.IO.Path.GetFullPath(@".\" + Directory_Lang + @"\other.xml");
                     LangType = LanguageType.Other;
                     Global.OpenRegester().SetValue("CutLanageType", 2);
                     break;

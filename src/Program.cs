@@ -6,7 +6,7 @@ namespace CutControl
     static class Program
     {
         /// <summary>
-        /// 程序入口：读取语言设置，然后打开主窗口。
+        /// 程序入口：读取语言设置并载入其文字，配置日志文件，检查授权，然后打开主窗口。
         /// </summary>
         [STAThread]
         static void Main()
@@ -14,7 +14,11 @@ namespace CutControl
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             LanguageSet.ReadFile();
-            Language.Init(LanguageSet.LangType);
+            // The choice is read back from where Language.Init stores it; LanguageSet's is the default.
+            Language.Init((LanguageType)Convert.ToInt32(Global.OpenRegester().GetValue(Global.LANG_PATH, (int)LanguageSet.LangType)));
+            Language.ReadFile_xml();
+            LogWhole.LoadFileAppender();
+            MainForm.CheckLicences();
             Application.Run(new MainForm());
         }
     }

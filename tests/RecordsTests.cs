@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using CutControl;
+using Xunit;
+
+namespace CutControl.Tests
+{
+    [Collection("Machine")]
+    public class RecordsTests
+    {
+        private readonly MachineFixture m;
+        public RecordsTests(MachineFixture m) { this.m = m; }
+
+        [Fact]
+        public void Grid_edit_clamps_through_the_setter_and_survives_WriteFile_ReadFile()
+        {
+            double old = SimpleParaList.CoolKnife_ForwardTime;
+            CutProcess oldProcess = SimpleParaList.CutProcess;
+            using (ParaGridForm f = new ParaGridForm("", typeof(SimpleParaList), typeof(SimpleParaList)))
+            {
+                var cell = f.Grid.Rows[SimpleParaList.RowIndex_CoolKnife_ForwardTime].Cells[1];
+                cell.Value = "99";
+                Assert.Equal("5", cell.Value);
+                cell.Value = "x";
+                Assert.Equal("5", cell.Value);
+                f.Grid.Rows[SimpleParaList.RowIndex_CutProcess].Cells[1].Value = SimpleParaList.Option_CutProcess_One;
+                f.Save();
+            }
+            SimpleParaList.CoolKnife_ForwardTime = 1;
+            SimpleParaList.CutProcess = CutProcess.CutAll;
+            SimpleParaList.ReadFile();
+            Assert.Equal(SimpleParaList.MaxV_CoolKnife_ForwardTime, SimpleParaList.CoolKnife_ForwardTime);
+            Assert.Equal(CutProcess.CutOne, SimpleParaList.CutProcess);
+            SimpleParaList.CoolKnife_ForwardTime = old;
+            SimpleParaList.CutProcess = oldProcess;
+            SimpleParaList.WriteFile();
+        }
+
+        [Fact]
+        public void Backup_then_restore_brings_a_changed_parameter_back()
+        {
+            // Backup and restore work in Application.StartupPath, the parameter lists in the working folder: the
+            // program runs with both the same, so the test does too while it runs (the test host starts elsewhere).
+            string here = Environment.CurrentDirectory, start = System.Windows.Forms.Application.StartupPath;
+            string dir = Path.Combine(Path.GetTempPath(), "cc_backup_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            double old = SimpleParaList.CoolKnife_PenTime;
+            CutCtrl.CopyFolder(Path.Combine(here, Global.Directory_SysIni), start);
+            Environment.CurrentDirectory = start;
+            try
+            {
+                m.Ctrl.ParaBackup(dir);
+                SimpleParaList.CoolKnife_PenTime = old == 7 ? 8 : 7;
+                SimpleParaList.WriteFile();
+                Assert.True(MainForm.RestoreParas(m.Ctrl, dir));
+                Assert.Equal(old, SimpleParaList.CoolKnife_PenTime);
+                Assert.False(MainForm.RestoreParas(m.Ctrl, Path.Combine(dir, "none")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = here;
+                Directory.Delete(Path.Combine(start, Global.Directory_SysIni), true);
+                Directory.Delete(dir, true);
+                foreach (Type t in new[] { typeof(FactoryParaList), typeof(Para_Modbus_Vaccum), typeof(MachineParaList), typeof(SimpleParaList), typeof(CutParaList), typeof(ColorParaListFile), typeof(SystemParaList) })
+                    t.GetMethod("ReadFile", Type.EmptyTypes).Invoke(null, null);
+            }
+        }
+
+        [Fact]
+        public void History_saved_at_job_end_is_read_then_deleted_by_day()
+        {
+            HistoryInfo old = CutCtrl.CurHistoryInfo;
+            CutCtrl.CurHistoryInfo = new HistoryInfo { FileName = "records_test", ParaName = "p1" };
+            CutCtrl.CurHistoryInfo.Report.Num_Locus = 7;
+            typeof(CutCtrl).GetMethod("StopWatch", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m.Ctrl, null);
+            CutCtrl.CurHistoryInfo = old;
+            DateTime d = DateTime.Now;
+            using (HistoryForm f = new HistoryForm())
+            {
+                var item = f.List.Items.Cast<System.Windows.Forms.ListViewItem>().Single(i => i.SubItems[2].Text == "records_test");
+                HistoryInfo h = new HistoryInfo();
+                CutCtrl.History_ReadFile((string)item.Tag, h);
+                Assert.Equal("p1", h.ParaName);
+                Assert.Equal(7, h.Report.Num_Locus);
+                CutCtrl.History_Del_Day(d.Year, d.Month, d.Day);
+                f.LoadList();
+                Assert.DoesNotContain(f.List.Items.Cast<System.Windows.Forms.ListViewItem>(), i => i.SubItems[2].Text == "records_test");
+            }
+            foreach (string f in Directory.GetFiles(CutCtrl.History_GetResentHistoryDirectory(), "records_test*")) CutCtrl.History_Del_File(f);
+        }
+
+        [Fact]
+        public void Language_file_round_trips_a_changed_text_and_the_shipped_file_fills_the_main_window()
+        {
+            string history = Language.MF_btn_History, touch = Language.MF_btn_TouchScreen_ModbusTest;
+            Language.Init(LanguageType.Lang5);
+            try
+            {
+                Language.MF_btn_History = "H5";
+                Language.MF_btn_TouchScreen_ModbusTest = "T5";
+                Language.WriteFile_xml();
+                Language.MF_btn_History = Language.MF_btn_TouchScreen_ModbusTest = "";
+                Language.ReadFile_xml();
+                Assert.Equal("H5", Language.MF_btn_History);
+                Assert.Equal("T5", Language.MF_btn_TouchScreen_ModbusTest);
+            }
+            finally
+            {
+                Language.DelLangFile_xml();
+                Language.MF_btn_History = history;
+                Language.MF_btn_TouchScreen_ModbusTest = touch;
+                Language.Init(LanguageSet.LangType);
+            }
+            Language.ReadFile_xml();
+            Assert.NotEqual("", Language.MF_btn_History);
+        }
+
+        [Fact]
+        public void HerpEncrypt_round_trips_a_request_file()
+        {
+            string src = Path.GetTempFileName(), enc = src + ".licc", dec = src + ".txt";
+            string text = Class1.StringToBinary("BOARD****a0*b43200*c0*d0");
+            File.WriteAllText(src, text);
+            HerpEncrypt.Encrypt(src, enc);
+            Assert.DoesNotContain("0101", File.ReadAllText(enc));
+            HerpEncrypt.Decrypt(enc, dec);
+            Assert.Equal(text, File.ReadAllText(dec));
+            foreach (string f in new[] { src, enc, dec }) File.Delete(f);
+        }
+
+        [Fact]
+        public void Invalid_key_is_refused_and_leaves_the_licence_unverified()
+        {
+            LicRenZheng lic = Global.Lic_格博磨刀款;
+            string id = Global.boardID;
+            Global.boardID = "TESTBOARD";
+            try
+            {
+                Assert.False(MainForm.ImportLicKey(lic, Convert.ToBase64String(new byte[40])));
+                Assert.False(MainForm.ImportThreeLicKey("not a key"));
+            }
+            finally
+            {
+                Global.boardID = id;
+            }
+            Assert.False(lic.Lic_是否已认证);
+            Assert.Null(Global.OpenRegester().GetValue(lic.Lic_注册表标识));
+            MainForm.CheckLicences();
+            Assert.False(lic.Lic_是否已认证);
+            Assert.False(Global.ThreeLic_1.isOK);
+        }
+
+        [Fact]
+        public void VerifyPassword_refuses_a_wrong_one_and_accepts_one_set_by_changePassword()
+        {
+            Register r = new Register();
+            r.GetCPUID();
+            Assert.False(r.verifyPassword("RecordsTestUser", ""));
+            Assert.True(r.changePassword("RecordsTestUser", "pw1"));
+            Assert.False(r.verifyPassword("RecordsTestUser", "pw2"));
+            Assert.True(r.verifyPassword("RecordsTestUser", "pw1"));
+            Global.OpenRegester().DeleteValue("RecordsTestUser");
+        }
+    }
+}
