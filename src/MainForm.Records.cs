@@ -54,7 +54,12 @@ namespace CutControl
             for (int i = 0; i < langs.Length; i++)
             {
                 LanguageType t = types[i];
-                lang.DropDownItems.Add(new ToolStripMenuItem(langs[i], null, (s, e) => { SetLanguage(t); Msg(Language.Other_ChangeSuccess); }) { Checked = Language.LangType == t });
+                lang.DropDownItems.Add(new ToolStripMenuItem(langs[i], null, (s, e) =>
+                {
+                    SetLanguage(t);
+                    foreach (ToolStripMenuItem l in lang.DropDownItems) l.Checked = l == s;
+                    Msg(Language.Other_ChangeSuccess);
+                }) { Checked = Language.LangType == t });
             }
 
             ToolStripMenuItem lic = AddMenu(Language.New_VersionForm_Caption);
