@@ -74,7 +74,7 @@ namespace CutControl.Tests
         public void Job_list_adds_moves_up_and_deletes()
         {
             CutParaList.CutListType = Enum_CtuListType.CutList;
-            Add("sample.cut");
+            Add("window.cut");
             Add("sample.mark");
             Assert.True(m.Ctrl.JobList_Changed);
             m.Ctrl.JobList_Up(1);
@@ -89,12 +89,12 @@ namespace CutControl.Tests
         [Fact]
         public void Job_list_comes_back_from_its_backup_at_start()
         {
-            Add("sample.cut");
+            Add("window.cut");
             m.Ctrl.JobList_Edit(0, 3, m.Ctrl.JobList_Get(0).ParaPath, m.Ctrl.JobList_Get(0).ParaName);
             m.Ctrl.JobList.Clear();
             typeof(CutCtrl).GetMethod("InitJobList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m.Ctrl, null);
             JobSheet js = m.Ctrl.JobList_Get(0);
-            Assert.Equal(Sample("sample.cut"), js.FilePath);
+            Assert.Equal(Sample("window.cut"), js.FilePath);
             Assert.Equal(3, js.Num);
             Assert.Equal(2, js.FileData.LocusList.Count);
         }
@@ -102,7 +102,7 @@ namespace CutControl.Tests
         [Fact]
         public void Display_draws_the_piece_and_WholeShow_brings_it_back_after_a_zoom()
         {
-            Add("sample.cut");
+            Add("window.cut");
             FormShow fs = m.Ctrl.FormShowCtrl;
             fs.WholeShow();
             Rectangle whole = Render();
@@ -117,7 +117,7 @@ namespace CutControl.Tests
         [Fact]
         public void Rubber_band_zoom_puts_its_top_left_corner_at_the_top_left_of_the_box()
         {
-            Add("sample.cut");
+            Add("window.cut");
             FormShow fs = m.Ctrl.FormShowCtrl;
             fs.WholeShow();
             double x = fs.ScreenToUser_XPos(100), y = fs.ScreenToUser_YPos(80);
@@ -133,7 +133,7 @@ namespace CutControl.Tests
         [Fact]
         public void Measure_takes_two_clicks_in_screen_pixels_and_then_leaves_measure_mode()
         {
-            Add("sample.cut");
+            Add("window.cut");
             FormShow fs = m.Ctrl.FormShowCtrl;
             fs.WholeShow();
             m.Ctrl.MenuShow_CalSize();
@@ -151,7 +151,7 @@ namespace CutControl.Tests
         [Fact]
         public void Walk_cut_click_toggles_the_piece_under_it_and_cancel_all_clears()
         {
-            Add("sample.cut");
+            Add("window.cut");
             FormShow fs = m.Ctrl.FormShowCtrl;
             fs.WholeShow();
             Rectangle piece = Render();
