@@ -39,9 +39,9 @@ namespace CutControl
         private static VaccumControlStyle vaccumCtrlStyle;
         private static SystemVersion machineSystemVersion;
         /// <summary>
-        /// This stays 0 until a file is read; the file default is 2.
+        /// 2, the file default, is also what the first start writes.
         /// </summary>
-        private static int ioCardNum;
+        private static int ioCardNum = 2;
         private static MotionCardAxisNum_Enum motionCardAxisNum;
         private static bool isHavePressDI = false;
         private static bool isHaveUpPlasic = false;//是否有上膜机构

@@ -174,10 +174,13 @@ public static class SimCard
         if (c.Fifo.Count == 0) SetRun(c, false);
     }
 
+    // An idle coordinate system leaves its axes alone, so their own jogs and point moves go on.
     static void SetRun(Crd c, bool run)
     {
+        bool was = c.Run;
         c.Run = run && c.Fifo.Count > 0;
         if (!c.Run) c.Vel = 0;
+        if (!was && !c.Run) return;
         foreach (int n in c.Axes)
         {
             axes[n].CrdRun = c.Run;
