@@ -75,7 +75,7 @@ namespace CutControl
                     m_Debug_ZAngleTask = Debug_ZAngleEnum.MoveWaitDone;
                     break;
                 case Debug_ZAngleEnum.MoveWaitDone:
-                    // Only advances; the operator moves on once the motion is done.
+                    // Only advances; GcodeMotionDone calls it when the homing program ends.
                     m_Debug_ZAngleTask = Debug_ZAngleEnum.ZOrg;
                     break;
                 case Debug_ZAngleEnum.ZOrg:

@@ -41,6 +41,10 @@ namespace CutControl
                 case SysRunStatus.Debug_BedRange:
                     if (m_Debug_BedRangeTask == Debug_BedRangeEnum.Homing) RunTask_Debug_BedRange();
                     break;
+                case SysRunStatus.Debug_ChangeBedSpeed:
+                    // Both of its moving steps wait for a program: the passes go on until Update or Stop.
+                    if (m_Debug_ChangeBedSpeedTask == Debug_ChangeBedSpeedEnum.MoveToXP || m_Debug_ChangeBedSpeedTask == Debug_ChangeBedSpeedEnum.SpeedAdjusting) RunTask_Debug_ChangeBedSpeed();
+                    break;
                 case SysRunStatus.Debug_MacError_Z0:
                     if (m_Debug_MacError_Z0Task == Debug_MacError_Z0Enum.MoveWaitDone) RunTask_Debug_MacError_Z0();
                     break;
