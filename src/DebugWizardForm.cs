@@ -78,12 +78,10 @@ namespace CutControl
         {
             w = wizard;
             Text = w.Text;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(8) };
+            var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true };
             table.Controls.Add(lb_Step);
             table.SetColumnSpan(lb_Step, 2);
             foreach (DebugWizard.Field f in w.Fields)
@@ -93,7 +91,7 @@ namespace CutControl
                 table.Controls.Add(new Label { Text = f.Text, AutoSize = true, Anchor = AnchorStyles.Left });
                 table.Controls.Add(box);
             }
-            var buttons = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Bottom, Padding = new Padding(8) };
+            var buttons = new FlowLayoutPanel { AutoSize = true };
             foreach (var b in w.Buttons)
             {
                 Action click = b.Value;
@@ -107,8 +105,11 @@ namespace CutControl
             btn_Stop.Click += (s, e) => Close();
             buttons.Controls.Add(btn_Next);
             buttons.Controls.Add(btn_Stop);
-            Controls.Add(buttons);
-            Controls.Add(table);
+            var all = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(8) };
+            all.Controls.Add(table);
+            all.Controls.Add(buttons);
+            Controls.Add(all);
+            ClientSize = all.PreferredSize;
             FormClosing += (s, e) => { if (w.Running) w.Stop(); };
             RefreshView();
         }
