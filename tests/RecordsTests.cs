@@ -46,6 +46,7 @@ namespace CutControl.Tests
             string here = Environment.CurrentDirectory, start = System.Windows.Forms.Application.StartupPath;
             string dir = Path.Combine(Path.GetTempPath(), "cc_backup_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            SimpleParaList.ReadFile(); // Init's last read was CurInfo's copy under StartupPath, not the SysIni file backed up here
             double old = SimpleParaList.CoolKnife_PenTime;
             CutCtrl.CopyFolder(Path.Combine(here, Global.Directory_SysIni), start);
             Environment.CurrentDirectory = start;
@@ -71,6 +72,7 @@ namespace CutControl.Tests
         [Fact]
         public void History_saved_at_job_end_is_read_then_deleted_by_day()
         {
+            foreach (string f in Directory.GetFiles(CutCtrl.History_GetWholeHistoryDirectory(), "records_test*", SearchOption.AllDirectories)) CutCtrl.History_Del_File(f);
             HistoryInfo old = CutCtrl.CurHistoryInfo;
             CutCtrl.CurHistoryInfo = new HistoryInfo { FileName = "records_test", ParaName = "p1" };
             CutCtrl.CurHistoryInfo.Report.Num_Locus = 7;

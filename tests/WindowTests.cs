@@ -16,19 +16,28 @@ namespace CutControl.Tests
     {
         private readonly MachineFixture m;
         private readonly Enum_CtuListType listType = CutParaList.CutListType;
+        private readonly int bed = TaskList.CutIndex_Bed, locus = TaskList.CutIndex_Locus;
         private const int W = 400, H = 300;
 
+        /// <summary>
+        /// The tests start from an empty job list and a machine at rest (bed 1, piece 1 next). Init restores both
+        /// from CurInfo under Application.StartupPath, which a half-finished cut may have left behind.
+        /// </summary>
         public WindowTests(MachineFixture m)
         {
             this.m = m;
             m.Ctrl.PicBoxWidth = W;
             m.Ctrl.PicBoxHeight = H;
+            while (m.Ctrl.JobList_Num > 0) m.Ctrl.JobList_Del(0);
+            TaskList.CutIndex_Bed = TaskList.CutIndex_Locus = 0;
         }
 
         public void Dispose()
         {
             while (m.Ctrl.JobList_Num > 0) m.Ctrl.JobList_Del(0);
             CutParaList.CutListType = listType;
+            TaskList.CutIndex_Bed = bed;
+            TaskList.CutIndex_Locus = locus;
             m.Ctrl.CurOperMode = CurrentOperMode.File;
         }
 
@@ -154,6 +163,7 @@ namespace CutControl.Tests
             Add("window.cut");
             FormShow fs = m.Ctrl.FormShowCtrl;
             fs.WholeShow();
+            Global.BZBC_Note_Cur.CutedLocus.Clear();
             Rectangle piece = Render();
             int cx = piece.Left + piece.Width / 2, cy = piece.Top + piece.Height / 2;
             fs.BZBC_DianXuan(cx, cy);
