@@ -23,7 +23,13 @@ namespace CutControl
                     CutTask(CutTaskFeedBackEnum.Yes);
                     break;
                 case SysRunStatus.CutPlastic:
-                    CutPlasticTask(CutTaskFeedBackEnum.Yes);
+                    // The film cut itself ends the job; the steps before it move on.
+                    if (m_curCutPlasticTask == CutPlasticTaskEnum.Cutting)
+                    {
+                        m_curCutPlasticTask = CutPlasticTaskEnum.None;
+                        m_curTask = Homestatus == HomeStatusEnum.Init ? SysRunStatus.Ready : SysRunStatus.Space;
+                    }
+                    else CutPlasticTask(CutTaskFeedBackEnum.Yes);
                     break;
                 case SysRunStatus.Homing:
                 case SysRunStatus.Granding:

@@ -36,7 +36,7 @@ namespace CutControl
                     // If the shifted origin is out of travel, only the matching area message is
                     // set. The break below leaves this case, so the bed origin and the task state
                     // stay as they were and the operator can adjust again.
-                    if (rADirm != ExceedRange.In)
+                    if (rADirm != ExceedRange.None)
                     {
                         switch (rADirm)
                         {
@@ -84,7 +84,7 @@ namespace CutControl
                     var curCutOrgX = MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgX;
                     var curCutOrgY = MarkCutOrg_ConfirmIKnife_MoveToNextPos_NewCutOrgY;
                     var rADirm = IsCutOfflimits_Only(TaskList.CutIndex_CurBedAngle, curCutOrgX, curCutOrgY);
-                    if (rADirm != ExceedRange.In)
+                    if (rADirm != ExceedRange.None)
                     {
                         switch (rADirm)
                         {
@@ -154,7 +154,7 @@ namespace CutControl
                         var curCutOrgX = MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgX;
                         var curCutOrgY = MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgY;
                         var rADirm = IsCutOfflimits_Only(TaskList.CutIndex_CurBedAngle, curCutOrgX, curCutOrgY);
-                        if (rADirm != ExceedRange.In)
+                        if (rADirm != ExceedRange.None)
                         {
                             switch (rADirm)
                             {
@@ -197,7 +197,7 @@ namespace CutControl
                         var curCutOrgX = MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgX;
                         var curCutOrgY = MarkCutOrg_ConfirmLocusPos_MoveToNextPos_NewCutOrgY;
                         var rADirm = IsCutOfflimits_Only(TaskList.CutIndex_CurBedAngle, curCutOrgX, curCutOrgY);
-                        if (rADirm != ExceedRange.In)
+                        if (rADirm != ExceedRange.None)
                         {
                             switch (rADirm)
                             {

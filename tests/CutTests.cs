@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using CutControl;
+using Xunit;
+using System.Windows.Forms;
+using Xunit.Abstractions;
+
+namespace CutControl.Tests
+{
+    /// <summary>
+    /// Cuts and machine operations on the simulated card, driven by the head-button inputs the code
+    /// waits for. Each test gives every input and output its own channel, powers on, resets and
+    /// homes; at the end it puts the map, the inputs and the parameters back.
+    /// </summary>
+    [Collection("Machine")]
+    public class CutTests : IDisposable
+    {
+        private readonly MachineFixture m;
+        private readonly ITestOutputHelper o;
+        private readonly List<Action> undo = new List<Action>();
+        private CutCtrl C => m.Ctrl;
+
+        public CutTests(MachineFixture m, ITestOutputHelper o)
+        {
+            this.m = m; this.o = o;
+            Keep(() => SimCard.TimeScale, v => SimCard.TimeScale = v, 200.0);
+            Keep(() => FactoryParaList.IOCardNum, v => FactoryParaList.IOCardNum = v, 2);
+            MapIO();
+            Keep(() => SystemParaList.KnifeCylinderUpMode, v => SystemParaList.KnifeCylinderUpMode = v, CylinderMode.Delay);
+            Keep(() => SystemParaList.KnifeCylinderDownMode, v => SystemParaList.KnifeCylinderDownMode = v, CylinderMode.Delay);
+            Keep(() => SystemParaList.PunchCylinderUpMode, v => SystemParaList.PunchCylinderUpMode = v, CylinderMode.Delay);
+            Keep(() => SystemParaList.PunchCylinderDownMode, v => SystemParaList.PunchCylinderDownMode = v, CylinderMode.Delay);
+            Keep(() => SystemParaList.GrindKnifeCylinderDownMode, v => SystemParaList.GrindKnifeCylinderDownMode = v, CylinderMode.Delay);
+            Keep(() => SystemParaList.ClothPushCylinderUpMode, v => SystemParaList.ClothPushCylinderUpMode = v, CylinderMode.Delay);
+            foreach (var p in new[] { "KnifeCylinderUpDelayTime", "KnifeCylinderDownDelayTime", "PunchCylinderUpDelayTime", "PunchCylinderDownDelayTime", "GrindKnifeCylinderDownDelayTime", "ClothPushCylinderUpDelayTime" })
+            {
+                var pi = typeof(SystemParaList).GetProperty(p);
+                Keep(() => (double)pi.GetValue(null), v => pi.SetValue(null, v), 0.1);
+            }
+            Keep(() => CutParaList.KnifeWidthNow, v => CutParaList.KnifeWidthNow = v, CutParaList.KnifeWidthNow);
+            Keep(() => Global.ThreeLic_TotalCounter, v => Global.ThreeLic_TotalCounter = v, 0);
+            Set(HardWareSet.DI_PC_PowerON, true);
+            Set(HardWareSet.DI_Head_Knife_UPPos, true);
+            Set(HardWareSet.DI_Vacuum_MoveNomal, true);
+            // Power coming back turns the drives on again after a short wait (PowerON handler).
+            Thread.Sleep(200);
+            Assert.True(Until(() => C.XSevOn && C.YSevOn && C.ZSevOn && C.USevOn, 3), State);
+            C.AlarmReset();
+            if (CutCtrl.Homestatus != HomeStatusEnum.Init) Home();
+        }
+
+        public void Dispose()
+        {
+            if (CutCtrl.CurTask == SysRunStatus.Cutting) C.CutTask(CutTaskFeedBackEnum.EndCut);
+            C.Stop();
+            CutCtrl.Vaccum_Stop();
+            Until(() => CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space, 5);
+            while (C.JobList_Num > 0) C.JobList_Del(0);
+            for (int i = undo.Count - 1; i >= 0; i--) undo[i]();
+        }
+
+        // ---- helpers ----
+
+        private void Keep<T>(Func<T> get, Action<T> set, T value)
+        {
+            T old = get();
+            undo.Add(() => set(old));
+            set(value);
+        }
+
+        /// <summary>Every DI and DO gets its own channel: DIs on the two IO cards, then the motion card; DOs likewise.</summary>
+        private void MapIO()
+        {
+            var fields = typeof(HardWareSet).GetFields(BindingFlags.Public | BindingFlags.Static);
+            int n = 0;
+            foreach (var f in fields.Where(f => f.FieldType == typeof(MyDI)))
+            {
+                var d = ((MyDI)f.GetValue(null)).Instance;
+                var old = (d.Device, d.Channel, d.ActiveLogic);
+                undo.Add(() => { d.Device = old.Device; d.Channel = old.Channel; d.ActiveLogic = old.ActiveLogic; });
+                d.Device = n < 32 ? IODevice.IOCard : n < 48 ? IODevice.MotionCard : IODevice.None;
+                d.Channel = (uint)(n < 32 ? n : n - 32);
+                d.ActiveLogic = 0;
+                n++;
+            }
+            n = 0;
+            foreach (var f in fields.Where(f => f.FieldType == typeof(MyDO)))
+            {
+                var d = ((MyDO)f.GetValue(null)).Instance;
+                var old = (d.Device, d.Channel);
+                undo.Add(() => { d.Device = old.Device; d.Channel = old.Channel; });
+                d.Device = n < 60 ? IODevice.IOCard : n < 76 ? IODevice.MotionCard : IODevice.None;
+                d.Channel = (uint)(n < 60 ? n : n - 60);
+                n++;
+            }
+        }
+
+        /// <summary>The inputs and outputs this machine version has, as the hardware dialog sets them after a factory change; again at the end.</summary>
+        private void MachineVersionChanged()
+        {
+            Action apply = () => typeof(HardWareSet).GetMethod("IOEnable_Version", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(CutCtrl.HardWare, null);
+            apply();
+            undo.Add(apply);
+        }
+
+        /// <summary>Sets an input on the simulated card where the map puts it; the release is undone at the end.</summary>
+        private void Set(MyDI di, bool on)
+        {
+            var d = di.Instance;
+            if (d.Device == IODevice.IOCard) SimCard.SetExtInput((int)d.Channel / 16, (int)d.Channel % 16, on);
+            else if (d.Device == IODevice.MotionCard) SimCard.SetInput((int)d.Channel, on);
+            if (on) undo.Add(() => Set(di, false));
+        }
+
+        private void Press(MyDI di, int ms = 250)
+        {
+            Set(di, true);
+            Thread.Sleep(ms);
+            Set(di, false);
+            Thread.Sleep(250);
+        }
+
+        private static bool Until(Func<bool> cond, double seconds)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!cond()) { if (sw.Elapsed.TotalSeconds > seconds) return false; Thread.Sleep(20); }
+            return true;
+        }
+
+        private string State => $"{CutCtrl.CurTask}/{C.CurCutTask} info={C.CurInfo} warn={C.CurInfoWarn} power={HardWareSet.DI_PC_PowerON.Value} sev={C.XSevOn}{C.YSevOn}{C.ZSevOn}{C.USevOn}";
+
+        /// <summary>Home from the head buttons: transform held, start pressed.</summary>
+        private void Home()
+        {
+            Set(HardWareSet.DI_YPlatform_TransformBtn, true);
+            Press(HardWareSet.DI_YPlatform_StartBtn);
+            Set(HardWareSet.DI_YPlatform_TransformBtn, false);
+            Assert.True(Until(() => CutCtrl.Homestatus == HomeStatusEnum.Init && CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+        }
+
+        private void AddJob(string file)
+        {
+            // A fresh name each time, so no unfinished cut saved in TaskList matches it.
+            string name = Path.GetFileNameWithoutExtension(file) + "-" + Guid.NewGuid().ToString("N").Substring(0, 8) + Path.GetExtension(file);
+            string path = Path.Combine(Path.GetTempPath(), name);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../samples", file), path);
+            undo.Add(() => File.Delete(path));
+            var js = new JobSheet { FilePath = path, FileName = name };
+            Assert.True(C.JobList_Add(js));
+            Assert.True(Until(() => C.JobList_Num == 1 && C.CurFileData != null && C.CurFileData.FilePath == js.FilePath && !ShowMsg_DealDataClass.Dealing, 10));
+            // The job's parameter file is read with it: no grinding within these short cuts.
+            Keep(() => SimpleParaList.GrindDis, v => SimpleParaList.GrindDis = v, SimpleParaList.MaxV_GrindDis);
+        }
+
+        /// <summary>
+        /// Answers the cut as its operator and machine would until it leaves Cutting, stop says so
+        /// or the time is up: the start button at every step that waits for it (held for a yes
+        /// at the path checks), and the belt's stop-position sensor pulsing while the belt runs
+        /// forward. Returns the steps seen, in order, with the bed and piece each was at.
+        /// </summary>
+        private List<(CutTaskEnum Step, int Bed, int Locus)> Drive(double seconds, Func<bool> stop = null)
+        {
+            var seen = new List<(CutTaskEnum Step, int Bed, int Locus)>();
+            var sw = Stopwatch.StartNew();
+            while (CutCtrl.CurTask == SysRunStatus.Cutting && sw.Elapsed.TotalSeconds < seconds && (stop == null || !stop()))
+            {
+                CutTaskEnum t = C.CurCutTask;
+                var at = (t, TaskList.CutIndex_Bed, TaskList.CutIndex_Locus);
+                if (seen.Count == 0 || seen[seen.Count - 1] != at) { seen.Add(at); o.WriteLine($"{sw.ElapsedMilliseconds}: {State} X={CutCtrl.XCmdPos:F1} Y={CutCtrl.YCmdPos:F1} bed={TaskList.CutIndex_Bed} locus={TaskList.CutIndex_Locus}"); }
+                if (t.ToString().EndsWith("WaitDI") && !Until(() => C.CurCutTask != t, 0.3)) Press(HardWareSet.DI_YPlatform_StartBtn);
+                else if (t == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load || t == CutTaskEnum.T8_MarkCutOrg_ConfirmIKnife_Load) Press(HardWareSet.DI_YPlatform_StartBtn, 1200);
+                else if (t == CutTaskEnum.T12_ChangeBed_WaitMDone && HardWareSet.DO_CBelt_MoveCW.Value) Press(HardWareSet.DI_CBelt_StopPos, 50);
+                Thread.Sleep(10);
+            }
+            o.WriteLine(State);
+            return seen;
+        }
+
+        /// <summary>The steps alone, each once where it repeats in a row.</summary>
+        private static IEnumerable<CutTaskEnum> Steps(List<(CutTaskEnum Step, int Bed, int Locus)> seen) =>
+            seen.Select(t => t.Step).Where((t, i) => i == 0 || seen[i - 1].Step != t);
+
+        /// <summary>How many pieces were cut: the pieces the knife ran a cut program on.</summary>
+        private static int Cut(List<(CutTaskEnum Step, int Bed, int Locus)> seen) =>
+            seen.Where(t => t.Step == CutTaskEnum.T9_CutCloth_Move_WaitDone).Select(t => (t.Bed, t.Locus)).Distinct().Count();
+
+        /// <summary>The main window's cut part on the shared controller (not shown: its Load would start a second one).</summary>
+        private MainForm Window()
+        {
+            var f = new MainForm { Ctrl = C };
+            undo.Add(f.Dispose);
+            typeof(MainForm).GetMethod("InitCutParts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+            return f;
+        }
+
+        private static void Click(MainForm f, string button)
+        {
+            var b = (Button)typeof(MainForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Run from the window, then the vacuum on from the cut-off button, as the cut asks first.</summary>
+        private void Run(MainForm f)
+        {
+            Click(f, "btn_Run");
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T2_OpenVaccum_Run_WaitDI, 3), State);
+            Press(HardWareSet.DI_YPlatform_CutSet);
+            Assert.Equal(CutTaskEnum.T3_ConfirmCutOrg_WaitDI, C.CurCutTask);
+        }
+
+        [Fact]
+        public void Run_cuts_both_pieces_of_a_file_to_the_end_and_saves_its_history()
+        {
+            AddJob("two.cut");
+            Run(Window());
+            var steps = Drive(60);
+
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            Assert.Equal(CutTaskEnum.None, C.CurCutTask);
+            var order = new[] { CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T4_ConfirmSecPos_WaitDI, CutTaskEnum.T5_ConfirmThirdPos_WaitDI,
+                CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
+            Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Distinct()));
+            Assert.Equal(2, Cut(steps));
+            Assert.Contains(Directory.GetFiles(FileHelper.Dir_RecentCutFileHistory), h => Path.GetFileName(h).StartsWith(C.CurFileData.FileName + ")("));
+        }
+
+        [Fact]
+        public void A_file_longer_than_the_bed_is_cut_in_two_beds_with_a_belt_move_between()
+        {
+            Keep(() => FactoryParaList.CBeltCtrlStyle, v => FactoryParaList.CBeltCtrlStyle = v, CBeltControlStyle.WheelCtrl);
+            Keep(() => FactoryParaList.CBeltPosMode, v => FactoryParaList.CBeltPosMode = v, CBeltPosModeEnum.ChiLun);
+            MachineVersionChanged();
+            Keep(() => MachineParaList.OneBeltLen, v => MachineParaList.OneBeltLen = v, 300.0);
+            Keep(() => MachineParaList.VaccumCloseWaitTime_7Level, v => MachineParaList.VaccumCloseWaitTime_7Level = v, 10);
+            AddJob("long.cut");
+            Assert.Equal(2, Global.BedList.Count);
+            Run(Window());
+            var steps = Drive(60);
+
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            var order = new[] { CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T12_ChangeBed_Bef_WaitDI, CutTaskEnum.T12_ChangeBed_WaitMDone,
+                CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
+            Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Skip(1)));
+            Assert.False(HardWareSet.DO_CBelt_MoveCW.Value);
+        }
+
+        [Fact]
+        public void Ending_in_the_middle_returns_to_Ready_and_the_next_Run_resumes_at_the_piece_left()
+        {
+            AddJob("two.cut");
+            var f = Window();
+            Run(f);
+            Drive(30, () => C.CurCutTask == CutTaskEnum.T9_CutCloth_Move_WaitDone && TaskList.CutIndex_Locus == 1);
+            Thread.Sleep(200);
+            double x = CutCtrl.XCmdPos;
+            Click(f, "btn_CutEnd");
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            Assert.False(Until(() => CutCtrl.XCmdPos != x, 0.5));
+
+            Click(f, "btn_Run");
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_ContinueCut_WaitBtn, 3), State);
+            Click(f, "btn_CutYes");
+            var steps = Drive(60);
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            Assert.Equal(new[] { (0, 1) }, steps.Where(t => t.Step == CutTaskEnum.T9_CutCloth_Move_WaitDone).Select(t => (t.Bed, t.Locus)).Distinct());
+            Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, Steps(steps));
+        }
+
+
+        [Fact]
+        public void The_hand_button_cuts_the_plastic_film_across_the_table()
+        {
+            Keep(() => MachineParaList.CutPlasticStartPos, v => MachineParaList.CutPlasticStartPos = v, 10.0);
+            Keep(() => MachineParaList.CutPlasticEndPos, v => MachineParaList.CutPlasticEndPos = v, 300.0);
+            Press(HardWareSet.DI_YPlatform_HandBtn);
+            Assert.Equal(SysRunStatus.CutPlastic, CutCtrl.CurTask);
+            Assert.True(Until(() => C.CurCutPlasticTask == CutPlasticTaskEnum.ConfirmMoveToStartPos_WaitDI, 10), State);
+            Assert.Equal(10.0, CutCtrl.YCmdPos, 1);
+            Press(HardWareSet.DI_YPlatform_StartBtn);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+            Assert.Equal(CutPlasticTaskEnum.None, C.CurCutPlasticTask);
+            Assert.Equal(300.0, CutCtrl.YCmdPos, 1);
+        }
+
+        [Fact]
+        public void Hand_code_6_grinds_the_knife_once()
+        {
+            Set(HardWareSet.DI_YPlatform_CodeNumSecBit, true);
+            Set(HardWareSet.DI_YPlatform_CodeNumThrBit, true);
+            Press(HardWareSet.DI_YPlatform_HandBtn);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Granding, 3), State);
+            Assert.True(Until(() => HardWareSet.DO_Head_GrindingwheelMove.Value, 5), "the grinder never ran");
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+            Assert.False(HardWareSet.DO_Head_GrindingwheelMove.Value);
+        }
+
+        [Fact]
+        public void Transform_and_cut_off_go_to_the_last_cut_origin()
+        {
+            Keep(() => CutCtrl.LastCutOrgX, v => CutCtrl.LastCutOrgX = v, 40.0);
+            Keep(() => CutCtrl.LastCutOrgY, v => CutCtrl.LastCutOrgY = v, 20.0);
+            Set(HardWareSet.DI_YPlatform_TransformBtn, true);
+            Press(HardWareSet.DI_YPlatform_CutSet);
+            Set(HardWareSet.DI_YPlatform_TransformBtn, false);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 10), State);
+            Assert.Equal(40.0 - MachineParaList.MAKERPilotLampPosX, CutCtrl.XCmdPos, 1);
+            Assert.Equal(20.0 - MachineParaList.MAKERPilotLampPosY, CutCtrl.YCmdPos, 1);
+        }
+
+        [Fact]
+        public void Run_is_refused_once_the_cut_count_passes_an_unlocked_limit()
+        {
+            AddJob("two.cut");
+            Keep(() => Global.ThreeLic_TotalCounter, v => Global.ThreeLic_TotalCounter = v, Global.ThreeLic_1.Time + 1);
+            Click(Window(), "btn_Run");
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            var prompt = Application.OpenForms.OfType<PromptDialog>().Single();
+            Assert.Equal(Language.New_Other_HaveNoUseDay, prompt.ShowText);
+            prompt.Close();
+        }
+    }
+}
