@@ -25,7 +25,7 @@ namespace CutControl
             label.AutoSize = true;
             label.Font = new Font(FontFamily.GenericSansSerif, 12f);
             label.Dock = DockStyle.Top;
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            Button ok = new Button { Text = Language.Other_Enter, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             ok.Click += (s, e) => Close();
             Controls.Add(ok);
             Controls.Add(label);

@@ -20,7 +20,7 @@ namespace CutControl
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(240, 90);
-            Button stop = new Button { Text = "Stop", DialogResult = DialogResult.OK, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 14f) };
+            Button stop = new Button { Text = Language.New_Debug_U_PPU_btn_Stop, DialogResult = DialogResult.OK, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericSansSerif, 14f) };
             Controls.Add(stop);
             AcceptButton = stop;
             CancelButton = stop;

@@ -155,6 +155,7 @@ namespace CutControl.Tests
             Assert.True(Until(() => C.JobList_Num == 1 && C.CurFileData != null && C.CurFileData.FilePath == js.FilePath && !ShowMsg_DealDataClass.Dealing, 10));
             // The job's parameter file is read with it: no grinding within these short cuts.
             Keep(() => SimpleParaList.GrindDis, v => SimpleParaList.GrindDis = v, SimpleParaList.MaxV_GrindDis);
+            Keep(() => Global.IsSaveGcode, v => Global.IsSaveGcode = v, true);
         }
 
         /// <summary>
@@ -185,9 +186,9 @@ namespace CutControl.Tests
         private static IEnumerable<CutTaskEnum> Steps(List<(CutTaskEnum Step, int Bed, int Locus)> seen) =>
             seen.Select(t => t.Step).Where((t, i) => i == 0 || seen[i - 1].Step != t);
 
-        /// <summary>How many pieces were cut: the pieces the knife ran a cut program on.</summary>
-        private static int Cut(List<(CutTaskEnum Step, int Bed, int Locus)> seen) =>
-            seen.Where(t => t.Step == CutTaskEnum.T9_CutCloth_Move_WaitDone).Select(t => (t.Bed, t.Locus)).Distinct().Count();
+        /// <summary>The pieces of the job that the knife ran a cut program on, from the programs kept as they run.</summary>
+        private IEnumerable<int> Cut() => Directory.GetFiles(FileHelper.Dir_GcodeHistory, "*" + C.CurFileData.FileName + "-Locus-*")
+            .Select(f => int.Parse(Path.GetFileNameWithoutExtension(f).Split('-').Last())).OrderBy(n => n);
 
         /// <summary>The main window's cut part on the shared controller (not shown: its Load would start a second one).</summary>
         private MainForm Window()
@@ -225,7 +226,7 @@ namespace CutControl.Tests
             var order = new[] { CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T4_ConfirmSecPos_WaitDI, CutTaskEnum.T5_ConfirmThirdPos_WaitDI,
                 CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
             Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Distinct()));
-            Assert.Equal(2, Cut(steps));
+            Assert.Equal(new[] { 0, 1 }, Cut());
             Assert.Contains(Directory.GetFiles(FileHelper.Dir_RecentCutFileHistory), h => Path.GetFileName(h).StartsWith(C.CurFileData.FileName + ")("));
         }
 
@@ -246,6 +247,7 @@ namespace CutControl.Tests
             var order = new[] { CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T12_ChangeBed_Bef_WaitDI, CutTaskEnum.T12_ChangeBed_WaitMDone,
                 CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
             Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Skip(1)));
+            Assert.Equal(new[] { 0, 1 }, Cut());
             Assert.False(HardWareSet.DO_CBelt_MoveCW.Value);
         }
 
@@ -267,7 +269,7 @@ namespace CutControl.Tests
             Click(f, "btn_CutYes");
             var steps = Drive(60);
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
-            Assert.Equal(new[] { (0, 1) }, steps.Where(t => t.Step == CutTaskEnum.T9_CutCloth_Move_WaitDone).Select(t => (t.Bed, t.Locus)).Distinct());
+            Assert.Equal(new[] { 0, 1, 1 }, Cut());
             Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, Steps(steps));
         }
 
