@@ -267,6 +267,17 @@ namespace CutControl.Tests
             Click(f, "btn_Run");
             Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_ContinueCut_WaitBtn, 3), State);
             Click(f, "btn_CutYes");
+            // The resumed cut checks the piece path first: a short press goes to a point of the
+            // piece, the pointer is nudged along X there, and a long press takes the nudged origin.
+            Drive(30, () => C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load);
+            double org = TaskList.CutIndex_CurBedOrgX;
+            Press(HardWareSet.DI_YPlatform_StartBtn);
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load, 5), State);
+            SimCard.TimeScale = 1;
+            Press(HardWareSet.DI_YPlatform_XPDirectionBtn, 100);
+            SimCard.TimeScale = 200;
+            Press(HardWareSet.DI_YPlatform_StartBtn, 1200);
+            Assert.True(TaskList.CutIndex_CurBedOrgX > org, State);
             var steps = Drive(60);
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             Assert.Equal(new[] { 0, 1, 1 }, Cut());
