@@ -5,9 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using CutControl;
 using Xunit;
-using System.Windows.Forms;
 using Xunit.Abstractions;
 
 namespace CutControl.Tests
@@ -132,7 +132,7 @@ namespace CutControl.Tests
             return true;
         }
 
-        private string State => $"{CutCtrl.CurTask}/{C.CurCutTask} info={C.CurInfo} warn={C.CurInfoWarn} power={HardWareSet.DI_PC_PowerON.Value} sev={C.XSevOn}{C.YSevOn}{C.ZSevOn}{C.USevOn}";
+        private string State => $"{CutCtrl.CurTask}/{C.CurCutTask} info={C.CurInfo} warn={C.CurInfoWarn}";
 
         /// <summary>Home from the head buttons: transform held, start pressed.</summary>
         private void Home()
@@ -162,17 +162,16 @@ namespace CutControl.Tests
         /// Answers the cut as its operator and machine would until it leaves Cutting, stop says so
         /// or the time is up: the start button at every step that waits for it (held for a yes
         /// at the path checks), and the belt's stop-position sensor pulsing while the belt runs
-        /// forward. Returns the steps seen, in order, with the bed and piece each was at.
+        /// forward. Returns the steps seen, in order.
         /// </summary>
-        private List<(CutTaskEnum Step, int Bed, int Locus)> Drive(double seconds, Func<bool> stop = null)
+        private List<CutTaskEnum> Drive(double seconds, Func<bool> stop = null)
         {
-            var seen = new List<(CutTaskEnum Step, int Bed, int Locus)>();
+            var seen = new List<CutTaskEnum>();
             var sw = Stopwatch.StartNew();
             while (CutCtrl.CurTask == SysRunStatus.Cutting && sw.Elapsed.TotalSeconds < seconds && (stop == null || !stop()))
             {
                 CutTaskEnum t = C.CurCutTask;
-                var at = (t, TaskList.CutIndex_Bed, TaskList.CutIndex_Locus);
-                if (seen.Count == 0 || seen[seen.Count - 1] != at) { seen.Add(at); o.WriteLine($"{sw.ElapsedMilliseconds}: {State} X={CutCtrl.XCmdPos:F1} Y={CutCtrl.YCmdPos:F1} bed={TaskList.CutIndex_Bed} locus={TaskList.CutIndex_Locus}"); }
+                if (seen.Count == 0 || seen[seen.Count - 1] != t) { seen.Add(t); o.WriteLine($"{sw.ElapsedMilliseconds}: {State} X={CutCtrl.XCmdPos:F1} Y={CutCtrl.YCmdPos:F1} bed={TaskList.CutIndex_Bed} locus={TaskList.CutIndex_Locus}"); }
                 if (t.ToString().EndsWith("WaitDI") && !Until(() => C.CurCutTask != t, 0.3)) Press(HardWareSet.DI_YPlatform_StartBtn);
                 else if (t == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load || t == CutTaskEnum.T8_MarkCutOrg_ConfirmIKnife_Load) Press(HardWareSet.DI_YPlatform_StartBtn, 1200);
                 else if (t == CutTaskEnum.T12_ChangeBed_WaitMDone && HardWareSet.DO_CBelt_MoveCW.Value) Press(HardWareSet.DI_CBelt_StopPos, 50);
@@ -181,10 +180,6 @@ namespace CutControl.Tests
             o.WriteLine(State);
             return seen;
         }
-
-        /// <summary>The steps alone, each once where it repeats in a row.</summary>
-        private static IEnumerable<CutTaskEnum> Steps(List<(CutTaskEnum Step, int Bed, int Locus)> seen) =>
-            seen.Select(t => t.Step).Where((t, i) => i == 0 || seen[i - 1].Step != t);
 
         /// <summary>The pieces of the job that the knife ran a cut program on, from the programs kept as they run.</summary>
         private IEnumerable<int> Cut() => Directory.GetFiles(FileHelper.Dir_GcodeHistory, "*" + C.CurFileData.FileName + "-Locus-*")
@@ -225,7 +220,7 @@ namespace CutControl.Tests
             Assert.Equal(CutTaskEnum.None, C.CurCutTask);
             var order = new[] { CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T4_ConfirmSecPos_WaitDI, CutTaskEnum.T5_ConfirmThirdPos_WaitDI,
                 CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
-            Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Distinct()));
+            Assert.Equal(string.Join(",", order), string.Join(",", steps.Where(order.Contains).Distinct()));
             Assert.Equal(new[] { 0, 1 }, Cut());
             Assert.Contains(Directory.GetFiles(FileHelper.Dir_RecentCutFileHistory), h => Path.GetFileName(h).StartsWith(C.CurFileData.FileName + ")("));
         }
@@ -246,7 +241,7 @@ namespace CutControl.Tests
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             var order = new[] { CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T12_ChangeBed_Bef_WaitDI, CutTaskEnum.T12_ChangeBed_WaitMDone,
                 CutTaskEnum.T3_ConfirmCutOrg_WaitDI, CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
-            Assert.Equal(string.Join(",", order), string.Join(",", Steps(steps).Where(order.Contains).Skip(1)));
+            Assert.Equal(string.Join(",", order), string.Join(",", steps.Where(order.Contains).Skip(1)));
             Assert.Equal(new[] { 0, 1 }, Cut());
             Assert.False(HardWareSet.DO_CBelt_MoveCW.Value);
         }
@@ -257,11 +252,10 @@ namespace CutControl.Tests
             AddJob("two.cut");
             var f = Window();
             Run(f);
-            Drive(30, () => C.CurCutTask == CutTaskEnum.T9_CutCloth_Move_WaitDone && TaskList.CutIndex_Locus == 1);
-            Thread.Sleep(200);
-            double x = CutCtrl.XCmdPos;
+            Drive(30, () => C.CurCutTask == CutTaskEnum.T9_CutCloth_Move_WaitDone && TaskList.CutIndex_Locus == 1 && CutCtrl.XCmdPos > 45);
             Click(f, "btn_CutEnd");
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            double x = CutCtrl.XCmdPos;
             Assert.False(Until(() => CutCtrl.XCmdPos != x, 0.5));
 
             Click(f, "btn_Run");
@@ -281,9 +275,8 @@ namespace CutControl.Tests
             var steps = Drive(60);
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             Assert.Equal(new[] { 0, 1, 1 }, Cut());
-            Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, Steps(steps));
+            Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, steps);
         }
-
 
         [Fact]
         public void The_hand_button_cuts_the_plastic_film_across_the_table()
