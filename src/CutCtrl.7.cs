@@ -369,7 +369,7 @@ namespace CutControl
                                     // With no current file the saved name starts with an empty
                                     // string and holds only the locus suffix.
                                     string filename = CurFileData == null ? "" : CurFileData.FileName;
-                                    filename += "-Locus-" + TaskList.CutIndex_Locus.ToString();
+                                    filename += "-Locus-" + tmpGcodeBufferList_Cur_Pointer.ToString();
 
                                     HardWareSet.SaveGcode(filename, oneGcodebuffer.gcode); //保存
                                 }

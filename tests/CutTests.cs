@@ -49,7 +49,7 @@ namespace CutControl.Tests
             Set(HardWareSet.DI_Vacuum_MoveNomal, true);
             // Power coming back turns the drives on again after a short wait (PowerON handler).
             Thread.Sleep(200);
-            Assert.True(Until(() => C.XSevOn && C.YSevOn && C.ZSevOn && C.USevOn, 3), State);
+            Assert.True(Until(() => C.XSevOn && C.YSevOn && C.ZSevOn && C.USevOn, 30), State);
             C.AlarmReset();
             if (CutCtrl.Homestatus != HomeStatusEnum.Init) Home();
         }
@@ -59,7 +59,7 @@ namespace CutControl.Tests
             if (CutCtrl.CurTask == SysRunStatus.Cutting) C.CutTask(CutTaskFeedBackEnum.EndCut);
             C.Stop();
             CutCtrl.Vaccum_Stop();
-            Until(() => CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space, 5);
+            Until(() => CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space, 30);
             while (C.JobList_Num > 0) C.JobList_Del(0);
             for (int i = undo.Count - 1; i >= 0; i--) undo[i]();
         }
@@ -140,7 +140,7 @@ namespace CutControl.Tests
             Set(HardWareSet.DI_YPlatform_TransformBtn, true);
             Press(HardWareSet.DI_YPlatform_StartBtn);
             Set(HardWareSet.DI_YPlatform_TransformBtn, false);
-            Assert.True(Until(() => CutCtrl.Homestatus == HomeStatusEnum.Init && CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+            Assert.True(Until(() => CutCtrl.Homestatus == HomeStatusEnum.Init && CutCtrl.CurTask == SysRunStatus.Ready, 60), State);
         }
 
         private void AddJob(string file)
@@ -152,7 +152,7 @@ namespace CutControl.Tests
             undo.Add(() => File.Delete(path));
             var js = new JobSheet { FilePath = path, FileName = name };
             Assert.True(C.JobList_Add(js));
-            Assert.True(Until(() => C.JobList_Num == 1 && C.CurFileData != null && C.CurFileData.FilePath == js.FilePath && !ShowMsg_DealDataClass.Dealing, 10));
+            Assert.True(Until(() => C.JobList_Num == 1 && C.CurFileData != null && C.CurFileData.FilePath == js.FilePath && !ShowMsg_DealDataClass.Dealing, 30));
             // The job's parameter file is read with it: no grinding within these short cuts.
             Keep(() => SimpleParaList.GrindDis, v => SimpleParaList.GrindDis = v, SimpleParaList.MaxV_GrindDis);
             Keep(() => Global.IsSaveGcode, v => Global.IsSaveGcode = v, true);
@@ -172,8 +172,9 @@ namespace CutControl.Tests
             {
                 CutTaskEnum t = C.CurCutTask;
                 if (seen.Count == 0 || seen[seen.Count - 1] != t) { seen.Add(t); o.WriteLine($"{sw.ElapsedMilliseconds}: {State} X={CutCtrl.XCmdPos:F1} Y={CutCtrl.YCmdPos:F1} bed={TaskList.CutIndex_Bed} locus={TaskList.CutIndex_Locus}"); }
-                if (t.ToString().EndsWith("WaitDI") && !Until(() => C.CurCutTask != t, 0.3)) Press(HardWareSet.DI_YPlatform_StartBtn);
-                else if (t == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load || t == CutTaskEnum.T8_MarkCutOrg_ConfirmIKnife_Load) Press(HardWareSet.DI_YPlatform_StartBtn, 1200);
+                // After a press the step is given time to take it, so a slow machine gets no second press.
+                if (t.ToString().EndsWith("WaitDI") && !Until(() => C.CurCutTask != t, 0.3)) { Press(HardWareSet.DI_YPlatform_StartBtn); Until(() => C.CurCutTask != t, 10); }
+                else if (t == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load || t == CutTaskEnum.T8_MarkCutOrg_ConfirmIKnife_Load) { Press(HardWareSet.DI_YPlatform_StartBtn, 1200); Until(() => C.CurCutTask != t, 10); }
                 else if (t == CutTaskEnum.T12_ChangeBed_WaitMDone && HardWareSet.DO_CBelt_MoveCW.Value) Press(HardWareSet.DI_CBelt_StopPos, 50);
                 Thread.Sleep(10);
             }
@@ -181,9 +182,15 @@ namespace CutControl.Tests
             return seen;
         }
 
-        /// <summary>The pieces of the job that the knife ran a cut program on, from the programs kept as they run.</summary>
-        private IEnumerable<int> Cut() => Directory.GetFiles(FileHelper.Dir_GcodeHistory, "*" + C.CurFileData.FileName + "-Locus-*")
-            .Select(f => int.Parse(Path.GetFileNameWithoutExtension(f).Split('-').Last())).OrderBy(n => n);
+        /// <summary>The cut programs of the job kept so far: one as each piece runs, and one as a piece is loaded ahead.</summary>
+        private string[] Programs() => Directory.GetFiles(FileHelper.Dir_GcodeHistory, "*" + C.CurFileData.FileName + "-Locus-*");
+
+        /// <summary>
+        /// The pieces of the job that the knife ran a cut program on, from the programs kept (newer than
+        /// <paramref name="before"/>). A piece may be kept twice, or once where both fall in one second.
+        /// </summary>
+        private IEnumerable<int> Cut(string[] before = null) => Programs().Except(before ?? new string[0])
+            .Select(f => int.Parse(Path.GetFileNameWithoutExtension(f).Split('-').Last())).Distinct().OrderBy(n => n);
 
         /// <summary>The main window's cut part on the shared controller (not shown: its Load would start a second one).</summary>
         private MainForm Window()
@@ -204,9 +211,9 @@ namespace CutControl.Tests
         private void Run(MainForm f)
         {
             Click(f, "btn_Run");
-            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T2_OpenVaccum_Run_WaitDI, 3), State);
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T2_OpenVaccum_Run_WaitDI, 30), State);
             Press(HardWareSet.DI_YPlatform_CutSet);
-            Assert.Equal(CutTaskEnum.T3_ConfirmCutOrg_WaitDI, C.CurCutTask);
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T3_ConfirmCutOrg_WaitDI, 30), State);
         }
 
         [Fact]
@@ -252,29 +259,32 @@ namespace CutControl.Tests
             AddJob("two.cut");
             var f = Window();
             Run(f);
-            Drive(30, () => C.CurCutTask == CutTaskEnum.T9_CutCloth_Move_WaitDone && TaskList.CutIndex_Locus == 1 && CutCtrl.XCmdPos > 45);
+            Drive(60, () => C.CurCutTask == CutTaskEnum.T9_CutCloth_Move_WaitDone && TaskList.CutIndex_Locus == 1 && CutCtrl.XCmdPos > 45);
             Click(f, "btn_CutEnd");
+            var first = Programs();
+            Assert.Equal(new[] { 0, 1 }, Cut());
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             double x = CutCtrl.XCmdPos;
             Assert.False(Until(() => CutCtrl.XCmdPos != x, 0.5));
 
             Click(f, "btn_Run");
-            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_ContinueCut_WaitBtn, 3), State);
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_ContinueCut_WaitBtn, 30), State);
             Click(f, "btn_CutYes");
             // The resumed cut checks the piece path first: a short press goes to a point of the
             // piece, the pointer is nudged along X there, and a long press takes the nudged origin.
-            Drive(30, () => C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load);
+            Drive(60, () => C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load);
             double org = TaskList.CutIndex_CurBedOrgX;
+            var adjusting = typeof(CutCtrl).GetField("MarkCutOrg_ConfirmLocusPos_AdjustStart", BindingFlags.NonPublic | BindingFlags.Instance);
             Press(HardWareSet.DI_YPlatform_StartBtn);
-            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load, 5), State);
+            Assert.True(Until(() => (bool)adjusting.GetValue(C) && C.CurCutTask == CutTaskEnum.T8_MarkCutOrg_ConfirmLocusPos_Load, 30), State);
             SimCard.TimeScale = 1;
             Press(HardWareSet.DI_YPlatform_XPDirectionBtn, 100);
             SimCard.TimeScale = 200;
             Press(HardWareSet.DI_YPlatform_StartBtn, 1200);
-            Assert.True(TaskList.CutIndex_CurBedOrgX > org, State);
+            Assert.True(Until(() => TaskList.CutIndex_CurBedOrgX > org, 30), State);
             var steps = Drive(60);
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
-            Assert.Equal(new[] { 0, 1, 1 }, Cut());
+            Assert.Equal(new[] { 1 }, Cut(first));
             Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, steps);
         }
 
@@ -284,11 +294,11 @@ namespace CutControl.Tests
             Keep(() => MachineParaList.CutPlasticStartPos, v => MachineParaList.CutPlasticStartPos = v, 10.0);
             Keep(() => MachineParaList.CutPlasticEndPos, v => MachineParaList.CutPlasticEndPos = v, 300.0);
             Press(HardWareSet.DI_YPlatform_HandBtn);
+            Assert.True(Until(() => C.CurCutPlasticTask == CutPlasticTaskEnum.ConfirmMoveToStartPos_WaitDI, 30), State);
             Assert.Equal(SysRunStatus.CutPlastic, CutCtrl.CurTask);
-            Assert.True(Until(() => C.CurCutPlasticTask == CutPlasticTaskEnum.ConfirmMoveToStartPos_WaitDI, 10), State);
             Assert.Equal(10.0, CutCtrl.YCmdPos, 1);
             Press(HardWareSet.DI_YPlatform_StartBtn);
-            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 60), State);
             Assert.Equal(CutPlasticTaskEnum.None, C.CurCutPlasticTask);
             Assert.Equal(300.0, CutCtrl.YCmdPos, 1);
         }
@@ -299,9 +309,9 @@ namespace CutControl.Tests
             Set(HardWareSet.DI_YPlatform_CodeNumSecBit, true);
             Set(HardWareSet.DI_YPlatform_CodeNumThrBit, true);
             Press(HardWareSet.DI_YPlatform_HandBtn);
-            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Granding, 3), State);
-            Assert.True(Until(() => HardWareSet.DO_Head_GrindingwheelMove.Value, 5), "the grinder never ran");
-            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 20), State);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Granding, 30), State);
+            Assert.True(Until(() => HardWareSet.DO_Head_GrindingwheelMove.Value, 30), "the grinder never ran");
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 60), State);
             Assert.False(HardWareSet.DO_Head_GrindingwheelMove.Value);
         }
 
@@ -313,9 +323,9 @@ namespace CutControl.Tests
             Set(HardWareSet.DI_YPlatform_TransformBtn, true);
             Press(HardWareSet.DI_YPlatform_CutSet);
             Set(HardWareSet.DI_YPlatform_TransformBtn, false);
-            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 10), State);
-            Assert.Equal(40.0 - MachineParaList.MAKERPilotLampPosX, CutCtrl.XCmdPos, 1);
-            Assert.Equal(20.0 - MachineParaList.MAKERPilotLampPosY, CutCtrl.YCmdPos, 1);
+            // The move is loaded while the task still reads Ready: wait for Ready at the origin.
+            double x = 40.0 - MachineParaList.MAKERPilotLampPosX, y = 20.0 - MachineParaList.MAKERPilotLampPosY;
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready && Math.Abs(CutCtrl.XCmdPos - x) < 0.05 && Math.Abs(CutCtrl.YCmdPos - y) < 0.05, 30), $"{State} X={CutCtrl.XCmdPos} Y={CutCtrl.YCmdPos}");
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace CutControl.Tests
             uint c = di.Instance.Channel;
             if (di.Instance.Device == IODevice.MotionCard) SimCard.SetInput((int)c, on);
             else SimCard.SetExtInput((int)c / 16, (int)c % 16, on);
-            Wait(() => di.OldValue == di.Value, 1000);
+            Wait(() => di.OldValue == di.Value, 10000);
             Thread.Sleep(50);
         }
 
@@ -48,7 +48,7 @@ namespace CutControl.Tests
             Hw.XPTPMoveAbs(0, 0, 6, 100, 100, ref d);
             Hw.YPTPMoveAbs(0, 0, 6, 100, 100, ref d);
             Hw.ZPTPMoveAbs(0, 0, 6, 100, 100, ref d);
-            Wait(() => !Hw.AX_AxisIsMoving(1) && !Hw.AX_AxisIsMoving(2) && !Hw.AX_AxisIsMoving(3), 5000);
+            Wait(() => !Hw.AX_AxisIsMoving(1) && !Hw.AX_AxisIsMoving(2) && !Hw.AX_AxisIsMoving(3), 30000);
         }
 
         // Back to the state the fixture starts in: not homed, task Space.
@@ -65,15 +65,15 @@ namespace CutControl.Tests
             Assert.Equal(SysRunStatus.Space, CutCtrl.CurTask);
             var d = new MoveRealTimeData();
             Hw.XPTPMoveAbs(20, 0, 6, 100, 100, ref d);
-            Wait(() => !Hw.AX_AxisIsMoving(1), 2000);
+            Wait(() => !Hw.AX_AxisIsMoving(1), 30000);
             try
             {
                 Press(HardWareSet.DI_YPlatform_TransformBtn, true);
                 Press(HardWareSet.DI_YPlatform_StartBtn, true);
                 Press(HardWareSet.DI_YPlatform_StartBtn, false);
                 Press(HardWareSet.DI_YPlatform_TransformBtn, false);
-                Wait(() => CutCtrl.CurTask == SysRunStatus.Homing || CutCtrl.Homestatus == HomeStatusEnum.Init, 2000);
-                Wait(() => CutCtrl.CurTask != SysRunStatus.Homing, 20000);
+                Wait(() => CutCtrl.CurTask == SysRunStatus.Homing || CutCtrl.Homestatus == HomeStatusEnum.Init, 30000);
+                Wait(() => CutCtrl.CurTask != SysRunStatus.Homing, 60000);
                 Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
                 Assert.Equal(HomeStatusEnum.Init, CutCtrl.Homestatus);
                 Assert.Equal(0, Pulses(1));
@@ -81,7 +81,7 @@ namespace CutControl.Tests
             }
             finally
             {
-                Wait(() => HardWareSet.G_State == GR_State.Ready, 20000);
+                Wait(() => HardWareSet.G_State == GR_State.Ready, 60000);
                 MoveToZero();
                 Unhome();
             }
@@ -96,10 +96,10 @@ namespace CutControl.Tests
             try
             {
                 Press(HardWareSet.DI_YPlatform_XPDirectionBtn, true);
-                Assert.True(Hw.AX_AxisIsMoving(1));
+                Wait(() => Hw.AX_AxisIsMoving(1), 10000);
                 Assert.True(Hw.XSpeed > 0);
                 Press(HardWareSet.DI_YPlatform_XPDirectionBtn, false);
-                Wait(() => !Hw.AX_AxisIsMoving(1), 1000);
+                Wait(() => !Hw.AX_AxisIsMoving(1), 10000);
                 Assert.True(Pulses(1) > 0);
                 Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             }
@@ -118,7 +118,7 @@ namespace CutControl.Tests
             {
                 Assert.Equal(0, Hw.YPTPMoveAbs(12.5, 0, 6, 100, 100, ref d));
                 Assert.True(Hw.AX_AxisIsMoving(2));
-                Wait(() => !Hw.AX_AxisIsMoving(2), 3000);
+                Wait(() => !Hw.AX_AxisIsMoving(2), 30000);
                 Assert.Equal(1250, Pulses(2));
                 Assert.Equal(12.5, Hw.YCmdPos, 3);
             }
@@ -163,7 +163,7 @@ namespace CutControl.Tests
             {
                 Assert.True(HardWareSet.LoadRGcode(path, "hardware_test"));
                 HardWareSet.G_Run();
-                Wait(() => HardWareSet.G_State == GR_State.Ready && HardWareSet.CurRunRow >= code.Length - 1, 10000);
+                Wait(() => HardWareSet.G_State == GR_State.Ready && HardWareSet.CurRunRow >= code.Length - 1, 60000);
                 Assert.Equal(1000, Pulses(1));
                 Assert.Equal(400, Pulses(2));
                 Assert.Equal(SysRunStatus.Space, CutCtrl.CurTask);

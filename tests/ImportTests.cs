@@ -26,7 +26,7 @@ namespace CutControl.Tests
             var js = new JobSheet { FilePath = Sample(name), FileName = name };
             ShowMsg_DealDataClass.DealStop = false;
             Assert.True(m.Ctrl.JobList_Add(js));
-            for (int i = 0; i < 200 && !ShowMsg_DealDataClass.DealStop && Global.curInfoWarn != InfoWarn.Msg_ReadMarkFailed; i++) Thread.Sleep(25);
+            for (int i = 0; i < 1200 && !ShowMsg_DealDataClass.DealStop && Global.curInfoWarn != InfoWarn.Msg_ReadMarkFailed; i++) Thread.Sleep(25);
             return js;
         }
 

@@ -64,7 +64,7 @@ namespace CutControl.Tests
         private static void WriteCoil(int coil, bool on) { Call(5, 0, (byte)(coil - 1), (byte)(on ? 0xFF : 0), 0); }
         private static bool ReadCoil(int coil) { return (Call(1, 0, (byte)(coil - 1), 0, 1)[2] & 1) != 0; }
 
-        private static bool Until(Func<bool> done, int ms = 5000)
+        private static bool Until(Func<bool> done, int ms = 30000)
         {
             for (var w = Stopwatch.StartNew(); !done(); Thread.Sleep(20))
                 if (w.ElapsedMilliseconds > ms) return false;

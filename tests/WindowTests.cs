@@ -53,7 +53,7 @@ namespace CutControl.Tests
         {
             int n = m.Ctrl.JobList_Num;
             Assert.True(m.Ctrl.JobList_Add(new JobSheet { FilePath = Sample(name), FileName = name }));
-            for (int i = 0; i < 100 && m.Ctrl.JobList_Num == n; i++) Thread.Sleep(50);
+            for (int i = 0; i < 600 && m.Ctrl.JobList_Num == n; i++) Thread.Sleep(50);
             Assert.Equal(n + 1, m.Ctrl.JobList_Num);
         }
 

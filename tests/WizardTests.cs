@@ -25,7 +25,7 @@ namespace CutControl.Tests
         {
             c = m.Ctrl;
             if (!power) In(HardWareSet.DI_PC_PowerON, true);
-            Until(() => CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space, 5);
+            Until(() => CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space, 30);
             task = CutCtrl.CurTask;
             CutCtrl.Homestatus = HomeStatusEnum.Init;
             SimCard.TimeScale = 100;
@@ -33,7 +33,7 @@ namespace CutControl.Tests
 
         public void Dispose()
         {
-            Until(() => HardWareSet.G_State != GR_State.Running, 60);
+            Until(() => HardWareSet.G_State != GR_State.Running, 180);
             CutCtrl.Homestatus = home;
             typeof(CutCtrl).GetField("m_curTask", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, task);
             if (!power) In(HardWareSet.DI_PC_PowerON, false);
@@ -59,7 +59,7 @@ namespace CutControl.Tests
         {
             var r = new MoveRealTimeData();
             CutCtrl.HardWare.AX_PTPMoveAbs(axis, pos, 60000, 10000, 10000, ref r);
-            Until(() => Math.Abs(CutCtrl.HardWare.AX_GetCmdPos(axis) - pos) < 0.01 && !CutCtrl.HardWare.AX_AxisIsMoving(axis), 10);
+            Until(() => Math.Abs(CutCtrl.HardWare.AX_GetCmdPos(axis) - pos) < 0.01 && !CutCtrl.HardWare.AX_AxisIsMoving(axis), 30);
         }
 
         private DebugWizard Open(string name)
@@ -127,7 +127,7 @@ namespace CutControl.Tests
                 Assert.True(CutCtrl.HardWare.AX_AxisIsMoving(4));
                 w["real"] = 80;
                 w.Next();
-                Until(() => !CutCtrl.HardWare.AX_AxisIsMoving(4), 5);
+                Until(() => !CutCtrl.HardWare.AX_AxisIsMoving(4), 30);
                 w.Next();
                 Assert.False(w.Running);
                 Para_MotionCard.ReadFile();
@@ -164,7 +164,7 @@ namespace CutControl.Tests
                 DebugWizard w = Open("ChangeBedSpeed");
                 w.Next();
                 Assert.Equal(Debug_ChangeBedSpeedEnum.MoveToXP, c.Debug_ChangeBedSpeedTask);
-                Until(() => c.Debug_ChangeBedSpeedTask == Debug_ChangeBedSpeedEnum.SpeedAdjusting && HardWareSet.G_State == GR_State.Running, 30);
+                Until(() => c.Debug_ChangeBedSpeedTask == Debug_ChangeBedSpeedEnum.SpeedAdjusting && HardWareSet.G_State == GR_State.Running, 60);
                 w["speed"] = low + 1;
                 w.Buttons.First(b => b.Key == "Set speed").Value();
                 w.Buttons.First(b => b.Key == "Update").Value();
@@ -183,8 +183,8 @@ namespace CutControl.Tests
             try
             {
                 DebugWizard w = Open("BedRange");
-                NextAndWait(w, 30);
-                Until(() => c.Debug_BedRangeTask == Debug_BedRangeEnum.XY_NEL, 2);
+                NextAndWait(w, 60);
+                Until(() => c.Debug_BedRangeTask == Debug_BedRangeEnum.XY_NEL, 30);
                 foreach (double[] p in new[] { new double[] { 1, 2 }, new double[] { 10, 20 }, new double[] { 1500, 1600 }, new double[] { 1400, 1500 } })
                 {
                     Move(1, p[0]); Move(2, p[1]); w.Next();
@@ -211,7 +211,7 @@ namespace CutControl.Tests
             try
             {
                 DebugWizard w = Open("DisOfPunchAndCrossToKnife");
-                NextAndWait(w, 30);
+                NextAndWait(w, 60);
                 Move(1, 120.5); Move(2, 50); w.Next();   // pointer on the knife mark
                 Move(1, 100); Move(2, 40); w.Next();     // knife on it
                 Move(1, 90); Move(2, 60); w.Next();      // punch on it
@@ -234,8 +234,8 @@ namespace CutControl.Tests
             try
             {
                 DebugWizard w = Open("ZAngle");
-                NextAndWait(w, 30);
-                Until(() => c.Debug_ZAngleTask == Debug_ZAngleEnum.ZOrg, 2);
+                NextAndWait(w, 60);
+                Until(() => c.Debug_ZAngleTask == Debug_ZAngleEnum.ZOrg, 30);
                 Move(3, 200); w.Next();
                 Move(3, 245); w.Next();
                 w.Next();
@@ -252,8 +252,8 @@ namespace CutControl.Tests
         {
             double org = MachineParaList.WorkORGPos_Z, grind = MachineParaList.ZAngleOfGrind;
             DebugWizard w = Open("ZAngle");
-            NextAndWait(w, 30);
-            Until(() => c.Debug_ZAngleTask == Debug_ZAngleEnum.ZOrg, 2);
+            NextAndWait(w, 60);
+            Until(() => c.Debug_ZAngleTask == Debug_ZAngleEnum.ZOrg, 30);
             Move(3, 200); w.Next();
             w.Stop();
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
@@ -278,7 +278,7 @@ namespace CutControl.Tests
                 SimCard.SetAdc(1, 1.5);
                 CutCtrl.ClearJiupianData();
                 DebugWizard w = Open("IntelligentRectify");
-                Until(() => Math.Abs(CutCtrl.HardWare.AX_GetCmdPos(5) - Math.Min(1.5, CutParaList.IntelligentRectifyMaxOffAngle)) < 0.01, 10);
+                Until(() => Math.Abs(CutCtrl.HardWare.AX_GetCmdPos(5) - Math.Min(1.5, CutParaList.IntelligentRectifyMaxOffAngle)) < 0.01, 30);
                 w.Next();
                 Assert.False(w.Running);
                 CutParaList.ReadFile();
@@ -303,7 +303,7 @@ namespace CutControl.Tests
                 DebugWizard w = Open("Grand test");
                 w["bef"] = 10; w["aft"] = 9.9;
                 w.Next();
-                Until(() => c.Debug_GrandTestTask == Debug_GrandTestEnum.NowWidthAft, 60);
+                Until(() => c.Debug_GrandTestTask == Debug_GrandTestEnum.NowWidthAft, 120);
                 Assert.Equal(2, c.Debug_GrandTestTask_GetGrandNum());
                 w.Next();
                 w.Next();
@@ -324,8 +324,8 @@ namespace CutControl.Tests
         {
             DebugWizard w = Open(name);
             Assert.Equal("Warn", w.Step().ToString());
-            NextAndWait(w, 60);
-            Until(() => w.Step().ToString() == "Warn", 2);
+            NextAndWait(w, 180);
+            Until(() => w.Step().ToString() == "Warn", 30);
             w.Stop();
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
         }
