@@ -47,13 +47,15 @@ namespace CutControl.Tests
         }
 
         /// <summary>
-        /// JobList_Add reads on its own thread from one shared field, so the next add waits for this one.
+        /// JobList_Add reads on its own thread from one shared field, so the next add waits for this one. The job is
+        /// counted before JobList_ChangeEvent fits the display, so the wait lasts until addjs sets DealStop.
         /// </summary>
         private void Add(string name)
         {
             int n = m.Ctrl.JobList_Num;
+            ShowMsg_DealDataClass.DealStop = false;
             Assert.True(m.Ctrl.JobList_Add(new JobSheet { FilePath = Sample(name), FileName = name }));
-            for (int i = 0; i < 600 && m.Ctrl.JobList_Num == n; i++) Thread.Sleep(50);
+            for (int i = 0; i < 600 && !ShowMsg_DealDataClass.DealStop; i++) Thread.Sleep(50);
             Assert.Equal(n + 1, m.Ctrl.JobList_Num);
         }
 
