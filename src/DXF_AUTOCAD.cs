@@ -3587,6 +3587,10 @@ namespace CutControl
             pSample.my_harc.End_Point.x = pSample.my_harc.Center.x + pSample.my_harc.r;
             pSample.my_harc.End_Point.y = pSample.my_harc.Center.y;
             pSample.my_harc.End_Point.z = 0.0;
+            // The chaining compares the sample's own ends, as calArc sets them.
+            pSample.Start_Point.x = pSample.End_Point.x = pSample.my_harc.Start_Point.x;
+            pSample.Start_Point.y = pSample.End_Point.y = pSample.my_harc.Start_Point.y;
+            pSample.Start_Point.z = pSample.End_Point.z = 0.0;
             pSample.my_harc.MoveDirection = DXF_AUTOCAD_STRUCT.CCW;
             pSample.IsCount = false;
             SampleInfo.SampleList.Add(pSample);

@@ -119,24 +119,40 @@ namespace CutControl.Tests
             });
         }
 
+        // The DXF reader setting that selects the AutoCAD reader, for the time of one import.
+        void ImportAutoCad(string name, Action<OneCutData> check)
+        {
+            CutParaList.DXFType = Enum_DXFType.AutoCad;
+            try { Import(name, check); }
+            finally { CutParaList.DXFType = Enum_DXFType.ClothCad; }
+        }
+
         [Fact]
         public void AutoCad_dxf_chains_entities_and_finds_notch_and_punch_cross()
         {
-            CutParaList.DXFType = Enum_DXFType.AutoCad;
-            try
+            ImportAutoCad("acad.dxf", d =>
             {
-                Import("acad.dxf", d =>
-                {
-                    Assert.Equal(2, d.LocusList.Count);
-                    OneLocus sq = d.LocusList[0];
-                    Square(sq.PosList.Single(), 0, 0, 50, 0, 100, 0, 100, 100, 0, 100, 0, 0);
-                    Assert.Equal(PointType.ICutpos, sq.PosList[0].PosList[1].Pointtype);
-                    At(50, 2, sq.PosList[0].PosList[1].IVUCutPos.Pos);
-                    At(50, 50, sq.PolePosList.Single().Pos);
-                    Assert.All(d.LocusList[1].PosList.Single().PosList, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(200, 50)), 29.99, 30.01));
-                });
-            }
-            finally { CutParaList.DXFType = Enum_DXFType.ClothCad; }
+                Assert.Equal(2, d.LocusList.Count);
+                OneLocus sq = d.LocusList[0];
+                Square(sq.PosList.Single(), 0, 0, 50, 0, 100, 0, 100, 100, 0, 100, 0, 0);
+                Assert.Equal(PointType.ICutpos, sq.PosList[0].PosList[1].Pointtype);
+                At(50, 2, sq.PosList[0].PosList[1].IVUCutPos.Pos);
+                At(50, 50, sq.PolePosList.Single().Pos);
+                Assert.All(d.LocusList[1].PosList.Single().PosList, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(200, 50)), 29.99, 30.01));
+            });
+        }
+
+        // A rectangle of LINEs with a corner at the origin and a CIRCLE inside: the circle's ends are its own, not (0,0).
+        [Fact]
+        public void AutoCad_circle_is_a_piece_of_its_own_beside_a_path_through_the_origin()
+        {
+            ImportAutoCad("acad_circle.dxf", d =>
+            {
+                Assert.Equal(2, d.LocusList.Count);
+                OneLocus rect = d.LocusList.Single(l => l.PosList.Single().PosList.Count == 5);
+                Assert.All(rect.PosList.Single().PosList, p => Assert.True(MathHelper.Dis(p.Pos, new Point(125, 75)) > 75));
+                Assert.All(d.LocusList.Single(l => l != rect).PosList.Single().PosList, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(125, 75)), 29.99, 30.01));
+            });
         }
 
         [Fact]
