@@ -136,6 +136,7 @@ namespace CutControl
             File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_Add", MF_btn_JobList_Add);
             File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_Del", MF_btn_JobList_Del);
             File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_Insert", MF_btn_JobList_Insert);
+            File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_DaoRu", MF_btn_JobList_DaoRu);
             File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_Up", MF_btn_JobList_Up);
             File_xml.WriteValue(writer, "MainForm", "MF_btn_JobList_Down", MF_btn_JobList_Down);
             File_xml.WriteValue(writer, "MainForm", "MF_dg_JobList_LianCai", MF_dg_JobList_LianCai);
@@ -1198,6 +1199,7 @@ namespace CutControl
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ChangeBedAft", Info_CutTask_ChangeBedAft);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ChangeBedding", Info_CutTask_ChangeBedding);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ChangeBed_Pause", Info_CutTask_ChangeBed_Pause);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_Puse", Info_CutTask_Puse);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_WaitVacuumMoveNomal", Info_CutTask_WaitVacuumMoveNomal);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_Warn_MoveToSecPosIsTooNear", Info_CutTask_Warn_MoveToSecPosIsTooNear);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_Warn_NeedChangeKnife", Info_CutTask_Warn_NeedChangeKnife);

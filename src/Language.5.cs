@@ -1952,6 +1952,7 @@ namespace CutControl
         public static string Info_CutTask_ChangeBedAft = ""; 
         public static string Info_CutTask_ChangeBedding = ""; 
         public static string Info_CutTask_ChangeBed_Pause = ""; 
+        public static string Info_CutTask_Puse = "";
         public static string Info_CutTask_WaitVacuumMoveNomal = ""; 
         public static string Info_CutTask_Warn_MoveToSecPosIsTooNear = ""; 
         public static string Info_CutTask_Warn_NeedChangeKnife = ""; 

@@ -82,6 +82,8 @@ namespace CutControl
                     return Info_CutTask_ChangeBedding;
                 case Info.CutTask_ChangeBed_Pause:// 切床任务状态 换床暂停
                     return Info_CutTask_ChangeBed_Pause;
+                case Info.CutTask_Puse:// 切床任务状态 暂停
+                    return Info_CutTask_Puse;
                 case Info.CutTask_WaitVacuumMoveNomal:// 切床状态： 等待[底部移动门正常]信号, 异常则报警 
                     return Info_CutTask_WaitVacuumMoveNomal;
                 // The note ties this warning to the current position being under 1 mm from the

@@ -12,6 +12,7 @@ namespace CutControl
     public class PromptDialog : Form
     {
         private readonly Label label = new Label();
+        private readonly Button ok;
 
         public PromptDialog()
         {
@@ -19,13 +20,11 @@ namespace CutControl
             MaximizeBox = MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Padding = new Padding(20);
             label.AutoSize = true;
             label.Font = new Font(FontFamily.GenericSansSerif, 12f);
             label.Dock = DockStyle.Top;
-            Button ok = new Button { Text = Language.Other_Enter, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            ok = new Button { Text = Language.Other_Enter, DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
             ok.Click += (s, e) => Close();
             Controls.Add(ok);
             Controls.Add(label);
@@ -36,6 +35,13 @@ namespace CutControl
         {
             get { return label.Text; }
             set { label.Text = value ?? ""; }
+        }
+
+        /// <summary>Mono does not size a form to its docked children, so the window is sized to the text here.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            ClientSize = new Size(Math.Max(label.PreferredWidth, ok.PreferredSize.Width) + Padding.Horizontal, label.PreferredHeight + ok.Height + Padding.Vertical);
+            base.OnLoad(e);
         }
 
         public new DialogResult ShowDialog()
