@@ -91,7 +91,7 @@ namespace CutControl
                 table.Controls.Add(new Label { Text = f.Text, AutoSize = true, Anchor = AnchorStyles.Left });
                 table.Controls.Add(box);
             }
-            var buttons = new FlowLayoutPanel { AutoSize = true };
+            var buttons = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             foreach (var b in w.Buttons)
             {
                 Action click = b.Value;
@@ -105,11 +105,12 @@ namespace CutControl
             btn_Stop.Click += (s, e) => Close();
             buttons.Controls.Add(btn_Next);
             buttons.Controls.Add(btn_Stop);
-            var all = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(8) };
+            var all = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(8) };
             all.Controls.Add(table);
             all.Controls.Add(buttons);
             Controls.Add(all);
             ClientSize = all.PreferredSize;
+            all.SizeChanged += (s, e) => ClientSize = all.Size;   // the step text changes the panel's size
             FormClosing += (s, e) => { if (w.Running) w.Stop(); };
             RefreshView();
         }
