@@ -286,6 +286,7 @@ namespace CutControl
                     m_curTask = SysRunStatus.Cutting;
                     m_curCutTask = CutTaskEnum.None;
                     Global.ThreeLic_TotalCounter++;
+                    Global.OpenRegester().SetValue(Global.ThreeLic_TotalCounter_注册码标识, Global.ThreeLic_TotalCounter);
                     // The state machine is entered at None with Yes, which performs the first
                     // step.
                     CutTask(CutTaskFeedBackEnum.Yes);

@@ -786,9 +786,7 @@ namespace CutControl
      TaskList_Cut_Watch.Stop();
      CurHistoryInfo.Report.Time_ChangeBed += TaskList_ChangeBed_Watch.ElapsedMilliseconds / 1000.0 / 60;
      CurHistoryInfo.Report.Time_Cut += TaskList_Cut_Watch.ElapsedMilliseconds / 1000.0 / 60;
-     // Time_ALL gets the running totals of all three phases added on every call, not just the
-     // newly added time.
-     CurHistoryInfo.Report.Time_ALL += CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
+     CurHistoryInfo.Report.Time_ALL = CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
 
      TaskList_Cut_Watch.Reset();
      TaskList_ChangeBed_Watch.Reset();
@@ -805,7 +803,7 @@ namespace CutControl
      TaskList_Cut_Watch.Stop();
      CurHistoryInfo.Report.Time_Additional += TaskList_Additional_Watch.ElapsedMilliseconds / 1000.0 / 60;
      CurHistoryInfo.Report.Time_Cut += TaskList_Cut_Watch.ElapsedMilliseconds / 1000.0 / 60;
-     CurHistoryInfo.Report.Time_ALL += CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
+     CurHistoryInfo.Report.Time_ALL = CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
      TaskList_Cut_Watch.Reset();
      TaskList_Additional_Watch.Reset();
      break;
@@ -820,7 +818,7 @@ namespace CutControl
      TaskList_Additional_Watch.Stop();
      CurHistoryInfo.Report.Time_ChangeBed += TaskList_ChangeBed_Watch.ElapsedMilliseconds / 1000.0 / 60;
      CurHistoryInfo.Report.Time_Additional += TaskList_Additional_Watch.ElapsedMilliseconds / 1000.0 / 60;
-     CurHistoryInfo.Report.Time_ALL += CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
+     CurHistoryInfo.Report.Time_ALL = CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
      TaskList_ChangeBed_Watch.Reset();
      TaskList_Additional_Watch.Reset();
      break;
@@ -841,7 +839,7 @@ namespace CutControl
    CurHistoryInfo.Report.Time_ChangeBed += TaskList_ChangeBed_Watch.ElapsedMilliseconds / 1000.0 / 60;
    CurHistoryInfo.Report.Time_Cut += TaskList_Cut_Watch.ElapsedMilliseconds / 1000.0 / 60;
    CurHistoryInfo.Report.Time_Additional += TaskList_Additional_Watch.ElapsedMilliseconds / 1000.0 / 60;
-   CurHistoryInfo.Report.Time_ALL += CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
+   CurHistoryInfo.Report.Time_ALL = CurHistoryInfo.Report.Time_ChangeBed + CurHistoryInfo.Report.Time_Cut + CurHistoryInfo.Report.Time_Additional;
    TaskList_Cut_Watch.Reset();
    TaskList_ChangeBed_Watch.Reset();
    TaskList_Additional_Watch.Reset();

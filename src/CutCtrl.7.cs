@@ -188,6 +188,7 @@ namespace CutControl
                 Modbus.Event_CBeltCW += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltCW);
                 Modbus.Event_CBeltCCW += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltCCW);
                 Modbus.Event_CBeltStop += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltStop);
+                Modbus.Event_CBeltORG_Btn += new AdToModbus.ValueChangedHandler(Modbus_Event_CBeltORG_Btn);
                 Modbus.Event_LockPlaten += new AdToModbus.ValueChangedHandler(Modbus_Event_LockPlaten);
                 Modbus.Event_PunchMotor += new AdToModbus.ValueChangedHandler(Modbus_Event_PunchMotor);
                 Modbus.Event_PunchCylinder += new AdToModbus.ValueChangedHandler(Modbus_Event_PunchCylinder);

@@ -98,6 +98,7 @@ namespace CutControl
                 Modbus.Event_CBeltCW -= new ValueChangedHandler(Modbus_Event_CBeltCW);
                 Modbus.Event_CBeltCCW -= new ValueChangedHandler(Modbus_Event_CBeltCCW);
                 Modbus.Event_CBeltStop -= new ValueChangedHandler(Modbus_Event_CBeltStop);
+                Modbus.Event_CBeltORG_Btn -= new ValueChangedHandler(Modbus_Event_CBeltORG_Btn);
 
                 Modbus.Event_LockPlaten -= new ValueChangedHandler(Modbus_Event_LockPlaten);
 

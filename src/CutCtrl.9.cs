@@ -267,6 +267,10 @@ namespace CutControl
         {
             HardWare_DI27_Event_CBeltMoveStopBtn((bool)e.Value);
         }
+        void Modbus_Event_CBeltORG_Btn(object sender, DataChangedEventArgs e)
+        {
+            HardWare_DI28_Event_CBeltORGBtn((bool)e.Value);
+        }
 
         void Modbus_Event_LockPlaten(object sender, DataChangedEventArgs e)
         {

@@ -223,9 +223,8 @@ namespace CutControl
         {
             CreatPath_xml();
             if (inifile == null) inifile = new IniFile(Path);
-            // The XML file only decides which entries are refreshed. Each element name under
-            // /Color that matches a case below causes that value to be read through inifile. Names
-            // with no case are ignored.
+            // Each element under /Color that matches a case below gives its pen the element's Value.
+            // Names with no case are ignored.
             XmlDocument doc = File_xml.OpenXML(Path_xml);
             XmlElement root = File_xml.SelNode(doc, "/Color");
             // When the /Color root is not found, for example in a freshly created empty file,
@@ -238,46 +237,46 @@ namespace CutControl
                     switch (node.Name)
                     {
                         case "Pen_BackGroundColor":
-                            ColorPen.Pen_BackGroundColor = inifile.GetInt32("Color", "Pen_BackGroundColor", 1);
+                            ColorPen.Pen_BackGroundColor = File_xml.GetInt32(node, "Color", "Pen_BackGroundColor", 1);
                             break;
                         case "Pen_Pole":
-                            ColorPen.Pen_Pole = inifile.GetInt32("Color", "Pen_Pole", 1);
+                            ColorPen.Pen_Pole = File_xml.GetInt32(node, "Color", "Pen_Pole", 1);
                             break;
                         case "Pen_IVU":
-                            ColorPen.Pen_IVU = inifile.GetInt32("Color", "Pen_IVU", 1);
+                            ColorPen.Pen_IVU = File_xml.GetInt32(node, "Color", "Pen_IVU", 1);
                             break;
                         case "Pen_ResidualClothLine":
-                            ColorPen.Pen_ResidualClothLine = inifile.GetInt32("Color", "Pen_ResidualClothLine", 1);
+                            ColorPen.Pen_ResidualClothLine = File_xml.GetInt32(node, "Color", "Pen_ResidualClothLine", 1);
                             break;
                         case "Locus_Cutted":
-                            ColorPen.Locus_Cutted = inifile.GetInt32("Color", "Locus_Cutted", 4);
+                            ColorPen.Locus_Cutted = File_xml.GetInt32(node, "Color", "Locus_Cutted", 4);
                             break;
                         case "Locus_WillCut":
-                            ColorPen.Locus_WillCut = inifile.GetInt32("Color", "Locus_WillCut", 3);
+                            ColorPen.Locus_WillCut = File_xml.GetInt32(node, "Color", "Locus_WillCut", 3);
                             break;
                         case "Locus_Cutting":
-                            ColorPen.Locus_Cutting = inifile.GetInt32("Color", "Locus_Cutting", 1);
+                            ColorPen.Locus_Cutting = File_xml.GetInt32(node, "Color", "Locus_Cutting", 1);
                             break;
                         case "Pen_KnifeHeadPos":
-                            ColorPen.Pen_KnifeHeadPos = inifile.GetInt32("Color", "Pen_KnifeHeadPos", 1);
+                            ColorPen.Pen_KnifeHeadPos = File_xml.GetInt32(node, "Color", "Pen_KnifeHeadPos", 1);
                             break;
                         case "Pen_SerialNum_CurBed":
-                            ColorPen.Pen_SerialNum_CurBed = inifile.GetInt32("Color", "Pen_SerialNum_CurBed", 1);
+                            ColorPen.Pen_SerialNum_CurBed = File_xml.GetInt32(node, "Color", "Pen_SerialNum_CurBed", 1);
                             break;
                         case "Pen_SerialNum_NotCurBed":
-                            ColorPen.Pen_SerialNum_NotCurBed = inifile.GetInt32("Color", "Pen_SerialNum_NotCurBed", 1);
+                            ColorPen.Pen_SerialNum_NotCurBed = File_xml.GetInt32(node, "Color", "Pen_SerialNum_NotCurBed", 1);
                             break;
                         case "Pen_StartPos":
-                            ColorPen.Pen_StartPos = inifile.GetInt32("Color", "Pen_StartPos", 1);
+                            ColorPen.Pen_StartPos = File_xml.GetInt32(node, "Color", "Pen_StartPos", 1);
                             break;
                         case "Pen_ChecksPikesPos":
-                            ColorPen.Pen_ChecksPikesPos = inifile.GetInt32("Color", "Pen_ChecksPikesPos", 1);
+                            ColorPen.Pen_ChecksPikesPos = File_xml.GetInt32(node, "Color", "Pen_ChecksPikesPos", 1);
                             break;
                         case "Pen_NonLocus":
-                            ColorPen.Pen_NonLocus = inifile.GetInt32("Color", "Pen_NonLocus", 1);
+                            ColorPen.Pen_NonLocus = File_xml.GetInt32(node, "Color", "Pen_NonLocus", 1);
                             break;
                         case "Pen_LineInSide":
-                            ColorPen.Pen_LineInSide = inifile.GetInt32("Color", "Pen_LineInSide", 1);
+                            ColorPen.Pen_LineInSide = File_xml.GetInt32(node, "Color", "Pen_LineInSide", 1);
                             break;
                     }
                 }

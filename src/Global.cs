@@ -140,8 +140,12 @@ namespace CutControl
         public static ThreeLic ThreeLic_3 = new ThreeLic(true, false, 6000, "three3enable", "three3ok", "three3time");
         public static string ThreeLic_TotalCounter_注册码标识 = "ThreeLic_TotalCounter";
         public static int ThreeLic_TotalCounter = 0;
+        /// <summary>
+        /// Reads back the run count kept in the registry, so the trial limits hold across restarts.
+        /// </summary>
         public static void Init_ThreeLic()
         {
+            ThreeLic_TotalCounter = Convert.ToInt32(OpenRegester().GetValue(ThreeLic_TotalCounter_注册码标识, 0));
         }
         /// <summary>
         /// Running is refused once the shared counter passes the limit of any enabled stage that is

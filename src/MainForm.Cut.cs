@@ -25,14 +25,15 @@ namespace CutControl
         }
 
         /// <summary>
-        /// 确认/否定只在等待操作员的步骤可用（等待按钮、等待输入、暂停），结束在整个切割中可用。
+        /// 确认/否定只在等待操作员的步骤可用（等待按钮、等待输入、暂停、走裁选片），结束在整个切割中可用。
         /// </summary>
         partial void RefreshCutParts()
         {
             string step = Ctrl.CurCutTask.ToString();
             bool cutting = CutCtrl.CurTask == SysRunStatus.Cutting;
             btn_CutYes.Enabled = btn_CutNo.Enabled = cutting && (step.EndsWith("WaitBtn") || step.EndsWith("WaitDI") || step.EndsWith("ConfirmLocusPos_Load")
-                || step.EndsWith("ConfirmIKnife_Load") || Ctrl.CurCutTask == CutTaskEnum.Pause);
+                || step.EndsWith("ConfirmIKnife_Load") || Ctrl.CurCutTask == CutTaskEnum.Pause
+                || Ctrl.CurCutTask == CutTaskEnum.T1_BZBC_SetCuttedLocus || Ctrl.CurCutTask == CutTaskEnum.T1_BZBC_SetMoNiPoint);
             btn_CutEnd.Enabled = cutting;
         }
 

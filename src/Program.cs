@@ -6,7 +6,7 @@ namespace CutControl
     static class Program
     {
         /// <summary>
-        /// 程序入口：读取语言设置并载入其文字，配置日志文件，检查授权，然后打开主窗口。
+        /// 程序入口：读取语言设置并载入其文字，配置日志文件，读回运行次数并检查授权，然后打开主窗口。
         /// </summary>
         [STAThread]
         static void Main()
@@ -18,6 +18,7 @@ namespace CutControl
             Language.Init((LanguageType)Convert.ToInt32(Global.OpenRegester().GetValue(Global.LANG_PATH, (int)LanguageSet.LangType)));
             Language.ReadFile_xml();
             LogWhole.LoadFileAppender();
+            Global.Init_ThreeLic();
             MainForm.CheckLicences();
             Application.Run(new MainForm());
         }

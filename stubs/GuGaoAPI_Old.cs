@@ -68,7 +68,11 @@ public static class GuGaoAPI_Old
         return SimCard.Read(axis, a => a.Pos, out pos);
     }
 
-    public static short GT_GetEncPos(short axis, out double pos, short count, out uint clock) => GT_GetPrfPos(axis, out pos, count, out clock);
+    public static short GT_GetEncPos(short axis, out double pos, short count, out uint clock)
+    {
+        clock = SimCard.Tick;
+        return SimCard.Read(axis, a => a.Pos + a.EncOff, out pos);
+    }
 
     public static short GT_GetPrfVel(short axis, out double vel, short count, out uint clock)
     {
@@ -83,9 +87,9 @@ public static class GuGaoAPI_Old
         return SimCard.Read(axis, a => 0.0, out acc);
     }
 
-    // The encoder always equals the profile, so both setters move the one position.
-    public static short GT_SetPrfPos(short axis, int pos) => SimCard.With(axis, a => a.Pos = pos);
-    public static short GT_SetEncPos(short axis, int pos) => SimCard.With(axis, a => a.Pos = pos);
+    // Each setter redefines its own position; the other one stays where it is.
+    public static short GT_SetPrfPos(short axis, int pos) => SimCard.With(axis, a => { a.EncOff += a.Pos - pos; a.Pos = pos; });
+    public static short GT_SetEncPos(short axis, int pos) => SimCard.With(axis, a => a.EncOff = pos - a.Pos);
     public static short GT_ZeroPos(short axis, short count) => SimCard.ZeroPos(axis, count);
     public static short GT_SetPosErr(short axis, int error) => SimCard.With(axis, a => { });
 
@@ -164,9 +168,13 @@ public static class GuGaoAPI_Old
     public static short GT_GetDiReverseCount(short type, short index, out uint count, short n) => SimCard.GetReversals(type, index, out count);
     public static short GT_SetDiReverseCount(short type, short index, ref uint count, short n) => SimCard.SetReversals(type, index, count);
 
-    public static short GT_GetAdc(short channel, out double value, short count, out uint clock)
+    // Fills count consecutive channels, from the one named, into the caller's array that value starts.
+    public static unsafe short GT_GetAdc(short channel, out double value, short count, out uint clock)
     {
         clock = SimCard.Tick;
-        return SimCard.GetAdc(channel, out value);
+        short r = SimCard.GetAdc(channel, out value);
+        fixed (double* p = &value)
+            for (int i = 1; i < count && r == SimCard.Ok; i++) r = SimCard.GetAdc(channel + i, out p[i]);
+        return r;
     }
 }

@@ -58,7 +58,8 @@ public static class SimCard
 
     internal sealed class Axis
     {
-        public double Pos, Vel;               // profile position [pulse] (the encoder reads the same), velocity [pulse/ms]
+        public double Pos, Vel;               // profile position [pulse], velocity [pulse/ms]
+        public double EncOff;                 // encoder = profile + EncOff: motion moves both, a position set moves one
         public double CmdVel; public int CmdPos; // staged by SetVel/SetPos, taken by Update
         public double RunVel; public int Target; // running point move
         public short Mode;
@@ -261,7 +262,7 @@ public static class SimCard
         lock (sync)
         {
             for (int n = axis; n < axis + Math.Max(count, 1); n++)
-                if (With(n, a => { a.Pos = 0; a.CmdPos = 0; }) != Ok) return Err;
+                if (With(n, a => { a.Pos = 0; a.CmdPos = 0; a.EncOff = 0; }) != Ok) return Err;
             return Ok;
         }
     }

@@ -43,7 +43,9 @@ namespace CutControl.Tests
                 Keep(() => (double)pi.GetValue(null), v => pi.SetValue(null, v), 0.1);
             }
             Keep(() => CutParaList.KnifeWidthNow, v => CutParaList.KnifeWidthNow = v, CutParaList.KnifeWidthNow);
-            Keep(() => Global.ThreeLic_TotalCounter, v => Global.ThreeLic_TotalCounter = v, 0);
+            // As on a new machine: no run counted yet (the count is kept in the registry across starts).
+            Counter(0);
+            undo.Add(() => Counter(0));
             Set(HardWareSet.DI_PC_PowerON, true);
             Set(HardWareSet.DI_Head_Knife_UPPos, true);
             Set(HardWareSet.DI_Vacuum_MoveNomal, true);
@@ -115,6 +117,13 @@ namespace CutControl.Tests
             if (d.Device == IODevice.IOCard) SimCard.SetExtInput((int)d.Channel / 16, (int)d.Channel % 16, on);
             else if (d.Device == IODevice.MotionCard) SimCard.SetInput((int)d.Channel, on);
             if (on) undo.Add(() => Set(di, false));
+        }
+
+        /// <summary>Stores the run count where the next start reads it, and reads it back as the start does.</summary>
+        private static void Counter(int runs)
+        {
+            Global.OpenRegester().SetValue(Global.ThreeLic_TotalCounter_注册码标识, runs);
+            Global.Init_ThreeLic();
         }
 
         private void Press(MyDI di, int ms = 250)
@@ -229,7 +238,12 @@ namespace CutControl.Tests
                 CutTaskEnum.T9_CutCloth_Move_WaitDone, CutTaskEnum.T13_FinishOp_Move_WaitDone };
             Assert.Equal(string.Join(",", order), string.Join(",", steps.Where(order.Contains).Distinct()));
             Assert.Equal(new[] { 0, 1 }, Cut());
-            Assert.Contains(Directory.GetFiles(FileHelper.Dir_RecentCutFileHistory), h => Path.GetFileName(h).StartsWith(C.CurFileData.FileName + ")("));
+            string record = Directory.GetFiles(FileHelper.Dir_RecentCutFileHistory).Single(h => Path.GetFileName(h).StartsWith(C.CurFileData.FileName + ")("));
+            // The record's total time is the sum of its phases, each counted once.
+            var info = new HistoryInfo();
+            CutCtrl.History_ReadFile(record, info);
+            Assert.True(info.Report.Time_Cut > 0 && info.Report.Time_Additional > 0);
+            Assert.Equal(info.Report.Time_ChangeBed + info.Report.Time_Cut + info.Report.Time_Additional, info.Report.Time_ALL, 9);
         }
 
         [Fact]
@@ -288,6 +302,51 @@ namespace CutControl.Tests
             Assert.Contains(CutTaskEnum.T13_FinishOp_Move_WaitDone, steps);
         }
 
+        /// <summary>
+        /// Walk-cut, behind its licence (granted by the test's own call): the vacuum turned off at the origin step
+        /// leads to the piece selection; one piece picked as the window's Ctrl+click does, then the window's Yes
+        /// twice, and the cut goes on past the locating point without that piece.
+        /// </summary>
+        [Fact]
+        public void Walk_cut_goes_on_from_the_window_Yes_and_leaves_the_picked_piece_uncut()
+        {
+            Keep(() => Global.Lic_走裁款.Lic_是否已认证, v => Global.Lic_走裁款.Lic_是否已认证 = v, true);
+            Keep(() => MachineParaList.BZBC_Enable, v => MachineParaList.BZBC_Enable = v, true);
+            // Walk-cut leaves X's command off its encoder by the walk axis; homing still in walk-cut zeroes both.
+            undo.Add(() => { CutCtrl.Homestatus = HomeStatusEnum.UnInit; Home(); });
+            Keep(() => C.PicBoxWidth, v => C.PicBoxWidth = v, 400);
+            Keep(() => C.PicBoxHeight, v => C.PicBoxHeight = v, 300);
+            Global.BZBC_Note_Cur.CutedLocus.Clear();
+            undo.Add(Global.BZBC_Note_Cur.CutedLocus.Clear);
+            AddJob("two.cut");
+            MainForm f = Window();
+            Run(f);
+            Press(HardWareSet.DI_YPlatform_CutSet);   // vacuum off at the origin step
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_BZBC_OpenVaccum_Run_WaitDI, 30), State);
+            Press(HardWareSet.DI_YPlatform_CutSet);   // and on again
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_BZBC_SetCuttedLocus, 30), State);
+
+            FormShow fs = C.FormShowCtrl;
+            fs.WholeShow();
+            var r = C.CurFileData.LocusList[0].B_Rect;
+            double x0 = fs.ScreenToUser_XPos(0), y0 = fs.ScreenToUser_YPos(0);
+            fs.BZBC_DianXuan((int)Math.Round(((r.MinX + r.MaxX) / 2 - x0) / (fs.ScreenToUser_XPos(1) - x0)),
+                (int)Math.Round(((r.MinY + r.MaxY) / 2 - y0) / (fs.ScreenToUser_YPos(1) - y0)));
+            Assert.Equal(new[] { 0 }, Global.BZBC_Note_Cur.CutedLocus.ToArray());
+            foreach (CutTaskEnum step in new[] { CutTaskEnum.T1_BZBC_SetCuttedLocus, CutTaskEnum.T1_BZBC_SetMoNiPoint })
+            {
+                Assert.Equal(step, C.CurCutTask);
+                typeof(MainForm).GetMethod("RefreshCutParts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                Assert.True(((Button)typeof(MainForm).GetField("btn_CutYes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Enabled, step.ToString());
+                Click(f, "btn_CutYes");
+            }
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T1_BZBC_AdjustDingWeiDian, 30), State);
+            Press(HardWareSet.DI_YPlatform_StartBtn, 1200);   // a long press takes the locating point as it is
+            Drive(60);
+            Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+            Assert.Equal(new[] { 1 }, Cut());
+        }
+
         [Fact]
         public void The_hand_button_cuts_the_plastic_film_across_the_table()
         {
@@ -329,11 +388,21 @@ namespace CutControl.Tests
         }
 
         [Fact]
-        public void Run_is_refused_once_the_cut_count_passes_an_unlocked_limit()
+        public void A_run_is_counted_across_a_restart_and_Run_is_refused_once_the_count_passes_an_unlocked_limit()
         {
             AddJob("two.cut");
-            Keep(() => Global.ThreeLic_TotalCounter, v => Global.ThreeLic_TotalCounter = v, Global.ThreeLic_1.Time + 1);
-            Click(Window(), "btn_Run");
+            MainForm f = Window();
+            Click(f, "btn_Run");
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T2_OpenVaccum_Run_WaitDI, 30), State);
+            C.CutTask(CutTaskFeedBackEnum.EndCut);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 30), State);
+            Global.ThreeLic_TotalCounter = 0;
+            Global.Init_ThreeLic();
+            Assert.Equal(1, Global.ThreeLic_TotalCounter);
+
+            Assert.False(Global.ThreeLic_1.isOK);
+            Counter(Global.ThreeLic_1.Time + 1);
+            Click(f, "btn_Run");
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
             var prompt = Application.OpenForms.OfType<PromptDialog>().Single();
             Assert.Equal(Language.New_Other_HaveNoUseDay, prompt.ShowText);

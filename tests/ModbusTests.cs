@@ -107,6 +107,34 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void Belt_home_coil_homes_the_belt_as_the_belt_home_input_does()
+        {
+            CBeltControlStyle style = FactoryParaList.CBeltCtrlStyle;
+            MethodInfo ioEnable = typeof(HardWareSet).GetMethod("IOEnable_Version", BindingFlags.NonPublic | BindingFlags.Instance);
+            int ch = (int)HardWareSet.DI_CBelt_StopPos.Instance.Channel;
+            Action<bool> sensor = on => { if (HardWareSet.DI_CBelt_StopPos.Instance.Device == IODevice.IOCard) SimCard.SetExtInput(ch / 16, ch % 16, on); else SimCard.SetInput(ch, on); };
+            FactoryParaList.CBeltCtrlStyle = CBeltControlStyle.WheelCtrl;   // a machine with a belt, its outputs on as after a factory change
+            ioEnable.Invoke(CutCtrl.HardWare, null);
+            try
+            {
+                StartTouchScreen();
+                Assert.True(Idle, CutCtrl.CurTask + " " + Global.curInfo);
+                WriteCoil(13, true);   // YPtoPC_Data.CBeltORG_Btn
+                Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.CBeltHome && HardWareSet.DO_CBelt_MoveCW.Value), CutCtrl.CurTask + " " + Global.curInfoWarn);
+                WriteCoil(13, false);
+                sensor(true);   // the belt reaches its stop-position sensor
+                Assert.True(Until(() => Idle && !HardWareSet.DO_CBelt_MoveCW.Value), CutCtrl.CurTask.ToString());
+            }
+            finally
+            {
+                sensor(false);
+                FactoryParaList.CBeltCtrlStyle = style;
+                FactoryParaList.TouchScreenExit = false;   // the head buttons come back with the machine's outputs
+                ioEnable.Invoke(CutCtrl.HardWare, null);
+            }
+        }
+
+        [Fact]
         public void Vacuum_coil_switches_the_vacuum_output_and_the_client_reads_its_run_flag()
         {
             StartTouchScreen();

@@ -70,6 +70,21 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void Xml_restore_brings_a_changed_colour_back()
+        {
+            int old = ColorPen.Locus_Cutted;
+            try
+            {
+                typeof(MainForm).GetMethod("WriteParaXml", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                ColorPen.Locus_Cutted = old == 5 ? 6 : 5;
+                ColorParaListFile.WriteFile();
+                typeof(MainForm).GetMethod("ReadParaXml", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Assert.Equal(old, ColorPen.Locus_Cutted);
+            }
+            finally { ColorPen.Locus_Cutted = old; ColorParaListFile.WriteFile(); }
+        }
+
+        [Fact]
         public void History_saved_at_job_end_is_read_then_deleted_by_day()
         {
             foreach (string f in Directory.GetFiles(CutCtrl.History_GetWholeHistoryDirectory(), "records_test*", SearchOption.AllDirectories)) CutCtrl.History_Del_File(f);
@@ -96,27 +111,65 @@ namespace CutControl.Tests
         [Fact]
         public void Language_file_round_trips_a_changed_text_and_the_shipped_file_fills_the_main_window()
         {
-            string history = Language.MF_btn_History, touch = Language.MF_btn_TouchScreen_ModbusTest;
+            string history = Language.MF_btn_History, touch = Language.MF_btn_TouchScreen_ModbusTest, daoRu = Language.MF_btn_JobList_DaoRu;
             Language.Init(LanguageType.Lang5);
             try
             {
                 Language.MF_btn_History = "H5";
                 Language.MF_btn_TouchScreen_ModbusTest = "T5";
+                Language.MF_btn_JobList_DaoRu = "D5";
                 Language.WriteFile_xml();
-                Language.MF_btn_History = Language.MF_btn_TouchScreen_ModbusTest = "";
+                Language.MF_btn_History = Language.MF_btn_TouchScreen_ModbusTest = Language.MF_btn_JobList_DaoRu = "";
                 Language.ReadFile_xml();
                 Assert.Equal("H5", Language.MF_btn_History);
                 Assert.Equal("T5", Language.MF_btn_TouchScreen_ModbusTest);
+                Assert.Equal("D5", Language.MF_btn_JobList_DaoRu);
             }
             finally
             {
                 Language.DelLangFile_xml();
                 Language.MF_btn_History = history;
                 Language.MF_btn_TouchScreen_ModbusTest = touch;
+                Language.MF_btn_JobList_DaoRu = daoRu;
                 Language.Init(LanguageSet.LangType);
             }
             Language.ReadFile_xml();
             Assert.NotEqual("", Language.MF_btn_History);
+        }
+
+        /// <summary>
+        /// Each shipped language file, loaded as the program starts with it, gives a text to every message of the
+        /// status line and the alarm log and to every IO name of the hardware dialog. The texts and names go back after.
+        /// </summary>
+        [Theory]
+        [InlineData(LanguageType.Chinese)]
+        [InlineData(LanguageType.English)]
+        public void Shipped_language_file_gives_every_message_and_IO_name_a_text(LanguageType type)
+        {
+            var texts = typeof(Language).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(string)).ToDictionary(f => f, f => f.GetValue(null));
+            MethodInfo loadIOLang = typeof(HardWareSet).GetMethod("LoadIOLang", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                Language.Init(type);
+                Language.ReadFile_xml();
+                // Every Info the code raises: all but Space and two that nothing raises.
+                var unraised = new[] { Info.Space, Info.CutTask_MoveToLastOrg, Info.CutTask_Warn_MoveToThirdPosIsTooNear };
+                Assert.All(Enum.GetValues(typeof(Info)).Cast<Info>().Except(unraised), i => Assert.NotEqual("", Language.GetMsg(i)));
+                Assert.All(Enum.GetValues(typeof(InfoWarn)).Cast<InfoWarn>().Where(i => i != InfoWarn.Space), i => Assert.NotEqual("", Language.GetMsgWarn(i)));
+                loadIOLang.Invoke(CutCtrl.HardWare, null);
+                foreach (FieldInfo f in typeof(HardWareSet).GetFields(BindingFlags.Public | BindingFlags.Static))
+                {
+                    if (f.FieldType == typeof(MyDI)) Assert.True(((MyDI)f.GetValue(null)).Instance.Name != "", f.Name);
+                    if (f.FieldType == typeof(MyDO)) Assert.True(((MyDO)f.GetValue(null)).Instance.Name != "", f.Name);
+                }
+                if (type == LanguageType.English) Assert.Equal("Run", Language.MF_btn_Run);
+            }
+            finally
+            {
+                foreach (var t in texts) t.Key.SetValue(null, t.Value);
+                Language.Init(LanguageSet.LangType);
+                loadIOLang.Invoke(CutCtrl.HardWare, null);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using CutControl;
 using Xunit;
 
@@ -328,6 +329,51 @@ namespace CutControl.Tests
             Until(() => w.Step().ToString() == "Warn", 30);
             w.Stop();
             Assert.Equal(SysRunStatus.Ready, CutCtrl.CurTask);
+        }
+
+        [Fact]
+        public void Every_wizard_window_holds_all_its_buttons()
+        {
+            var f = new MainForm { Ctrl = c };
+            try
+            {
+                typeof(MainForm).GetMethod("InitDebugParts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                var menu = (ToolStripMenuItem)typeof(MainForm).GetField("menu_Debug", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                foreach (var item in menu.DropDownItems.OfType<ToolStripMenuItem>())
+                {
+                    item.PerformClick();
+                    var form = (DebugWizardForm)typeof(MainForm).GetField("debugForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    Assert.True(form != null && !form.IsDisposed, item.Text + " did not open");
+                    Application.DoEvents();
+                    foreach (var b in All(form).OfType<Button>())
+                    {
+                        var r = b.Bounds;
+                        for (var p = b.Parent; p != form; p = p.Parent) r.Offset(p.Location);
+                        Assert.True(form.ClientRectangle.Contains(r), item.Text + ": " + b.Text + " at " + r + " outside " + form.ClientRectangle);
+                    }
+                    form.Close();
+                    Until(() => HardWareSet.G_State != GR_State.Running && (CutCtrl.CurTask == SysRunStatus.Ready || CutCtrl.CurTask == SysRunStatus.Space), 60);
+                }
+            }
+            finally { f.Dispose(); }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        [Fact]
+        public void Vacuum_pressure_test_shows_the_pressure_from_ADC_channel_2()
+        {
+            DebugWizard w = Open("Vacuum pressure test");
+            try
+            {
+                foreach (double adc in new[] { 30.0, 70.0 })
+                {
+                    SimCard.SetAdc(2, adc);
+                    Assert.Equal(Math.Abs(adc - MachineParaList.VaccumMaxPress_YaLiMax) * MachineParaList.Vaccum_YaLiHengDing_Scale, w.Fields.Last().Get(), 6);
+                }
+            }
+            finally { w.Stop(); SimCard.SetAdc(2, 0); }
         }
 
         [Fact]
