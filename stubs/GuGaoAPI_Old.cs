@@ -71,7 +71,7 @@ public static class GuGaoAPI_Old
     public static short GT_GetEncPos(short axis, out double pos, short count, out uint clock)
     {
         clock = SimCard.Tick;
-        return SimCard.Read(axis, a => a.Pos + a.EncOff, out pos);
+        return SimCard.Read(axis, a => a.Enc, out pos);
     }
 
     public static short GT_GetPrfVel(short axis, out double vel, short count, out uint clock)

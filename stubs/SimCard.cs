@@ -60,6 +60,7 @@ public static class SimCard
     {
         public double Pos, Vel;               // profile position [pulse], velocity [pulse/ms]
         public double EncOff;                 // encoder = profile + EncOff: motion moves both, a position set moves one
+        public double Enc => Pos + EncOff;    // encoder position [pulse]
         public double CmdVel; public int CmdPos; // staged by SetVel/SetPos, taken by Update
         public double RunVel; public int Target; // running point move
         public short Mode;

@@ -47,7 +47,7 @@ public static class WJAPI
     public static short LH_GetSts(short axis, out int sts, short count, short dnum) => SimCard.Read(axis, a => a.Status, out sts);
     public static short LH_GetPrfMode(short axis, out short mode, short count, short dnum) => SimCard.Read(axis, a => a.Mode, out mode);
     public static short LH_GetPrfPos(short axis, out double pos, short count, short dnum) => SimCard.Read(axis, a => a.Pos, out pos);
-    public static short LH_GetEncPos(short axis, out double pos, short count, short dnum) => SimCard.Read(axis, a => a.Pos + a.EncOff, out pos);
+    public static short LH_GetEncPos(short axis, out double pos, short count, short dnum) => SimCard.Read(axis, a => a.Enc, out pos);
     public static short LH_GetPrfVel(short axis, out double vel, short count, short dnum) => SimCard.Read(axis, a => a.Vel, out vel);
     public static short LH_GetPrfAcc(short axis, out double acc, short count, short dnum) => SimCard.Read(axis, a => 0.0, out acc);
     public static short LH_SetPrfPos(short axis, int pos, short dnum) => GuGaoAPI_Old.GT_SetPrfPos(axis, pos);
