@@ -29,9 +29,9 @@ namespace CutControl
 
             AddMenu(Language.MF_btn_ParaBackUpRevert,
                 Item(Language.MF_btn_ParaBackUp, (s, e) => { string p = ChooseFolder(); if (p == null) return; Ctrl.ParaBackup(p); Msg(Language.Other_ParaReady); }),
-                Item(Language.MF_btn_ParaRevert, (s, e) => { string p = ChooseFolder(); if (p == null) return; Msg(RestoreParas(Ctrl, p) ? Language.Other_ParaReturnOk : Language.Other_NotFindDir); }),
+                Item(Language.MF_btn_ParaRevert, (s, e) => { string p = ChooseFolder(); if (p == null) return; bool ok = RestoreParas(Ctrl, p); pic_Main.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor); Msg(ok ? Language.Other_ParaReturnOk : Language.Other_NotFindDir); }),
                 Item(Language.MF_btn_ParaBackUp + " (XML)", (s, e) => { WriteParaXml(); Msg(Language.Other_ExportSuccess); }),
-                Item(Language.MF_btn_ParaRevert + " (XML)", (s, e) => { ReadParaXml(); Msg(Language.Other_ParaReturnOk); }));
+                Item(Language.MF_btn_ParaRevert + " (XML)", (s, e) => { ReadParaXml(); pic_Main.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor); Msg(Language.Other_ParaReturnOk); }));
 
             ToolStripMenuItem level = AddMenu(Language.MF_btn_ChangeLimitLevel);
             string[] levels = { Language.MF_btn_Operator, Language.MF_btn_Admin, Language.MF_btn_Engineer };

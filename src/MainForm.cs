@@ -17,6 +17,8 @@ namespace CutControl
         private StatusStrip statusStrip;
         private ToolStripStatusLabel lb_Task, lb_Info;
         private Timer timer_Refresh;
+        private InfoWarn shownWarn = InfoWarn.Space;
+        private DateTime shownWarnTime;
 
         partial void InitWindowParts();
         partial void InitHardwareParts();
@@ -105,6 +107,17 @@ namespace CutControl
         private void timer_Refresh_Tick(object sender, EventArgs e)
         {
             lb_Task.Text = TaskText(CutCtrl.CurTask);
+            // 警告显示 3 秒后清除，状态栏再显示当前信息。
+            if (Ctrl.CurInfoWarn != shownWarn)
+            {
+                shownWarn = Ctrl.CurInfoWarn;
+                shownWarnTime = DateTime.Now;
+            }
+            else if (shownWarn != InfoWarn.Space && (DateTime.Now - shownWarnTime).TotalSeconds >= 3)
+            {
+                Ctrl.InfoWarnClear();
+                shownWarn = InfoWarn.Space;
+            }
             lb_Info.Text = Ctrl.CurInfoWarn != InfoWarn.Space ? Language.GetMsgWarn(Ctrl.CurInfoWarn) : Language.GetMsg(Ctrl.CurInfo);
             RefreshWindowParts();
             RefreshCutParts();

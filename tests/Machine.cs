@@ -16,6 +16,7 @@ namespace CutControl.Tests
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             LanguageSet.ReadFile();
             Language.Init(LanguageSet.LangType);
+            Language.ReadFile_xml();
             Ctrl = new CutCtrl();
             Ctrl.Init();
         }

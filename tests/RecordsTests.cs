@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using CutControl;
 using Xunit;
 
@@ -70,18 +71,30 @@ namespace CutControl.Tests
         }
 
         [Fact]
-        public void Xml_restore_brings_a_changed_colour_back()
+        public void Xml_restore_from_the_menu_brings_a_changed_colour_back_and_the_view_shows_its_background()
         {
-            int old = ColorPen.Locus_Cutted;
+            int old = ColorPen.Locus_Cutted, back = ColorPen.Pen_BackGroundColor;
+            var f = new MainForm { Ctrl = m.Ctrl };
+            // The restore ends with a message box: close it once it shows.
+            var close = new Timer { Interval = 100 };
+            close.Tick += (s, e) => { foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o != f).ToList()) o.Close(); };
             try
             {
+                typeof(MainForm).GetMethod("InitRecordsParts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
                 typeof(MainForm).GetMethod("WriteParaXml", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 ColorPen.Locus_Cutted = old == 5 ? 6 : 5;
+                ColorPen.Pen_BackGroundColor = back == 5 ? 6 : 5;
                 ColorParaListFile.WriteFile();
-                typeof(MainForm).GetMethod("ReadParaXml", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                var pic = (PictureBox)typeof(MainForm).GetField("pic_Main", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                pic.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor);
+                var menu = (MenuStrip)typeof(MainForm).GetField("menu_Main", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                close.Start();
+                menu.Items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>())
+                    .First(i => i.Text == Language.MF_btn_ParaRevert + " (XML)").PerformClick();
                 Assert.Equal(old, ColorPen.Locus_Cutted);
+                Assert.Equal(ColorPen.GetColor(back).ToArgb(), pic.BackColor.ToArgb());
             }
-            finally { ColorPen.Locus_Cutted = old; ColorParaListFile.WriteFile(); }
+            finally { close.Dispose(); f.Dispose(); ColorPen.Locus_Cutted = old; ColorPen.Pen_BackGroundColor = back; ColorParaListFile.WriteFile(); }
         }
 
         [Fact]

@@ -176,5 +176,35 @@ namespace CutControl.Tests
             fs.BZBC_CancelAll();
             Assert.Empty(Global.BZBC_Note_Cur.CutedLocus);
         }
+
+        [Fact]
+        public void Status_line_shows_a_warning_for_3_s_then_the_current_message_and_a_later_warning_again()
+        {
+            var f = new MainForm { Ctrl = m.Ctrl };
+            InfoWarn warn = Global.curInfoWarn;
+            var info = typeof(MainForm).GetField("lb_Info", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<string> tick = () =>
+            {
+                typeof(MainForm).GetMethod("timer_Refresh_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                return ((System.Windows.Forms.ToolStripStatusLabel)info.GetValue(f)).Text;
+            };
+            try
+            {
+                foreach (string part in new[] { "InitWindowParts", "InitCutParts", "InitDebugParts" })
+                    typeof(MainForm).GetMethod(part, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                string text = Language.GetMsgWarn(InfoWarn.Msg_HomeFirst);
+                Assert.NotEqual(Language.GetMsg(m.Ctrl.CurInfo), text);
+                Global.curInfoWarn = InfoWarn.Msg_HomeFirst;
+                Assert.Equal(text, tick());
+                Thread.Sleep(2500);
+                Assert.Equal(text, tick());
+                Thread.Sleep(700);
+                Assert.Equal(Language.GetMsg(m.Ctrl.CurInfo), tick());
+                Assert.Equal(InfoWarn.Space, m.Ctrl.CurInfoWarn);
+                Global.curInfoWarn = InfoWarn.Msg_HomeFirst;
+                Assert.Equal(text, tick());
+            }
+            finally { f.Dispose(); Global.curInfoWarn = warn; }
+        }
     }
 }
