@@ -1172,6 +1172,7 @@ namespace CutControl
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ConfirmCutOrg ", Info_CutTask_ConfirmCutOrg);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ConfirmSecPos", Info_CutTask_ConfirmSecPos);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ConfirmThirdPos", Info_CutTask_ConfirmThirdPos);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_CutCloth_WaitLoad", Info_CutTask_CutCloth_WaitLoad);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_AdjustPlaten ", Info_CutTask_AdjustPlaten);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_PressStartBtn", Info_CutTask_PressStartBtn);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_PowerOn", Info_CutTask_PowerOn);
@@ -1189,6 +1190,15 @@ namespace CutControl
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ChangeBed_Bef_WaitVaccumStop", Info_CutTask_ChangeBed_Bef_WaitVaccumStop);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ChangeBed_Bef_WaitVaccumChange", Info_CutTask_ChangeBed_Bef_WaitVaccumChange);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ConnotCut_IsNonLocus", Info_CutTask_ConnotCut_IsNonLocus);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_SetCuttedLocus", Info_CutTask_BZBC_SetCuttedLocus);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_SetMoNiPoint", Info_CutTask_BZBC_SetMoNiPoint);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_MoveToDingWeiDian_Load", Info_CutTask_BZBC_MoveToDingWeiDian_Load);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_MoveToDingWeiDian_WaitDone", Info_CutTask_BZBC_MoveToDingWeiDian_WaitDone);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_AdjustDingWeiDian", Info_CutTask_BZBC_AdjustDingWeiDian);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_NoThisLocus", Info_CutTask_BZBC_NoThisLocus);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_CanNotChooseZeroLocus", Info_CutTask_BZBC_CanNotChooseZeroLocus);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_CanNotChooseAllLocus", Info_CutTask_BZBC_CanNotChooseAllLocus);
+            File_xml.WriteValue(writer, "Info", "Info_CutTask_BZBC_AdjustDingWeiDian_Again", Info_CutTask_BZBC_AdjustDingWeiDian_Again);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_ConfirmAreaCheck", Info_CutTask_ConfirmAreaCheck);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_OutOfRangeY", Info_CutTask_OutOfRangeY);
             File_xml.WriteValue(writer, "Info", "Info_CutTask_OutOfRangeX", Info_CutTask_OutOfRangeX);
@@ -1391,6 +1401,9 @@ namespace CutControl
             File_xml.WriteValue(writer, "Info", "Info_axisNumIsWrong", Info_axisNumIsWrong);
             File_xml.WriteValue(writer, "Info", "Info_waitMotionDone_axisFollowTooSlow", Info_waitMotionDone_axisFollowTooSlow);
             File_xml.WriteValue(writer, "Info", "Info_Alarm_DataError", Info_Alarm_DataError);
+            File_xml.WriteValue(writer, "Info", "Info_Alarm_CBeltStopPos_CheckFailed", Info_Alarm_CBeltStopPos_CheckFailed);
+            File_xml.WriteValue(writer, "Info", "Info_Alarm_CutSuspend", Info_Alarm_CutSuspend);
+            File_xml.WriteValue(writer, "Info", "Info_Alarm_WaitProduceGcodeFailed", Info_Alarm_WaitProduceGcodeFailed);
             writer.WriteEndElement();
             // The next two sections hold one entry per signal name, in the order listed here.
             writer.WriteStartElement("DI");

@@ -121,10 +121,18 @@ namespace CutControl.Tests
             foreach (string f in Directory.GetFiles(CutCtrl.History_GetResentHistoryDirectory(), "records_test*")) CutCtrl.History_Del_File(f);
         }
 
+        /// <summary>Every Info the code raises: all but Space and two that nothing raises.</summary>
+        private static readonly Info[] Raised = Enum.GetValues(typeof(Info)).Cast<Info>()
+            .Except(new[] { Info.Space, Info.CutTask_MoveToLastOrg, Info.CutTask_Warn_MoveToThirdPosIsTooNear }).ToArray();
+
+        /// <summary>
+        /// The export (语言保存) writes the file the next start reads: a changed text comes back, and so does every
+        /// message of the status line, though its built-in text is emptied first as at a start.
+        /// </summary>
         [Fact]
-        public void Language_file_round_trips_a_changed_text_and_the_shipped_file_fills_the_main_window()
+        public void Language_file_round_trips_a_changed_text_and_every_message_and_the_shipped_file_fills_the_main_window()
         {
-            string history = Language.MF_btn_History, touch = Language.MF_btn_TouchScreen_ModbusTest, daoRu = Language.MF_btn_JobList_DaoRu;
+            var texts = typeof(Language).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(string)).ToDictionary(f => f, f => f.GetValue(null));
             Language.Init(LanguageType.Lang5);
             try
             {
@@ -132,18 +140,18 @@ namespace CutControl.Tests
                 Language.MF_btn_TouchScreen_ModbusTest = "T5";
                 Language.MF_btn_JobList_DaoRu = "D5";
                 Language.WriteFile_xml();
+                foreach (var t in texts.Keys.Where(f => f.Name.StartsWith("Info_"))) t.SetValue(null, "");
                 Language.MF_btn_History = Language.MF_btn_TouchScreen_ModbusTest = Language.MF_btn_JobList_DaoRu = "";
                 Language.ReadFile_xml();
                 Assert.Equal("H5", Language.MF_btn_History);
                 Assert.Equal("T5", Language.MF_btn_TouchScreen_ModbusTest);
                 Assert.Equal("D5", Language.MF_btn_JobList_DaoRu);
+                Assert.All(Raised, i => Assert.NotEqual("", Language.GetMsg(i)));
             }
             finally
             {
                 Language.DelLangFile_xml();
-                Language.MF_btn_History = history;
-                Language.MF_btn_TouchScreen_ModbusTest = touch;
-                Language.MF_btn_JobList_DaoRu = daoRu;
+                foreach (var t in texts) t.Key.SetValue(null, t.Value);
                 Language.Init(LanguageSet.LangType);
             }
             Language.ReadFile_xml();
@@ -165,9 +173,7 @@ namespace CutControl.Tests
             {
                 Language.Init(type);
                 Language.ReadFile_xml();
-                // Every Info the code raises: all but Space and two that nothing raises.
-                var unraised = new[] { Info.Space, Info.CutTask_MoveToLastOrg, Info.CutTask_Warn_MoveToThirdPosIsTooNear };
-                Assert.All(Enum.GetValues(typeof(Info)).Cast<Info>().Except(unraised), i => Assert.NotEqual("", Language.GetMsg(i)));
+                Assert.All(Raised, i => Assert.NotEqual("", Language.GetMsg(i)));
                 Assert.All(Enum.GetValues(typeof(InfoWarn)).Cast<InfoWarn>().Where(i => i != InfoWarn.Space), i => Assert.NotEqual("", Language.GetMsgWarn(i)));
                 loadIOLang.Invoke(CutCtrl.HardWare, null);
                 foreach (FieldInfo f in typeof(HardWareSet).GetFields(BindingFlags.Public | BindingFlags.Static))
