@@ -176,9 +176,12 @@ namespace CutControl
             {
                 ControlPoints.Clear();
             }
-            // This shares the list rather than copying it, so ControlPoints and ShapePoints become
-            // one object. The shape points then serve as the control polygon without any solve.
-            ControlPoints = ShapePoints;
+            // This copies the list and repeats the first and last shape points, so the control
+            // polygon has m + 2 points to match the knot vector. The shape points then serve as
+            // the control polygon without any solve.
+            ControlPoints = new ArrayList(ShapePoints);
+            ControlPoints.Insert(0, ShapePoints[0]);
+            ControlPoints.Add(ShapePoints[ShapePoints.Count - 1]);
         }
         void GetControlPnts()
         {
