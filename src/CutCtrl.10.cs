@@ -325,8 +325,7 @@ namespace CutControl
                             #region Gcode-bed d-punch hole
 
                             // A failure to build the punch program is reported as a file I/O
-                            // alarm, but loading still goes ahead with whatever program path
-                            // exists.
+                            // alarm, and nothing is loaded or run.
                             try
                             {
                                 GCodeProduce.Load_Punch();
@@ -336,6 +335,7 @@ namespace CutControl
                                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                 Global.curInfo = Info.Alarm_FileIOError;
                                 FIleIOErrorIndex = 17;
+                                break;
                             }
                             // The loaded program is named after the current file with a
                             // "-Load_Punch" suffix, or just "-Load_Punch" when no file is open.
@@ -435,7 +435,7 @@ namespace CutControl
                             else
                                 m_curTask = SysRunStatus.Space;
                         }
-                        else if (m_curTask == SysRunStatus.Debug_ZAngle)
+                        else if (m_curTask == SysRunStatus.Debug_ZAngle || m_curTask == SysRunStatus.Debug_ZPPU)
                         {
                             HardWare.ZStop(MachineParaList.ZAcc, 2 * MachineParaList.ZAcc);
                         }
@@ -716,8 +716,8 @@ namespace CutControl
                     if (value)
                     {
                         #region Gcode-bed d-punch hole
-                        // A failure to build the punch program raises a file I/O alarm, but
-                        // loading still goes ahead.
+                        // A failure to build the punch program raises a file I/O alarm, and
+                        // nothing is loaded or run.
                         try
                         {
                             GCodeProduce.Load_Punch();
@@ -727,6 +727,7 @@ namespace CutControl
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError;
                             FIleIOErrorIndex = 17;
+                            return;
                         }
                         string name_d = CurFileData == null ? "" : CurFileData.FileName;
                         name_d = name_d + "-Load_Punch";
@@ -817,7 +818,7 @@ namespace CutControl
                         else
                             m_curTask = SysRunStatus.Space;
                     }
-                    else if (m_curTask == SysRunStatus.Debug_ZAngle)
+                    else if (m_curTask == SysRunStatus.Debug_ZAngle || m_curTask == SysRunStatus.Debug_ZPPU)
                     {
                         HardWare.ZStop(MachineParaList.ZAcc, 2 * MachineParaList.ZAcc);
                     }
