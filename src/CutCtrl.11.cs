@@ -34,10 +34,9 @@ namespace CutControl
             if (!(m_curTask != SysRunStatus.CBeltMoveP && m_curTask != SysRunStatus.CBeltMoveN &&
                 m_curTask != SysRunStatus.Ready && m_curTask != SysRunStatus.Space && !(m_curTask == SysRunStatus.Cutting && tmpvalue)) || (m_curTask == SysRunStatus.CutPlastic && tmpvalue))
             {
-                // This check comes before the press/release split, so while the belt may not run,
-                // a release is also turned away with the warning and CbeltMoveStop is not called
-                // from here.
-                if (!IsCbeltCanRun)
+                // This check comes before the press/release split but covers only the press, so
+                // a release always reaches CbeltMoveStop.
+                if (value && !IsCbeltCanRun)
                 {
                     Global.curInfoWarn = InfoWarn.Msg_RaiseKnifePunch;
                     return;
@@ -69,8 +68,8 @@ namespace CutControl
         {
             if (FactoryParaList.MachineSystemVersion == SystemVersion.E0909 || FactoryParaList.CBeltCtrlStyle == CBeltControlStyle.None) return;
             bool tmpvalue = isEnableDI(DIBtn.CBeltFootBtnSlow);
-            // Same state gate as the fast pedal. Unlike the fast pedal, the IsCbeltCanRun check
-            // here covers only the press, so a release always reaches CbeltMoveStop.
+            // Same state gate as the fast pedal. As there, the IsCbeltCanRun check covers only
+            // the press, so a release always reaches CbeltMoveStop.
             if (!(m_curTask != SysRunStatus.CBeltMoveP && m_curTask != SysRunStatus.CBeltMoveN &&
                 m_curTask != SysRunStatus.Ready && m_curTask != SysRunStatus.Space && !(m_curTask == SysRunStatus.Cutting && tmpvalue)) || (m_curTask == SysRunStatus.CutPlastic && tmpvalue))
             {
