@@ -442,7 +442,7 @@ namespace CutControl
                                     #endregion
 
                                 }
-                                else if (CutParaList.MoveTypeChangeBed && cBeltRunNum >= dis / 10.0 && cBeltRunNum < (dis * 9.0 / 10.0))//快速运行
+                                else if (cBeltRunNum >= dis / 10.0 && cBeltRunNum < (dis * 9.0 / 10.0))//快速运行
                                 {
                                     this.cbeltMove();
                                     #region  吊带机构
@@ -734,7 +734,7 @@ namespace CutControl
         
         /// <summary>
         /// Builds and runs the G0 test program. There is no state, homing or knife check, and it
-        /// runs as program 9 even if building it threw.
+        /// runs as program 9 only if building and loading it succeeded.
         /// </summary>
         public void XYZG0Test()
         {
@@ -745,18 +745,20 @@ namespace CutControl
             }
             catch (Exception ex)
             {
-                // Build errors become a file-IO alarm with an index naming the source; the program
-                // already at NcPath is still loaded.
+                // Build errors become a file-IO alarm with an index naming the source; nothing is
+                // loaded or run.
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 208;
+                return;
             }
             // The program is named after the open file plus a suffix. With no file open, only the
             // suffix is used.
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-XYZG0Test";
             bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, reszG);
-            GcodeRun(9);
+            if (ret)
+                GcodeRun(9);
         }
 
 
@@ -792,6 +794,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 208;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_ZAngle";
@@ -832,6 +835,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 18;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_Z0";
@@ -872,6 +876,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = ULOSEDIS;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_ZCenter";
@@ -912,6 +917,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 101;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_ZCut180";
@@ -950,6 +956,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 102;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_CutMaxArea";
@@ -988,6 +995,7 @@ namespace CutControl
                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                 Global.curInfo = Info.Alarm_FileIOError;
                 FIleIOErrorIndex = 103;
+                return false;
             }
             string reszG = CurFileData == null ? "" : CurFileData.FileName;
             reszG += "-Debug_CutMaxArea";
