@@ -530,7 +530,7 @@ namespace CutControl
                         centrey = Global.BedList[TaskList.CutIndex_Bed].MinYOfScreen;
                         // CutSome turns pieces from StartCutNum-1 to the end. Earlier pieces are
                         // left as copied.
-                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= CurFileData_AftAngleCorrect.LocusList.Count)
+                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= RotateCutFile_Thread_NumOfLocus)
                         {
                             for (int i = SimpleParaList.StartCutNum - 1; i < RotateCutFile_Thread_NumOfLocus; i++)
                             {
@@ -566,7 +566,7 @@ namespace CutControl
                         }
                         break;
                     case CutProcess.CutOne:
-                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= CurFileData_AftAngleCorrect.LocusList.Count)
+                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= RotateCutFile_Thread_NumOfLocus)
                         {
                             // CutOne turns only the start piece, around its own lower-left corner.
                             for (int i = SimpleParaList.StartCutNum - 1; i <= SimpleParaList.StartCutNum - 1; i++)
@@ -848,7 +848,7 @@ namespace CutControl
                     case CutProcess.CutSome:
                         centrex = Global.BedList[TaskList.CutIndex_Bed].MinXOfScreen;
                         centrey = Global.BedList[TaskList.CutIndex_Bed].MinYOfScreen;
-                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= CurFileData_AftAngleCorrect.LocusList.Count)
+                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= RotateCutFile_Thread_NumOfLocus)
                         {
                             for (int i = SimpleParaList.StartCutNum - 1; i < RotateCutFile_Thread_NumOfLocus; i++)
                             {
@@ -891,7 +891,7 @@ namespace CutControl
                         }
                         break;
                     case CutProcess.CutOne:
-                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= CurFileData_AftAngleCorrect.LocusList.Count)
+                        if (SimpleParaList.StartCutNum > 0 && SimpleParaList.StartCutNum <= RotateCutFile_Thread_NumOfLocus)
                         {
                             for (int i = SimpleParaList.StartCutNum - 1; i <= SimpleParaList.StartCutNum - 1; i++)
                             {
