@@ -155,11 +155,10 @@ namespace CutControl
                 curlocuscircum = 0;
                 for (int j = 0; j < data.LocusList[i].PosList.Count; j++)
                 {
-                    // The loop stops one short of the last point because each step measures the
-                    // segment from point k to k+1. The last point of each point list is therefore
-                    // never added to the bounds, and a list with fewer than two points adds
-                    // neither bounds nor length.
-                    for (int k = 0; k < data.LocusList[i].PosList[j].PosList.Count - 1; k++)
+                    // Every point is added to the bounds. Each step also measures the segment
+                    // from point k to k+1 when a next point exists, so a list with fewer than
+                    // two points adds no length.
+                    for (int k = 0; k < data.LocusList[i].PosList[j].PosList.Count; k++)
                     {
                         // The job-wide bounds are seeded from the very first point only when the
                         // range starts at locus 0. With startnum above 0 they keep the ±100000000
@@ -174,7 +173,7 @@ namespace CutControl
                         }
                         // The per-locus bounds are reseeded at the first point of each locus, so
                         // each locus rectangle covers only its own points. A locus whose first
-                        // point list has fewer than two points is never reseeded, and its
+                        // point list is empty is never reseeded, and its
                         // rectangle then carries over the previous locus's values or the
                         // sentinels.
                         if (j == 0 && k == 0)
@@ -194,6 +193,7 @@ namespace CutControl
                         MaxX1 = MaxX1 > data.LocusList[i].PosList[j].PosList[k].Pos.X ? MaxX1 : data.LocusList[i].PosList[j].PosList[k].Pos.X;
                         MaxY1 = MaxY1 > data.LocusList[i].PosList[j].PosList[k].Pos.Y ? MaxY1 : data.LocusList[i].PosList[j].PosList[k].Pos.Y;
 
+                        if (k + 1 >= data.LocusList[i].PosList[j].PosList.Count) continue;
                         x = data.LocusList[i].PosList[j].PosList[k].Pos.X;
                         y = data.LocusList[i].PosList[j].PosList[k].Pos.Y;
                         x1 = data.LocusList[i].PosList[j].PosList[k + 1].Pos.X;
