@@ -27,6 +27,7 @@ namespace CutControl
 
                     if (CutParaList.AreaCheck)
                     {
+                        bool generated = true;
                         try
                         {
                             GCodeProduce.AreaCheck(Global.curCutFilm_LDownX, Global.curCutFilm_LDownY,
@@ -39,15 +40,15 @@ namespace CutControl
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError;
                             FIleIOErrorIndex = 34;
+                            generated = false;
                         }
                         // The title is only a label for the loaded program. With no current file
                         // it becomes just the suffix, for example "-AreaCheck".
                         string title = CurFileData == null ? "" : CurFileData.FileName;
                         title += "-AreaCheck";;
-                        // The program file at GCodeProduce.NcPath is loaded even when generation
-                        // above threw. The exception only sets the alarm text and
-                        // FIleIOErrorIndex, so LoadRGcode decides whether the run continues.
-                        bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                        // The program file at GCodeProduce.NcPath is loaded only when generation
+                        // above succeeded. Otherwise the run takes the load failure path.
+                        bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                         if (isLoad)
                         {
                             // The numbers passed to GcodeRun and StopMotionMove differ at every
@@ -122,6 +123,7 @@ namespace CutControl
                             // cut goes ahead without probe points.
                             if (m_CheckPikesInfoList.Count > 0 && CutParaList.IsUseChecksPikesPos)
                             {
+                                bool generated = true;
                                 try
                                 {
                                     // The probe program is built from the angle-corrected outline
@@ -135,10 +137,11 @@ namespace CutControl
                                     ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                     Global.curInfo = Info.Alarm_FileIOError;
                                     FIleIOErrorIndex = 35;
+                                    generated = false;
                                 }
                                 string title = CurFileData == null ? "" : CurFileData.FileName;
                                 title += "-Load_CheckPikes";;
-                                bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                                bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                                 if (isLoad)
                                 {
                                     GcodeRun(17);
@@ -161,6 +164,7 @@ namespace CutControl
                                 // releases the lock output in CutTask_Cutting_PunchAft.
                                 if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
                                 {
+                                    bool generated = true;
                                     try
                                     {
                                         GCodeProduce.LoadAdjustPlaten();
@@ -170,10 +174,11 @@ namespace CutControl
                                         ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                         Global.curInfo = Info.Alarm_FileIOError;
                                         FIleIOErrorIndex = 36;
+                                        generated = false;
                                     }
                                     string title = CurFileData == null ? "" : CurFileData.FileName;
                                     title += "-LoadAdjustPlaten"; ;
-                                    bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                                    bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                                     if (isLoad)
                                     {
                                         GcodeRun(27);
@@ -326,6 +331,7 @@ namespace CutControl
 
                     if (CutParaList.AreaCheck)
                     {
+                        bool generated = true;
                         try
                         {
                             // Only the X_Y and Y_X check types generate a program. For any other
@@ -347,10 +353,11 @@ namespace CutControl
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError;
                             FIleIOErrorIndex = 34;
+                            generated = false;
                         }
                         string title = CurFileData == null ? "" : CurFileData.FileName;
                         title += "-AreaCheck";;
-                        bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                        bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                         if (isLoad)
                         {
                             GcodeRun(22);
@@ -375,6 +382,7 @@ namespace CutControl
                         // at least one point was found and the option is enabled.
                         if (m_CheckPikesInfoList.Count > 0 && CutParaList.IsUseChecksPikesPos)
                         {
+                            bool generated = true;
                             try
                             {
                                 GCodeProduce.Load_CheckPikes(CurFileData_AftAngleCorrect.LocusList[m_CheckPikesInfoList[m_CheckPikesIndex].LocusIndex], TaskList.CutIndex_CurBedOrgX, TaskList.CutIndex_CurBedOrgY, m_CheckPikesInfoList[m_CheckPikesIndex].PikesX, m_CheckPikesInfoList[m_CheckPikesIndex].PikesY, m_CheckPikesInfoList[m_CheckPikesIndex].OffsetX, m_CheckPikesInfoList[m_CheckPikesIndex].OffsetY);
@@ -385,10 +393,11 @@ namespace CutControl
                                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                 Global.curInfo = Info.Alarm_FileIOError;
                                 FIleIOErrorIndex = 35;
+                                generated = false;
                             }
                             string title = CurFileData == null ? "" : CurFileData.FileName;
                             title += "-Load_CheckPikes";;
-                            bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                            bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                             if (isLoad)
                             {
                                 GcodeRun(21);
@@ -408,6 +417,7 @@ namespace CutControl
                         {
                             if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
                             {
+                                bool generated = true;
                                 try
                                 {
                                     GCodeProduce.LoadAdjustPlaten();
@@ -417,10 +427,11 @@ namespace CutControl
                                     ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                     Global.curInfo = Info.Alarm_FileIOError;
                                     FIleIOErrorIndex = 36;
+                                    generated = false;
                                 }
                                 string title = CurFileData == null ? "" : CurFileData.FileName;
                                 title += "-LoadAdjustPlaten";
-                                bool isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                                bool isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
                                 if (isLoad)
                                 {
                                     GcodeRun(20);
@@ -690,6 +701,7 @@ namespace CutControl
                                 // the bed is changed or the job finishes.
                                 if (!TaskList.CutIndex_PunchAft)
                                 {
+                                    bool generated = true;
                                     try
                                     {
                                         //当前窗口，已到右边。要跳转到下个窗口，其左下角坐标。
@@ -712,10 +724,11 @@ namespace CutControl
                                         ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                         Global.curInfo = Info.Alarm_FileIOError;
                                         FIleIOErrorIndex = 37;
+                                        generated = false;
                                     }
                                     string title = CurFileData == null ? "" : CurFileData.FileName;
                                     title += "-Load_PunchAft";
-                                    isLoad = HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
+                                    isLoad = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, title);
 
                                     if (!isLoad)
                                     {
