@@ -188,8 +188,11 @@ namespace CutControl
 									Thread.Sleep(1);
 								}
 							}
-							HardWareSet.GMShandle.GcodeList = HardWareSet.GMShandle.GcodeBufferList[i].gcode;
-							IsOk = true;
+							if (HardWareSet.GMShandle.GcodeBufferList[i].gcode.Count > 0)
+							{
+								HardWareSet.GMShandle.GcodeList = HardWareSet.GMShandle.GcodeBufferList[i].gcode;
+								IsOk = true;
+							}
 						}
 					}
 				}
