@@ -554,12 +554,13 @@ namespace CutControl
                         m_CheckPikesIndex++;
 
                         //生成代码
+                        bool generated = true;
                         try
                         {
                             // The motion is generated from the next entry's stored offset, so a
                             // position already adjusted is visited at its corrected place. If
-                            // generation fails, the alarm is set with index 44, but loading still
-                            // goes ahead.
+                            // generation fails, the alarm is set with index 44 and, as on a failed
+                            // load below, nothing is loaded or run.
                             GCodeProduce.Load_CheckPikes(CurFileData_AftAngleCorrect.LocusList[m_CheckPikesInfoList[m_CheckPikesIndex].LocusIndex],
                                 TaskList.CutIndex_CurBedOrgX, TaskList.CutIndex_CurBedOrgY,
                                 m_CheckPikesInfoList[m_CheckPikesIndex].PikesX, m_CheckPikesInfoList[m_CheckPikesIndex].PikesY,
@@ -570,10 +571,11 @@ namespace CutControl
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError;
                             FIleIOErrorIndex = 44;
+                            generated = false;
                         }
                         // When there is no current file, the motion file name is just the suffix.
                         string relativeRGFileName = (CurFileData == null ? "" : CurFileData.FileName) + "-CheckPikes";
-                        bool isR = HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
+                        bool isR = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
                         // A failed load stops motion and resets the outputs. The system is Ready
                         // only if homing is in its Init state; otherwise it becomes Space and
                         // cutting is not allowed.
@@ -677,6 +679,7 @@ namespace CutControl
 						// at T7_AdjustPlaten_Move_WaitDone.
 						if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
                         {
+                            bool generated = true;
                             try
                             {
                                 GCodeProduce.LoadAdjustPlaten();
@@ -686,9 +689,10 @@ namespace CutControl
                                 ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                 Global.curInfo = Info.Alarm_FileIOError;
                                 FIleIOErrorIndex = 47;
+                                generated = false;
                             }
                             string relativeRGFileName = (CurFileData == null ? "" : CurFileData.FileName) + "-LoadAdjustPlaten";
-                            bool isR = HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
+                            bool isR = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
                             if (isR == false)
                             {
                                 Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
@@ -755,6 +759,7 @@ namespace CutControl
                     {
                         m_CheckPikesIndex--;
                         //生成代码
+                        bool generated = true;
                         try
                         {
                             GCodeProduce.Load_CheckPikes(CurFileData_AftAngleCorrect.LocusList[m_CheckPikesInfoList[m_CheckPikesIndex].LocusIndex],
@@ -767,9 +772,10 @@ namespace CutControl
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError;
                             FIleIOErrorIndex = 48;
+                            generated = false;
                         }
                         string relativeRGFileName = (CurFileData == null ? "" : CurFileData.FileName) + "-CheckPikes";
-                        bool isR = HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
+                        bool isR = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, relativeRGFileName);
                         if (isR == false)
                         {
                             Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
