@@ -605,7 +605,7 @@ namespace CutControl
                                                     {
                                                         findIt = true;
                                                         BZBCCtrl.CutDingWeiX = p.Pos.X - Global.BedList[TaskList.CutIndex_Bed].MinXOfScreen;
-                                                        BZBCCtrl.CutDingWeiY = p.Pos.Y - Global.BedList[TaskList.CutIndex_Bed].MinXOfScreen;
+                                                        BZBCCtrl.CutDingWeiY = p.Pos.Y - Global.BedList[TaskList.CutIndex_Bed].MinYOfScreen;
                                                         break;
                                                     }
                                                 }
@@ -927,6 +927,7 @@ namespace CutControl
                             // marking it.
                             if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
                             {
+                                bool generated = true;
                                 try
                                 {
                                     GCodeProduce.LoadAdjustPlaten();
@@ -935,10 +936,11 @@ namespace CutControl
                                     ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                                     Global.curInfo = Info.Alarm_FileIOError;
                                     FIleIOErrorIndex = 36;
+                                    generated = false;
                                 } 
                                 string dirName = CurFileData == null ? "" : CurFileData.FileName;
                                 dirName += "-LoadAdjustPlaten";
-                                bool Ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, dirName);
+                                bool Ret = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, dirName);
                                 if (Ret)
                                 {
                                     GcodeRun((int)GCodeOrderEnum.AdjustPlaten);
