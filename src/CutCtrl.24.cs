@@ -300,15 +300,17 @@ namespace CutControl
             {
                 case CutTaskFeedBackEnum.Yes:
                     initDo();
+                    bool genOk = true;
                     try
                     {
                        
-                        // If generating the G-code throws, the error is recorded, but loading and
-                        // running still go ahead with whatever file is at NcPath.
+                        // If generating the G-code throws, the error is recorded and the file at
+                        // NcPath is neither loaded nor run.
                         GCodeProduce.CuttingPlasticFilm_MoveToStartPos();
                     }
                     catch (Exception ex)
                     {
+                        genOk = false;
                         ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                         Global.curInfo = Info.Alarm_FileIOError;
                         FIleIOErrorIndex = 53;
@@ -317,7 +319,16 @@ namespace CutControl
                     // the suffix.
                     string filename = CurFileData == null ? "" : CurFileData.FileName;
                     filename += "-CuttingPlasticFilm_MoveToStartPos";
-                    bool isSuccess = HardWareSet.LoadRGcode(GCodeProduce.NcPath, filename);
+                    bool isSuccess = genOk && HardWareSet.LoadRGcode(GCodeProduce.NcPath, filename);
+                    if (!isSuccess)
+                    {
+                        if (genOk)
+                            Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
+                        m_curTask = SysRunStatus.Ready;
+                        m_curCutPlasticTask = CutPlasticTaskEnum.None;
+                        initDo();
+                        break;
+                    }
                     GcodeRun(37);
                     Global.curInfo = Info.CutPlasticTask_WaitMoveToStartPos_WaitMDone;
                     m_curCutPlasticTask = CutPlasticTaskEnum.WaitMoveToStartPos_WaitMDone;
@@ -929,19 +940,33 @@ namespace CutControl
                     m_Debug_BedRangeTask = Debug_BedRangeEnum.Warning;
                     break;
                 case Debug_BedRangeEnum.Warning:
+                    bool homeGenOk = true;
                     try
                     {
                         GCodeProduce.Home_Debug();
                     }
-                    catch (Exception  )
+                    catch (Exception ex)
                     {
+                        homeGenOk = false;
+                        ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                         Global.curInfo = Info.Alarm_FileIOError;
                         FIleIOErrorIndex = 87;
                     }
                             string   filename = CurFileData == null ? "" : CurFileData.FileName;
                     filename += "-Home_Debug";
-                    bool    isSuccess = HardWareSet.LoadRGcode(GCodeProduce.NcPath, filename);
-                    // The homing program runs even if generation or loading reported a failure.
+                    bool    isSuccess = homeGenOk && HardWareSet.LoadRGcode(GCodeProduce.NcPath, filename);
+                    // The homing program runs only if generation and loading both succeeded.
+                    if (!isSuccess)
+                    {
+                        if (homeGenOk)
+                            Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
+                        m_Debug_BedRangeTask = Debug_BedRangeEnum.None;
+                        if (Homestatus == HomeStatusEnum.Init)
+                            m_curTask = SysRunStatus.Ready;
+                        else
+                            m_curTask = SysRunStatus.Space;
+                        break;
+                    }
                     GcodeRun(42);
                     m_Debug_BedRangeTask = Debug_BedRangeEnum.Homing;
                     break;
