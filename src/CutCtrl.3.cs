@@ -689,7 +689,7 @@ namespace CutControl
                             HardWareSet.DO_TidyTableType2_LianDongBtnLamp.Value = true;
                             HardWareSet.DO_TidyTableType2_DanDongBtnLamp.Value = false;
                         }
-                        else if (HardWareSet.DI_TidyTableType2_LianDongMoveBtn.Value)
+                        else if (HardWareSet.DI_TidyTableType2_DanDongMoveBtn.Value)
                         {
                             HardWareSet.DO_TidyTableType2_LianDongBtnLamp.Value = false;
                             HardWareSet.DO_TidyTableType2_DanDongBtnLamp.Value = true;
