@@ -12,19 +12,24 @@ namespace CutControl
         /// <summary>
         /// Watchdog for the cool knife back-position sensor. It runs a different check depending on
         /// whether the forward output is on. Both branches share one stopwatch, so each branch
-        /// resets it when it takes over.
+        /// resets it when it takes over. A machine without a cool knife (input disabled) is not
+        /// checked.
         /// </summary>
         private void CoolKnifeDICheck()
         {
+            if (!HardWareSet.DI_Head_CoolKnifeBackPos.Enable) return; //无冷刀，则退出
             // Output on: the knife should leave the back position. If the back sensor stays on
             // longer than maxdiLoseTime, the cool knife DI fault is raised.
             if (HardWareSet.DO_CoolKnife_Forward.Value)//老化时应该输出是关着的
             {
                 // Clear the other branch's timing state so a stale start time is not carried into
                 // this check.
-                if (dilosetime_CoolKnife_Watch.IsRunning) dilosetime_CoolKnife_Watch.Stop();
-                dilosetime_CoolKnife_Watch.Reset();
-                diLoseTime_CoolKnife = false;
+                if (diLoseTime_CoolKnife)
+                {
+                    if (dilosetime_CoolKnife_Watch.IsRunning) dilosetime_CoolKnife_Watch.Stop();
+                    dilosetime_CoolKnife_Watch.Reset();
+                    diLoseTime_CoolKnife = false;
+                }
 
                 // Sensor still reports the back position while forward is commanded, so start or
                 // continue timing.
@@ -74,9 +79,12 @@ namespace CutControl
             {
                 // Output off: the knife should return. If the back sensor stays off longer than
                 // maxdiLoseTime, the same fault is raised.
-                if (dilosetime_CoolKnife_Watch.IsRunning) dilosetime_CoolKnife_Watch.Stop();
-                dilosetime_CoolKnife_Watch.Reset();
-                diValidTime_CoolKnife = false;
+                if (diValidTime_CoolKnife)
+                {
+                    if (dilosetime_CoolKnife_Watch.IsRunning) dilosetime_CoolKnife_Watch.Stop();
+                    dilosetime_CoolKnife_Watch.Reset();
+                    diValidTime_CoolKnife = false;
+                }
 
                 // Not yet back while retraction is commanded, so start or continue timing.
                 if (!HardWareSet.DI_Head_CoolKnifeBackPos.Value)
