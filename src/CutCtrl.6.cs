@@ -11,6 +11,14 @@ namespace CutControl
 {
     public partial class CutCtrl
     {
+        private readonly object jsthreadLock = new object();
+
+        private void addjsEnd()
+        {
+            ShowMsg_DealDataClass.Dealing = false;
+            ShowMsg_DealDataClass.DealStop = true;
+        }
+
         private void addjs()
         {
             ShowMsg_DealDataClass.Dealing = true;
@@ -34,7 +42,7 @@ namespace CutControl
                 if (CutParaList.DXFType == Enum_DXFType.AutoCad)//CAD版
                 {
                     onecdPLT = FileReader.ReadDxfFile(js.FilePath, js.FileName, ref js.ShowOnly_FileData);
-                    if (onecdPLT == null) return;
+                    if (onecdPLT == null) { addjsEnd(); return; }
                     //拆分
                     FileReader.RecognizeIKnife(js.ShowOnly_FileData, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
                     FileReader.RecognizeIKnife(onecdPLT, CutParaList.ICut_DepthMax, CutParaList.ICut_DepthMin);
@@ -67,7 +75,10 @@ namespace CutControl
                 {
                     onecdPLT = DXF_ASTM.Read(js.FilePath, ref js.ShowOnly_FileData);//读图
                     if (onecdPLT == null)
+                    {
+                        addjsEnd();
                         return;
+                    }
                     // If the first reader returns an empty locus list, the file is read again with
                     // the PGM DXF reader. A null from this second reader is caught by the null
                     // check after the branch.
@@ -109,6 +120,7 @@ namespace CutControl
             }
             if (onecdPLT == null)
             {
+                addjsEnd();
                 return;
             }
 
@@ -135,8 +147,8 @@ namespace CutControl
             else
             {
                 // When the belt control is on, a job that fails the bed check is never queued. The
-                // method returns early and leaves ShowMsg_DealDataClass.Dealing set to true.
-                if (!changeBedJudge(js.FileData)) return;
+                // method returns early after clearing the progress state.
+                if (!changeBedJudge(js.FileData)) { addjsEnd(); return; }
             }
             lock (FileShow)
             {
@@ -172,10 +184,10 @@ namespace CutControl
                 else
                 {
                     // In single mode, a new file replaces the whole queue. While cutting, the file
-                    // is dropped, and this early return also leaves Dealing set to true.
+                    // is dropped, and this early return also clears the progress state.
                     if (InitStatus && JobList.Count > 0)//插队，现插同一个图形和文件
                     {
-                        if (CurTask == SysRunStatus.Cutting) return;
+                        if (CurTask == SysRunStatus.Cutting) { addjsEnd(); return; }
                         JobList.Clear();
                         JobList.Add(js);
                     }
@@ -184,22 +196,26 @@ namespace CutControl
                 }
             }
 
-            // These flags are reset only on this path. Every early return above leaves the
-            // progress state showing as busy.
+            // These flags are reset here and on every early return above.
             ShowMsg_DealDataClass.Dealing = false;
             ShowMsg_DealDataClass.DealStop = true;
         }
 
         /// <summary>
         /// Both the drawing file and the parameter file must exist. The slow read runs on a new
-        /// thread that takes the job from the jsthread field, so two calls made close together may
-        /// overwrite each other's job before it is read.
+        /// thread that takes the job from the jsthread field; the reads run one at a time.
         /// </summary>
         public bool JobList_Add(JobSheet js)
         {
             if (!File.Exists(js.FilePath) || !File.Exists(js.ParaPath)) return false;
-            jsthread = js;
-            Thread t = new Thread(addjs);
+            Thread t = new Thread(() =>
+            {
+                lock (jsthreadLock)
+                {
+                    jsthread = js;
+                    addjs();
+                }
+            });
             t.Start();
             return true;
         }
