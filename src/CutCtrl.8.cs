@@ -377,14 +377,14 @@ namespace CutControl
                 {
                     try
                     {
-                            // If generation throws, the alarm is raised, but loading is still
-                            // attempted with whatever file is at NcPath.
+                            // If generation throws, the alarm is raised and nothing is loaded.
                             GCodeProduce.Load_Punch();
                     }
                     catch (Exception e1)
                     {
                         Global.curInfo = Info.Alarm_FileIOError;
                         FIleIOErrorIndex = 8;
+                        return;
                     }
                     // The log name is the current file name plus a suffix, for example
                     // "part1-Load_Punch". With no file loaded it is only "-Load_Punch".
@@ -581,7 +581,10 @@ namespace CutControl
                     }
                     else
                     {
-                        HardWareSet.DO_Head_Knife_Down.Value = true;
+                        if (!HardWareSet.DI_Head_GrindingwheelBackPos.Enable || HardWareSet.DI_Head_GrindingwheelBackPos.Value)
+                            HardWareSet.DO_Head_Knife_Down.Value = true;
+                        else
+                            Global.curInfoWarn = InfoWarn.Msg_NeedGrindingwheelBackPos;
                     }
                 }
             }
@@ -734,14 +737,14 @@ namespace CutControl
                     ResetError();
                     try
                     {
-                            // A generation failure sets the alarm, but the load below is still
-                            // attempted.
+                            // A generation failure sets the alarm and nothing is loaded.
                             GCodeProduce.GoLastCutOrg();
                     }
                     catch (Exception e1)
                     {
                         Global.curInfo = Info.Alarm_FileIOError;
                         FIleIOErrorIndex = 7;
+                        break;
                     }
                     LogFileName = CurFileData == null ? "" : CurFileData.FileName;
                     LogFileName += "-GoLastCutOrg";
