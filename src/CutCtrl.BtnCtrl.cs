@@ -571,10 +571,11 @@ namespace CutControl
                         }
                         catch (System.Exception ex)
                         {
-                            // On a G-code generation error here execution goes on and still tries
-                            // to load the program; the load result decides what happens next.
+                            // On a G-code generation error here the press is dropped and no
+                            // program is loaded or run.
                             ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
                             Global.curInfo = Info.Alarm_FileIOError; FIleIOErrorIndex = 15;
+                            break;
                         }
                         string FileName = CurFileData == null ? "" : CurFileData.FileName;
                         FileName += "-GoLastCutOrg";
