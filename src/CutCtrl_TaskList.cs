@@ -426,6 +426,7 @@ namespace CutControl
                                     break;
                                 }
                                 #endregion
+                                if (isOld) break;
                                 if (!isOld)
                                 {
                                     #region 相同的局部，不导入新的
