@@ -2209,10 +2209,9 @@ namespace CutControl
             KnifeSubOneTime = mif.GetDouble("CutPara", "KnifeSubOneTime", 0);
             GrandClinder_DelayTime = mif.GetDouble("CutPara", "GrandClinder_DelayTime", 0.1);
 
-            // These two keys are read through the shared inifile object rather than mif. That
-            // object is set up by CreatPath or by the ReadFile overloads before this method runs.
-            KnifeUp_KnifeFirst_DelayTime = inifile.GetDouble("CutPara", "KnifeUp_KnifeFirst_DelayTime", 0);
-            KnifeUp_CutEnd_DelayTime = inifile.GetDouble("CutPara", "KnifeUp_CutEnd_DelayTime", 0);
+            // These two keys are read from the same in-memory copy of the file as the other keys.
+            KnifeUp_KnifeFirst_DelayTime = mif.GetDouble("CutPara", "KnifeUp_KnifeFirst_DelayTime", 0);
+            KnifeUp_CutEnd_DelayTime = mif.GetDouble("CutPara", "KnifeUp_CutEnd_DelayTime", 0);
 
             PoleStayTime = mif.GetDouble("CutPara", "PoleStayTime", 0);
 
@@ -2354,6 +2353,9 @@ namespace CutControl
             mif.WriteValue("CutPara", "Text_Annotation_Read", DXF_Text_Annotation_Read);
             mif.WriteValue("CutPara", "Text_FengRenXian_Read", DXF_Text_FengRenXian_Read);
             mif.WriteValue("CutPara", "Text_NeiBuXian_Read", DXF_Text_NeiBuXian_Read);
+            mif.WriteValue("CutPara", "Text_FangMaXian_Read", DXF_Text_FangMaXian_Read);
+            mif.WriteValue("CutPara", "Text_DuiChenXian_Read", DXF_Text_DuiChenXian_Read);
+            mif.WriteValue("CutPara", "Text_JingWeiXian_Read", DXF_Text_JingWeiXian_Read);
 
 
             mif.WriteValue("CutPara", "KnifeChangePeriod", knifeChangePeriod);
