@@ -24,6 +24,12 @@ namespace CutControl
         /// </summary>
         private static int readIndex = 0;
         /// <summary>
+        /// A pair handed back by a helper that read one pair past its entity. readTwoLine returns
+        /// it before reading the stream again.
+        /// </summary>
+        private static string pendingCode = null;
+        private static string pendingValue = null;
+        /// <summary>
         /// This holds the result being built. NewLocusAtSeqend appends to it, so each reader must
         /// assign it before any helper runs.
         /// </summary>
@@ -39,6 +45,14 @@ namespace CutControl
         /// </summary>
         private static bool readTwoLine(ref string curCon, ref string nextCon, StreamReader Rr)
         {
+            if (pendingCode != null)
+            {
+                curCon = pendingCode;
+                nextCon = pendingValue;
+                pendingCode = null;
+                pendingValue = null;
+                return true;
+            }
             curCon = Rr.ReadLine();
             if (curCon == null)
             {
@@ -161,10 +175,10 @@ namespace CutControl
                             case "80":
                             case "4":
                                 onePosList = new OnePosList();
-                                // isClosed is not reset in this branch. If the polyline has no
-                                // code 70, the value from the previous polyline decides whether
-                                // the first point is appended again, and that changes the point
-                                // count AddPolylineJKou sees.
+                                // isClosed is reset here, so only this polyline's code 70 decides
+                                // whether the first point is appended again, which changes the
+                                // point count AddPolylineJKou sees.
+                                isClosed = false;
                                 ReadPolylinePos(Rr1, scale, onePosList, ref isClosed, out isSeqend, out isEndblk);
                                 AddPolylineJKou(oneLocus, onePosList);
                                 break;
@@ -318,7 +332,7 @@ namespace CutControl
                         switch (nextCon)
                         {
                             // On layer 4 a point notch is kept only if its angle (code 50) was
-                            // read. On layers 80, 83 and 81 the notch is added first and stays
+                            // read or the next entity began. On layers 80, 83 and 81 the notch is added first and stays
                             // even if reading fails; its end point is computed only on success.
                             case "4":
                                 onejkoupos = new JKouPos();
@@ -1458,10 +1472,10 @@ namespace CutControl
                         if (!readTwoLine(ref curCon, ref nextCon, Rr))
                             break;
                         if (curCon == "10")
-                            onelocuspos.Pos.X = scale * Convert.ToDouble(nextCon);
+                            onelocuspos.Pos.X = scale * Convert.ToDouble(nextCon, System.Globalization.CultureInfo.InvariantCulture);
                         if (curCon == "20")
                         {
-                            onelocuspos.Pos.Y = scale * Convert.ToDouble(nextCon);
+                            onelocuspos.Pos.Y = scale * Convert.ToDouble(nextCon, System.Globalization.CultureInfo.InvariantCulture);
                             // The vertex read stops at Y (code 20). Any later codes of this vertex
                             // are skipped by the outer loop until the next "0" pair.
                             break;
@@ -1525,10 +1539,10 @@ namespace CutControl
                         if (!readTwoLine(ref curCon, ref nextCon, Rr))
                             break;
                         if (curCon == "10")
-                            onepenpos.Pos.X = scale * Convert.ToDouble(nextCon);
+                            onepenpos.Pos.X = scale * Convert.ToDouble(nextCon, System.Globalization.CultureInfo.InvariantCulture);
                         if (curCon == "20")
                         {
-                            onepenpos.Pos.Y = scale * Convert.ToDouble(nextCon);
+                            onepenpos.Pos.Y = scale * Convert.ToDouble(nextCon, System.Globalization.CultureInfo.InvariantCulture);
                             break;
                         }
                         if (curCon == "0" && nextCon == "seqend")
@@ -1703,7 +1717,7 @@ namespace CutControl
         }
 
         /// <summary>
-        /// 读取点形式的剪口，读到角度时返回true
+        /// 读取点形式的剪口，读到角度或下一图元时返回true
         /// </summary>
         private static bool ReadPointJKou(StreamReader Rr, double scale, JKouPos jkoupos, out bool isSeqend, out bool isEndblk)
         {
@@ -1729,6 +1743,12 @@ namespace CutControl
                     jkoupos.Pos.X = scale * Convert.ToDouble(nextCon);
                 if (curCon == "20")
                     jkoupos.Pos.Y = scale * Convert.ToDouble(nextCon);
+                if (curCon == "0")
+                {
+                    pendingCode = curCon;
+                    pendingValue = nextCon;
+                    return true;
+                }
                 if (curCon == "30")
                     jkoupos.Depth_Dxf = scale * Convert.ToDouble(nextCon);
                 if (curCon == "39")
