@@ -1264,11 +1264,11 @@ namespace CutControl
                         // A circle becomes one full-turn arc in each list. The CW list gets a 360
                         // to 0 CW arc and the CCW list a 0 to 360 CCW arc, both starting and
                         // ending at centre.x + r.
-                        temp_Node1.my_harc.Center.x = temp_Sample.my_circle.Center.x;
-                        temp_Node1.my_harc.Center.y = temp_Sample.my_circle.Center.y;
-                        temp_Node1.my_harc.Center.z = temp_Sample.my_circle.Center.z;
-                        temp_Node1.my_harc.r = temp_Sample.my_circle.r;
-                        temp_Node1.my_harc.dwPlane = temp_Sample.my_circle.dwPlane;
+                        temp_Node1.my_harc.Center.x = temp_Sample.my_harc.Center.x;
+                        temp_Node1.my_harc.Center.y = temp_Sample.my_harc.Center.y;
+                        temp_Node1.my_harc.Center.z = temp_Sample.my_harc.Center.z;
+                        temp_Node1.my_harc.r = temp_Sample.my_harc.r;
+                        temp_Node1.my_harc.dwPlane = temp_Sample.my_harc.dwPlane;
                         temp_Node1.my_harc.End_Angle = 0;
                         temp_Node1.my_harc.Start_Angle = 360;
                         temp_Node1.my_harc.Start_Point.x = temp_Node1.my_harc.Center.x + temp_Node1.my_harc.r;
@@ -1281,11 +1281,11 @@ namespace CutControl
                         temp_Node1.Type = DXF_AUTOCAD_STRUCT.ARC;
                         temp_locus.SimpleList_CW.Add(temp_Node1);
                         Line_Arc_data temp_Node2 = new Line_Arc_data();
-                        temp_Node2.my_harc.Center.x = temp_Sample.my_circle.Center.x;
-                        temp_Node2.my_harc.Center.y = temp_Sample.my_circle.Center.y;
-                        temp_Node2.my_harc.Center.z = temp_Sample.my_circle.Center.z;
-                        temp_Node2.my_harc.r = temp_Sample.my_circle.r;
-                        temp_Node2.my_harc.dwPlane = temp_Sample.my_circle.dwPlane;
+                        temp_Node2.my_harc.Center.x = temp_Sample.my_harc.Center.x;
+                        temp_Node2.my_harc.Center.y = temp_Sample.my_harc.Center.y;
+                        temp_Node2.my_harc.Center.z = temp_Sample.my_harc.Center.z;
+                        temp_Node2.my_harc.r = temp_Sample.my_harc.r;
+                        temp_Node2.my_harc.dwPlane = temp_Sample.my_harc.dwPlane;
                         temp_Node2.my_harc.End_Angle = 360;
                         temp_Node2.my_harc.Start_Angle = 0;
                         temp_Node2.my_harc.Start_Point.x = temp_Node2.my_harc.Center.x + temp_Node1.my_harc.r;
@@ -1409,29 +1409,29 @@ namespace CutControl
                                 temp_Node.my_harc.MoveDirection = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.MoveDirection;
                                 temp_Node.my_harc.r = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.r;
                                 temp_Node.my_harc.Start_Angle = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.Start_Angle;
-                                temp_Node.my_harc.Start_Point.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.x;
-                                temp_Node.my_harc.Start_Point.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.y;
-                                temp_Node.my_harc.Start_Point.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.z;
-                                temp_Node.my_harc.End_Point.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.x;
-                                temp_Node.my_harc.End_Point.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.y;
-                                temp_Node.my_harc.End_Point.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.z;
-                                temp_Node.my_harc.NormalVector.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.x;
-                                temp_Node.my_harc.NormalVector.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.y;
-                                temp_Node.my_harc.NormalVector.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_line.End_Point.z;
+                                temp_Node.my_harc.Start_Point.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.Start_Point.x;
+                                temp_Node.my_harc.Start_Point.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.Start_Point.y;
+                                temp_Node.my_harc.Start_Point.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.Start_Point.z;
+                                temp_Node.my_harc.End_Point.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.End_Point.x;
+                                temp_Node.my_harc.End_Point.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.End_Point.y;
+                                temp_Node.my_harc.End_Point.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.End_Point.z;
+                                temp_Node.my_harc.NormalVector.x = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.NormalVector.x;
+                                temp_Node.my_harc.NormalVector.y = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.NormalVector.y;
+                                temp_Node.my_harc.NormalVector.z = temp_Sample.my_lwpolyline.DuanList_CW[i].my_harc.NormalVector.z;
                                 temp_locus.SimpleList_CW.Add(temp_Node);
                             }
                         }
-                        for (i = 0; i < temp_Sample.my_spline.Line_CCW_Ptr.Count; i++)
+                        for (i = 0; i < temp_Sample.my_lwpolyline.DuanList_CCW.Count; i++)
                         {
                             temp_Node = new Line_Arc_data();
-                            temp_Node.Type = temp_Sample.my_spline.Line_CCW_Ptr[i].Type;
-                            temp_Node.my_line.End_Point.x = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.End_Point.x;
-                            temp_Node.my_line.End_Point.y = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.End_Point.y;
-                            temp_Node.my_line.End_Point.z = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.End_Point.z;
-                            temp_Node.my_line.Start_Point.x = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.Start_Point.x;
-                            temp_Node.my_line.Start_Point.y = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.Start_Point.y;
-                            temp_Node.my_line.Start_Point.z = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.Start_Point.z;
-                            temp_Node.my_line.k = temp_Sample.my_spline.Line_CCW_Ptr[i].my_line.k;
+                            temp_Node.Type = temp_Sample.my_lwpolyline.DuanList_CCW[i].Type;
+                            temp_Node.my_line.End_Point.x = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.End_Point.x;
+                            temp_Node.my_line.End_Point.y = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.End_Point.y;
+                            temp_Node.my_line.End_Point.z = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.End_Point.z;
+                            temp_Node.my_line.Start_Point.x = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.Start_Point.x;
+                            temp_Node.my_line.Start_Point.y = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.Start_Point.y;
+                            temp_Node.my_line.Start_Point.z = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.Start_Point.z;
+                            temp_Node.my_line.k = temp_Sample.my_lwpolyline.DuanList_CCW[i].my_line.k;
                             temp_locus.SimpleList_CCW.Add(temp_Node);
                         }
                         temp_Sample.IsCount = true;
@@ -2053,9 +2053,9 @@ namespace CutControl
                     PreType = ThisType;
                     sPtr = new Sample();
                     sPtr.IsCount = false;
-                    // A CIRCLE sample is tagged with the ARC type here. calCircle, which runs when
+                    // A CIRCLE sample is tagged with the CIRCLE type here. calCircle, which runs when
                     // the next header arrives, does not change the type.
-                    sPtr.Sample_Type = DXF_AUTOCAD_STRUCT.ARC;
+                    sPtr.Sample_Type = DXF_AUTOCAD_STRUCT.CIRCLE;
                 }
                 if (t1 == "0" && t2 == "ARC")
                 {
@@ -2225,6 +2225,9 @@ namespace CutControl
                         callepolyline(sPtr, SampleInfo);
                     ThisType = Elementtype.EOF;
                 }
+                if (t1 == "0" && t2 != "LINE" && t2 != "CIRCLE" && t2 != "ARC" && t2 != "POINT" && t2 != "ELLIPSE" &&
+                    t2 != "SPLINE" && t2 != "LWPOLYLINE" && t2 != "ENDSEC" && t2 != "EOF")
+                    ThisType = Elementtype.Init;
                 if (ThisType == Elementtype.LINE)
                 {
                     if (t1 == "10")
@@ -2363,7 +2366,7 @@ namespace CutControl
                     if (t1 == "210")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_harc.NormalVector.x = SCALE * lft_value;
+                            sPtr.my_harc.NormalVector.x = lft_value;
                         else
                             ThisType = Elementtype.Init;
                     }
@@ -2371,7 +2374,7 @@ namespace CutControl
                     if (t1 == "220")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_harc.NormalVector.y = SCALE * lft_value;
+                            sPtr.my_harc.NormalVector.y = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2380,7 +2383,7 @@ namespace CutControl
                     if (t1 == "230")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_harc.NormalVector.z = SCALE * lft_value;
+                            sPtr.my_harc.NormalVector.z = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2389,7 +2392,7 @@ namespace CutControl
                     if (t1 == "50")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_harc.Start_Angle = SCALE * lft_value;
+                            sPtr.my_harc.Start_Angle = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2398,7 +2401,7 @@ namespace CutControl
                     if (t1 == "51")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_harc.End_Angle = SCALE * lft_value;
+                            sPtr.my_harc.End_Angle = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2510,7 +2513,7 @@ namespace CutControl
                     if (t1 == "40")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_ellips.l = SCALE * lft_value;
+                            sPtr.my_ellips.l = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2519,7 +2522,7 @@ namespace CutControl
                     if (t1 == "41")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_ellips.Start_Angle = SCALE * lft_value;
+                            sPtr.my_ellips.Start_Angle = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2528,7 +2531,7 @@ namespace CutControl
                     if (t1 == "42")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            sPtr.my_ellips.End_Angle = SCALE * lft_value;
+                            sPtr.my_ellips.End_Angle = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -2698,7 +2701,7 @@ namespace CutControl
                     if (t1 == "42")
                     {
                         if (double.TryParse(t2, out lft_value))
-                            PointPtr.Convexity = SCALE * lft_value;
+                            PointPtr.Convexity = lft_value;
                         else
                             ThisType = Elementtype.Init;
 
@@ -3599,6 +3602,12 @@ namespace CutControl
         static void calPoint(Sample pSample, Sample_Head SampleInfo)
         {
             pSample.Sample_Type = DXF_AUTOCAD_STRUCT.POINT;
+            pSample.Start_Point.x = pSample.my_point.x;
+            pSample.Start_Point.y = pSample.my_point.y;
+            pSample.Start_Point.z = pSample.my_point.z;
+            pSample.End_Point.x = pSample.my_point.x;
+            pSample.End_Point.y = pSample.my_point.y;
+            pSample.End_Point.z = pSample.my_point.z;
             pSample.IsCount = false;
             SampleInfo.SampleList.Add(pSample);
         }
@@ -3650,6 +3659,12 @@ namespace CutControl
                 pSample.my_spline.End_Point.y = pSample.my_spline.Ctrl_P_List[pSample.my_spline.Ctrl_P_List.Count-1].Point_Coordination.y;
                 pSample.my_spline.End_Point.z = pSample.my_spline.Ctrl_P_List[pSample.my_spline.Ctrl_P_List.Count-1].Point_Coordination.z;
             }
+            pSample.Start_Point.x = pSample.my_spline.Start_Point.x;
+            pSample.Start_Point.y = pSample.my_spline.Start_Point.y;
+            pSample.Start_Point.z = pSample.my_spline.Start_Point.z;
+            pSample.End_Point.x = pSample.my_spline.End_Point.x;
+            pSample.End_Point.y = pSample.my_spline.End_Point.y;
+            pSample.End_Point.z = pSample.my_spline.End_Point.z;
             pSample.Sample_Type = DXF_AUTOCAD_STRUCT.SPLINE;
             // Sampling runs before segment building because GetSpline_Line turns consecutive fit
             // points into lines.
@@ -3686,6 +3701,9 @@ namespace CutControl
                 pSample.Start_Point.x = pSample.my_lwpolyline.PointList_CW[0].Point_Coordination.x;
                 pSample.Start_Point.y = pSample.my_lwpolyline.PointList_CW[0].Point_Coordination.y;
                 pSample.Start_Point.z = pSample.my_lwpolyline.PointList_CW[0].Point_Coordination.z;
+                pSample.End_Point.x = pSample.my_lwpolyline.PointList_CW[pSample.my_lwpolyline.PointList_CW.Count - 1].Point_Coordination.x;
+                pSample.End_Point.y = pSample.my_lwpolyline.PointList_CW[pSample.my_lwpolyline.PointList_CW.Count - 1].Point_Coordination.y;
+                pSample.End_Point.z = pSample.my_lwpolyline.PointList_CW[pSample.my_lwpolyline.PointList_CW.Count - 1].Point_Coordination.z;
             }
             pSample.my_lwpolyline.DuanList_CW = new List<Line_Arc_data>();
             pSample.my_lwpolyline.DuanList_CCW = new List<Line_Arc_data>();
@@ -3886,10 +3904,10 @@ namespace CutControl
             double SCALE = Proportion;
             int ELLIPSE_CUT_MIN_ANGEL = Ellipse_Cut_Min_Angel;
             int SPLINE_CUT_STEP = Spline_Cut_Step;
-            // Only an ellipse step from 0 to 180 degrees and a spline step count of at least 3 are
+            // Only an ellipse step above 0 and up to 180 degrees and a spline step count of at least 3 are
             // accepted. Anything else is rejected before the previous drawing is cleared, so the
             // old paths stay readable.
-            if (!(ELLIPSE_CUT_MIN_ANGEL <= 180 && SPLINE_CUT_STEP >= 3) || ELLIPSE_CUT_MIN_ANGEL < 0)
+            if (!(ELLIPSE_CUT_MIN_ANGEL <= 180 && SPLINE_CUT_STEP >= 3) || ELLIPSE_CUT_MIN_ANGEL <= 0)
                 return DXF_AUTOCAD_ERRORCODE.AtInputPataErr;
             // All parsed state lives in static fields. Each open replaces the previous drawing's
             // samples and paths rather than adding to them.
