@@ -999,6 +999,10 @@ namespace CutControl
                         
 
                         //E0909,传送带定位模式
+                        case "CbeltPosCheckTime":
+                            CbeltPosCheckTime = File_xml.GetInt32(xmlNodeTmp, "FactoryPara", "Value", 6000);
+                            break;
+
                         case "CBeltPosMode":
                             CBeltPosMode = (CBeltPosModeEnum)File_xml.GetInt32(xmlNodeTmp, "FactoryPara", "Value", 0);
                             break;
@@ -1086,6 +1090,7 @@ namespace CutControl
 
             //E0909,分段吸真空
             File_xml.WriteValue(writer, "FactoryPara", "E0909Section", E0909Section);
+            File_xml.WriteValue(writer, "FactoryPara", "CbeltPosCheckTime", (int)CbeltPosCheckTime);
 
             //E0909,传送带定位模式
             File_xml.WriteValue(writer, "FactoryPara", "CBeltPosMode", (int)CBeltPosMode);
