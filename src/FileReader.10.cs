@@ -78,9 +78,8 @@ namespace CutControl
                 else if (System.Text.RegularExpressions.Regex.IsMatch(data[i], Code_N))
                 {
                     // Before a new locus opens, the previous one loses its empty paths. It is
-                    // removed when no path is left, and PolePosList is not consulted here, so a
-                    // locus holding only punch holes is dropped at this point. The end-of-file
-                    // cleanup does keep such a locus.
+                    // removed when no path and no punch hole is left, the same rule as the
+                    // end-of-file cleanup.
                     if (locus != null)    //
                     {
                         // j steps back after RemoveAt so the element that shifted into slot j is
@@ -93,7 +92,7 @@ namespace CutControl
                                 j--;
                             }
                         }
-                        if (locus.PosList.Count == 0)
+                        if (locus.PosList.Count == 0 && locus.PolePosList.Count == 0)
                             datasave.LocusList.Remove(locus);
                     }
                     // A new locus always starts with the tool up, so its first path opens only at
@@ -1282,7 +1281,7 @@ namespace CutControl
                         j--;
                     }
                 }
-                // Unlike the N-time pruning, a locus survives here if it still has punch holes.
+                // As with the N-time pruning, a locus survives here if it still has punch holes.
                 if (datasave.LocusList[il].PosList.Count == 0 && datasave.LocusList[il].PolePosList.Count == 0)
                     datasave.LocusList.Remove(datasave.LocusList[il]);
             }
