@@ -144,7 +144,7 @@ namespace CutControl
 		private static string Code_D1XY_2 = "^D1X-\\d{1,50}Y\\d{1,50}$";
 		private static string Code_D1XY_3 = "^D1X\\d{1,50}Y-\\d{1,50}$";
 		private static string Code_D1XY_4 = "^D1X-\\d{1,50}Y-\\d{1,50}$";
-		private static string Code_D1XY_5 = "^X\\d{1,50}Y\\d{1,50}DD1$";
+		private static string Code_D1XY_5 = "^X\\d{1,50}Y\\d{1,50}D1$";
 		private static string Code_D1XY_6 = "^X-\\d{1,50}Y\\d{1,50}D1$";
 		private static string Code_D1XY_7 = "^X\\d{1,50}Y-\\d{1,50}D1$";
 		private static string Code_D1XY_8 = "^X-\\d{1,50}Y-\\d{1,50}D1$";
