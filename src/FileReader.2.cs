@@ -371,7 +371,7 @@ namespace CutControl
                             locus.Pointtype = PointType.ICutpos;
                             // Together with the earlier num++ and the loop's num++, this moves
                             // past the end point, M15 and the repeated P.
-                            num += 4;
+                            num += 2;
                         }
                         else if (data[num].Contains("Y") && !isFirstData && num < data.Length - 1 && (data[num + 1].Contains("M14") || data[num + 1].Contains("M15") || data[num + 1].Contains("D") || data[num + 1].Contains("X") || data[num + 1].Contains("N") || data[num + 1].Contains("M19")))
                         {
