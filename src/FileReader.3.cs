@@ -203,8 +203,8 @@ namespace CutControl
                     #region  增加一条轨迹
 
                     // The previous track is finalised when a new N starts. Emptied lists are
-                    // dropped, and so is the track itself if no list is left. Punch points are not
-                    // considered here, unlike in the cleanup after the loop.
+                    // dropped, and so is the track itself if neither a list nor a punch point is
+                    // left, as in the cleanup after the loop.
                     if (CurLocus != null)
                     {
                         #region
@@ -220,7 +220,7 @@ namespace CutControl
                             }
                         }
 
-                        if (CurLocus.PosList.Count == 0)
+                        if (CurLocus.PosList.Count == 0 && CurLocus.PolePosList.Count == 0)
                         {
                             datasave.LocusList.Remove(CurLocus);
                         }
@@ -320,7 +320,7 @@ namespace CutControl
                     {
                         if (!IsNum(data[m].Substring(1)))
                             return false;
-                        LocusPos lastpos = tempPosList.PosList[tempPosList.PosList.Count - 1];
+                        LocusPos lastpos = (tempPosList != null && tempPosList.PosList.Count > 0) ? tempPosList.PosList[tempPosList.PosList.Count - 1] : null;
 
                         double lastX = Convert.ToDouble(curY) * tempK;
                         double curfromX = Convert.ToDouble(data[m].Substring(1)) * tempK;
@@ -328,6 +328,7 @@ namespace CutControl
                         // throws on anything outside that range.
                         curX = Convert.ToInt32(data[m].Substring(1));
 
+                        poleposAdd = new PunchPos();
                         poleposAdd.Pos.X =Convert.ToDouble(curX) * tempK;
                         poleposAdd.Pos.Y = Convert.ToDouble(curY) * tempK;
 
@@ -475,13 +476,14 @@ namespace CutControl
                     {
                         if (!IsNum(data[m].Substring(1)))
                             return false;
-                        LocusPos lastpos = tempPosList.PosList[tempPosList.PosList.Count - 1];
+                        LocusPos lastpos = (tempPosList != null && tempPosList.PosList.Count > 0) ? tempPosList.PosList[tempPosList.PosList.Count - 1] : null;
 
                         double lastY = Convert.ToDouble(curX) * tempK;
                         double cury = Convert.ToDouble(data[m].Substring(1)) * tempK;
                         // Y is taken from the line and X keeps its last value. Both are scaled by
                         // tempK for the punch point.
                         curY = Convert.ToInt32(data[m].Substring(1));
+                        poleposAdd = new PunchPos();
                         poleposAdd.Pos.X = Convert.ToDouble(curX) * tempK;
                         poleposAdd.Pos.Y = Convert.ToDouble(curY) * tempK;
                         if (CurLocus == null)
