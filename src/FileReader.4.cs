@@ -206,9 +206,9 @@ namespace CutControl
                                 j--;
                             }
                         }
-                        // A section with no paths left is dropped, even if it holds punch
-                        // positions. The end-of-file cleanup below keeps sections like that.
-                        if (newlocus.PosList.Count == 0)
+                        // A section with no paths left is dropped only if it holds no punch
+                        // positions, as in the end-of-file cleanup below.
+                        if (newlocus.PosList.Count == 0 && newlocus.PolePosList.Count == 0)
                             datasave.LocusList.Remove(newlocus);
                     }
 
@@ -979,12 +979,13 @@ namespace CutControl
                   (Regex.IsMatch(data[i], Code_X_1) ||
                    Regex.IsMatch(data[i], Code_X_2)))
                 {
-                    // An X-only line in punch mode needs a current path with at least one point,
-                    // because its last point is read here. Y comes from the last raw position.
+                    // An X-only line in punch mode makes a new punch position. Y comes from the
+                    // last raw position.
                     if (writepolestart)
                     {
                         if (!IsNum(data[i].Substring(1))) return false;
-                        LocusPos sx = newposlist.PosList[newposlist.PosList.Count - 1];
+                        LocusPos sx = (newposlist != null && newposlist.PosList.Count > 0) ? newposlist.PosList[newposlist.PosList.Count - 1] : null;
+                        newpolepos = new PunchPos();
                         double x = System.Convert.ToDouble(data[i].Substring(1)) * unit_multiple;
                         double y = System.Convert.ToDouble(pointy) * unit_multiple;
                         pointx = System.Convert.ToInt32(data[i].Substring(1));
@@ -1103,12 +1104,13 @@ namespace CutControl
                    (Regex.IsMatch(data[i], Code_Y_1) ||
                    Regex.IsMatch(data[i], Code_Y_2)))
                 {
-                    // A Y-only line in punch mode needs a current path with at least one point,
-                    // because its last point is read here. X comes from the last raw position.
+                    // A Y-only line in punch mode makes a new punch position. X comes from the
+                    // last raw position.
                     if (writepolestart)
                     {
                         if (!IsNum(data[i].Substring(1))) return false;
-                        LocusPos sx = newposlist.PosList[newposlist.PosList.Count - 1];
+                        LocusPos sx = (newposlist != null && newposlist.PosList.Count > 0) ? newposlist.PosList[newposlist.PosList.Count - 1] : null;
+                        newpolepos = new PunchPos();
                         double x = System.Convert.ToDouble(pointx) * unit_multiple;
                         double y = System.Convert.ToDouble(data[i].Substring(1)) * unit_multiple;
                         pointy = System.Convert.ToInt32(data[i].Substring(1));
@@ -1305,7 +1307,7 @@ namespace CutControl
                         i--;
                     }
                 }
-                // Unlike the cleanup at N lines, here a section is dropped only when it has
+                // As in the cleanup at N lines, here a section is dropped only when it has
                 // neither paths nor punch positions.
                 if (datasave.LocusList[LocusListCount].PosList.Count == 0 &&
                     datasave.LocusList[LocusListCount].PolePosList.Count == 0)
