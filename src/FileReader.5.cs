@@ -709,6 +709,7 @@ namespace CutControl
             for (int j = 0; j < data.LocusList.Count; j++)
             {
                 LCircumference = 0;
+                isLAssigned = false;
                
                 // A locus with no points and no punch points is skipped only while
                 // IsUseChecksPikesPos is on and it has no check points. Otherwise even an empty
