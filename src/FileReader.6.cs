@@ -49,8 +49,6 @@ namespace CutControl
                 }
                 #endregion
 
-                numLocus += data.LocusList[locus].PolePosList.Count;
-
                 for (int ipart = 0; ipart < data.LocusList[locus].PosList.Count; ipart++)
                 {
                     //检查是否为IC数据行
