@@ -70,7 +70,7 @@ namespace CutControl
                     continue;
                 }
                 // Before a new track is opened, the previous one is pruned of empty segments. It
-                // is dropped if none remain, even if it holds punch positions. The last track gets
+                // is dropped if none remain and it holds no punch positions. The last track gets
                 // a different rule after the loop.
                 if (Regex.IsMatch(data[i], Code_N))
                 {
@@ -86,7 +86,7 @@ namespace CutControl
                                 j--;
                             }
                         }
-                        if (currentLocus.PosList.Count == 0)
+                        if ((currentLocus.PosList.Count == 0) && (currentLocus.PolePosList.Count == 0))
                         {
                             datasave.LocusList.Remove(currentLocus);
                         }
