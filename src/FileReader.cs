@@ -768,13 +768,13 @@ namespace CutControl
                     }
                 }
 
-                tmpNumOfPunch += data.LocusList[i].PolePosList.Count;
                 for (int j = 0; j < data.LocusList[i].PosList.Count; j++)
                 {
                     List<LocusPos> posList = data.LocusList[i].PosList[j].PosList;
                     for (int k = 0; k < posList.Count - 1; k++)
                     {
                         double x1, y1, x2, y2, x3, y3, x4, y4;
+                        if (posList[k].Pointtype == PointType.ICutpos) tmpNumOfICut++;
 
                         //线段绝对角度
                         x1 = posList[k].Pos.X;
