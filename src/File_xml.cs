@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 namespace CutControl
 {
@@ -187,7 +188,7 @@ namespace CutControl
 
             double value;
 
-            if (Double.TryParse(ret, out value)) return value;
+            if (Double.TryParse(ret, NumberStyles.Float, CultureInfo.InvariantCulture, out value)) return value;
             else return (defaultvalue); 
 
         }
