@@ -197,16 +197,16 @@ namespace CutControl
                                         pen.Color = ColorPen.GetColor(ColorPen.Locus_Cutted);
                                         #region 绘制现在的线段
                                         // Reaching the knife's current point, the points gathered
-                                        // so far are flushed in the cut colour. A fresh list then
-                                        // starts, so the segments after it take the cutting colour
-                                        // on later steps.
+                                        // so far are flushed in the cut colour. A new list then
+                                        // starts from the last of them, so the segments after it
+                                        // take the cutting colour on later steps.
                                         if (tmpPosList.Count > 1)
                                         {
                                             DrawLines(draw, tmpPosList.ToArray());
                                             tmpPosList.RemoveRange(0, tmpPosList.Count - 1);
                                         }
                                         #endregion
-                                        tmpPosList = new List<PointF>();
+                                        tmpPosList = new List<PointF>(tmpPosList);
                                     }
                                     else if (TaskList.CutIndex_Point < k)
                                     {
@@ -267,10 +267,10 @@ namespace CutControl
                         // point is kept if it is not a Locuspos or its corner angle exceeds either
                         // the rotate or the raise threshold. Example: if 2 px is 0.5 user units
                         // and each segment is 0.2, the next two points are skipped (0.2, 0.4) and
-                        // the third (0.6) is kept. The first point of a part (k == 0) is never
-                        // skipped. Skipped points add nothing to tmpPosList, so the polyline joins
-                        // straight across them.
-                        if (k != 0)
+                        // the third (0.6) is kept. The first point of a part (k == 0) and the
+                        // final segment are never skipped. Skipped points add nothing to
+                        // tmpPosList, so the polyline joins straight across them.
+                        if (k != 0 && k != dataList.LocusList[j].PosList[i].PosList.Count - 2)
                         {
                             disNextRun += LocusPos1.LineDis;
                             if (disNextRun <= disAbsNow && LocusPos1.Pointtype == PointType.Locuspos && LocusPos1.RelCorner <= SimpleParaList.RotateCutAngle && LocusPos1.RelCorner <= SimpleParaList.RaiseCutAngle)
