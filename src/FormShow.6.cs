@@ -239,8 +239,7 @@ namespace CutControl
         private void DrawResidualClothLine(Graphics draw, OneCutData dataList)
         {
             // curCutLineIndex starts at Global.BedList.Count, so if no bed holds the current cut
-            // index, every bed is drawn in the residual colour and the final loop starts at that
-            // count.
+            // index, every bed is drawn in the residual colour and the final loop draws nothing.
             int curCutLineIndex = Global.BedList.Count;// 当前压头切割位置
             // Beds are scanned in order until the first one whose residual-line list contains
             // TaskList.CutIndex_RLine.
@@ -270,10 +269,9 @@ namespace CutControl
                              UserToScreen_XPos(dataList.ResidualClothLineList[Global.BedList[i].ResidualClothLineList[j]].EX - m_FileMinX), UserToScreen_YPos(dataList.ResidualClothLineList[Global.BedList[i].ResidualClothLineList[j]].EY - m_FileMinY),
                              ColorPen.GetColor(ColorPen.Locus_Cutted));
                     }
-                    // The bed index is stored as the start of the final loop. For example, with
-                    // three beds where bed 1 matches, bed 0 is drawn in the residual colour, bed 1
-                    // is split at curCutIndex, and the final loop runs over
-                    // dataList.ResidualClothLineList from entry 1 to the end.
+                    // The bed index is stored so the final loop starts at the next bed. For
+                    // example, with three beds where bed 1 matches, bed 0 is drawn in the residual
+                    // colour, bed 1 is split at curCutIndex, and the final loop draws bed 2.
                     curCutLineIndex = i;
                     break;
                 }
@@ -287,13 +285,16 @@ namespace CutControl
                 }
             }
 
-            // This loop indexes dataList.ResidualClothLineList directly with a bed-derived start
-            // value, and draws every entry from there in the residual colour.
-            for (int i = curCutLineIndex; i < dataList.ResidualClothLineList.Count; i++)
+            // The beds after the matching one are drawn in full in the residual colour.
+            for (int b = curCutLineIndex + 1; b < Global.BedList.Count; b++)
             {
-                DrawLine(draw, UserToScreen_XPos(dataList.ResidualClothLineList[i].SX - m_FileMinX), UserToScreen_YPos(dataList.ResidualClothLineList[i].SY - m_FileMinY),
-                     UserToScreen_XPos(dataList.ResidualClothLineList[i].EX - m_FileMinX), UserToScreen_YPos(dataList.ResidualClothLineList[i].EY - m_FileMinY),
-                     ColorPen.GetColor(ColorPen.Pen_ResidualClothLine));
+                for (int i = 0; i < Global.BedList[b].ResidualClothLineList.Count; i++)
+                {
+                    int k = Global.BedList[b].ResidualClothLineList[i];
+                    DrawLine(draw, UserToScreen_XPos(dataList.ResidualClothLineList[k].SX - m_FileMinX), UserToScreen_YPos(dataList.ResidualClothLineList[k].SY - m_FileMinY),
+                         UserToScreen_XPos(dataList.ResidualClothLineList[k].EX - m_FileMinX), UserToScreen_YPos(dataList.ResidualClothLineList[k].EY - m_FileMinY),
+                         ColorPen.GetColor(ColorPen.Pen_ResidualClothLine));
+                }
             }
         }
         /// <summary>
@@ -327,7 +328,7 @@ namespace CutControl
                              (float)UserToScreen_XPos(dataList.ResidualClothLineList[Global.BedList[i].ResidualClothLineList[j]].EX - m_FileMinX), (float)UserToScreen_YPos(dataList.ResidualClothLineList[Global.BedList[i].ResidualClothLineList[j]].EY - m_FileMinY),
                              ColorPen.GetColor(ColorPen.Locus_Cutted));
                     }
-                    // The matching bed's index becomes the start of the direct pass below.
+                    // The pass below starts at the bed after the matching one.
                     curCutLineIndex = i;
                     break;
                 }
@@ -339,13 +340,16 @@ namespace CutControl
                 }
             }
 
-            // Entries from curCutLineIndex to the end of the cloth-line list are buffered in the
-            // residual colour.
-            for (int i = curCutLineIndex; i < dataList.ResidualClothLineList.Count; i++)
+            // The lines of the beds after the matching one are buffered in the residual colour.
+            for (int b = curCutLineIndex + 1; b < Global.BedList.Count; b++)
             {
-                DrawLine_Thread(GraphicsShowBufferList, (float)UserToScreen_XPos(dataList.ResidualClothLineList[i].SX - m_FileMinX), (float)UserToScreen_YPos(dataList.ResidualClothLineList[i].SY - m_FileMinY),
-                     (float)UserToScreen_XPos(dataList.ResidualClothLineList[i].EX - m_FileMinX), (float)UserToScreen_YPos(dataList.ResidualClothLineList[i].EY - m_FileMinY),
-                     ColorPen.GetColor(ColorPen.Pen_ResidualClothLine));
+                for (int i = 0; i < Global.BedList[b].ResidualClothLineList.Count; i++)
+                {
+                    int k = Global.BedList[b].ResidualClothLineList[i];
+                    DrawLine_Thread(GraphicsShowBufferList, (float)UserToScreen_XPos(dataList.ResidualClothLineList[k].SX - m_FileMinX), (float)UserToScreen_YPos(dataList.ResidualClothLineList[k].SY - m_FileMinY),
+                         (float)UserToScreen_XPos(dataList.ResidualClothLineList[k].EX - m_FileMinX), (float)UserToScreen_YPos(dataList.ResidualClothLineList[k].EY - m_FileMinY),
+                         ColorPen.GetColor(ColorPen.Pen_ResidualClothLine));
+                }
             }
         }
 
