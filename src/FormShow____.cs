@@ -119,7 +119,7 @@ namespace CutControl
                         // back to zero. Example: LineDis values of 0.5 and 0.5 with a 2-unit
                         // threshold and gentle corners skip both segments. A segment reaching 2.5
                         // resets the total and is drawn.
-                        if (k != 0)
+                        if (k != 0 && k != dataList.LocusList[i].PosList[j].PosList.Count - 2)
                         {
                             length += Pos1.LineDis;
 
@@ -395,11 +395,11 @@ namespace CutControl
 
 
                 //画出刀片内容
-                int LeftTopPointX = UserToScreen_XPos(rect.MinX - m_FileMinX);
-                // The bounding box of the piece is mapped to the screen without offx. So this
-                // visibility test ignores the horizontal offset that is used for drawing.
+                int LeftTopPointX = UserToScreen_XPos(rect.MinX - m_FileMinX + offx);
+                // The bounding box of the piece is mapped to the screen with offx. So this
+                // visibility test uses the horizontal offset that is used for drawing.
                 int LeftTopPointY = UserToScreen_YPos(rect.MinY - m_FileMinY);
-                int RightbottomX = UserToScreen_XPos(rect.MaxX - m_FileMinX);
+                int RightbottomX = UserToScreen_XPos(rect.MaxX - m_FileMinX + offx);
                 int RightbottomY = UserToScreen_YPos(rect.MaxY - m_FileMinY);
 
                 // A piece is drawn only if its box overlaps the picture box. Either edge has to be
@@ -433,7 +433,7 @@ namespace CutControl
                                         pen.Color = ColorPen.GetColor(ColorPen.Locus_WillCut);
                                         LocusPos Pos1 = dataList.LocusList[i].PosList[j].PosList[k];
                                         LocusPos Pos2 = dataList.LocusList[i].PosList[j].PosList[k + 1];
-                                        if (k != 0)
+                                        if (k != 0 && k != dataList.LocusList[i].PosList[j].PosList.Count - 2)
                                         {
                                             length += Pos1.LineDis;
                                             if (!(length <= length_Raise && Pos1.Pointtype == PointType.Locuspos && Pos1.RelCorner <= SimpleParaList.RotateCutAngle) || Pos1.RelCorner > SimpleParaList.RaiseCutAngle)
