@@ -210,9 +210,11 @@ using System.Globalization;using System.Threading;namespace CutControl
                     double a = MachineParaList.GPAcc;
                     // This is the peak speed a segment of length L can reach when it accelerates
                     // from its start speed and brakes to the next point's speed: v² = (v1² +
-                    // v2²)/2 + a·L. For example, RealSpeed 2 and 4 with a·L = 90 gives sqrt(2 + 8
-                    // + 90) = 10. The peak is then capped at the segment's InitSpeed.
-                    double curmaxspeed = Math.Sqrt(curpos.RealSpeed * curpos.RealSpeed / 2 + next.RealSpeed * next.RealSpeed / 2 + a * curpos.LineDis);
+                    // v2²)/2 + a·L. RealSpeed is converted back with ×1000/60 for this, and the
+                    // result is scaled down again. The peak is then capped at the segment's InitSpeed.
+                    double vstart = curpos.RealSpeed * 1000.0 / 60.0;
+                    double vend = next.RealSpeed * 1000.0 / 60.0;
+                    double curmaxspeed = Math.Sqrt(vstart * vstart / 2 + vend * vend / 2 + a * curpos.LineDis) * 60.0 / 1000;
                     if (curmaxspeed > curpos.InitSpeed) curmaxspeed = curpos.InitSpeed;
                     curpos.MaxSpeed = curmaxspeed;
                 }
