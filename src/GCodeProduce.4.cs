@@ -641,7 +641,7 @@ namespace CutControl
                             // over a chord of 100 gives 50. A NaN result or a chord under 0.0001
                             // falls back to 10000.
                             double halfang = 180 - System.Math.Abs(totalang);
-                            double sin = System.Math.Sin(halfang * System.Math.PI / 180);
+                            double sin = System.Math.Abs(System.Math.Sin(halfang * System.Math.PI / 180));
                             if (double.IsNaN(sin) || double.IsInfinity(sin))
                             {
                                 radius = 10000;
@@ -713,6 +713,8 @@ namespace CutControl
                 // The last point of every sub-path is marked cut, including a sub-path whose
                 // segments were all skipped.
                 NoteCuted(wr, i, locus.PosList[i].PosList.Count -1);
+                if (locus.PosList[i].PosList.Count > 0 && locus.PosList[i].PosList[locus.PosList[i].PosList.Count - 1].Pointtype == PointType.ICutpos)
+                    ICutIndex1 += 1;
 
                 // A sub-path holding only a notch point never entered the segment loop. Its notch
                 // is cut here.
