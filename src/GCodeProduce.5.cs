@@ -620,9 +620,11 @@ namespace CutControl
                         {
                             radius = 10000;
                         }
-                        // This overrides every earlier radius of 10000. A zero chord or zero turn
-                        // gives an infinite radius, and the correction then goes to 0.
-                        radius = lineStep/ YuXian/2;
+                        // The radius is taken from the chord only when none of the checks above
+                        // applies; otherwise it stays 10000.
+                        if (Math.Abs(needTurnAngle % 180) >= 0.1 && !double.IsNaN(YuXian) && !double.IsInfinity(YuXian) &&
+                            !double.IsNaN(lineStep) && !double.IsInfinity(lineStep) && lineStep >= 0.0001)
+                            radius = lineStep/ YuXian/2;
                         So_rotate = CutParaList.KnifeWidthNow * CutParaList.IntelligentRectify_YuPanScale / (2 * Math.PI * radius) * 360;
                       
                         if (So_rotate > 12) So_rotate = 12;
@@ -658,6 +660,8 @@ namespace CutControl
                 }
                 // The last point is always recorded, so that a resumed job moves to the next part.
                 NoteCuted(wr, j, locus.PosList[j].PosList.Count - 1);
+                if (locus.PosList[j].PosList.Count > 0 && locus.PosList[j].PosList[locus.PosList[j].PosList.Count - 1].Pointtype ==
+                    PointType.ICutpos) ics++;
                 //如果为嵌套线中的一条
                 if (locus.PosList[j].PosList.Count == 1 && locus.PosList[j].PosList[0].Pointtype == PointType.ICutpos)
                 {
