@@ -167,7 +167,7 @@ namespace CutControl
                                         if (DisnowAndLine_min > SimpleParaList.IsBeside_Dis) continue;
                                         //如果是一条直线 （一个点到两端的距离比直线长度还要大)
                                         double DisNow_Linebegin = (MustpointPos.Pos.X - MustlineX) * (MustpointPos.Pos.X - MustlineX) + (MustpointPos.Pos.Y - MustlineY) * (MustpointPos.Pos.Y - MustlineY);
-                                        if (DisNow_Linebegin > SimpleParaList.IsBeside_Dis) continue;
+                                        if (DisNow_Linebegin > SimpleParaList.IsBeside_Dis * SimpleParaList.IsBeside_Dis) continue;
                                         if (MustpointPos.InitSpeed > X_LinSpeed)
                                         {
                                             MustpointPos.IsLinJinDian = true;
@@ -238,7 +238,7 @@ namespace CutControl
                                         DisnowAndLine_min = Math.Abs(MustpointPos.Pos.Y - MustlineY);
                                         if (DisnowAndLine_min > SimpleParaList.IsBeside_Dis) continue;
                                         double DisNow_Linebegin = (MustpointPos.Pos.X - MustlineX) * (MustpointPos.Pos.X - MustlineX) + (MustpointPos.Pos.Y - MustlineY) * (MustpointPos.Pos.Y - MustlineY);
-                                        if (DisNow_Linebegin > SimpleParaList.IsBeside_Dis) continue;
+                                        if (DisNow_Linebegin > SimpleParaList.IsBeside_Dis * SimpleParaList.IsBeside_Dis) continue;
                                         if (MustpointPos.InitSpeed > X_LinSpeed)
                                         {
                                             MustpointPos.IsLinJinDian = true;
