@@ -420,7 +420,7 @@ namespace CutControl
                 wr.WriteLine(GetWTGcode(0.1));
                 wr.WriteLine(GetPTPGcode("Z", 0));
                 wr.WriteLine(GetWTGcode(0.1));
-                wr.WriteLine(GetMGcode(MGCodeNum.Grind_Lock_B));
+                wr.WriteLine(GetMGcode(MGCodeNum.GeBo_GrandLock_B));
                 wr.WriteLine(GetMGcode(MGCodeNum.UAxisStop));
             }
             else
