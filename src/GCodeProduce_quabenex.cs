@@ -327,6 +327,7 @@ namespace CutControl
             for (int i = 0; i < pinlie.Count; i++)
             {
                 bool isstart = false;
+                isavilable = true;
                 for (int j = 0; j < pinlie[i].PosList.Count; j++)
                 {
                     if (!isstart)
