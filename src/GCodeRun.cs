@@ -1723,7 +1723,7 @@ namespace CutControl
                                             this.IntelligentRectifyAllADC = 0.0;
                                             if (this.CmdStop)
                                             {
-                                                return;
+                                                continue;
                                             }
                                             _groupMoveStatus = GroupMoveStatus.MotionDone;
                                         }
@@ -1744,7 +1744,7 @@ namespace CutControl
                                             this._groupMotionDoneWatch.Reset();
                                             if (this.CmdStop)
                                             {
-                                                return;
+                                                continue;
                                             }
                                             _groupMoveStatus = GroupMoveStatus.MotionDone;
                                         }
@@ -1770,7 +1770,7 @@ namespace CutControl
                                             this.IntelligentRectifyAllADC = 0.0;
                                             if (this.CmdStop)
                                             {
-                                                return;
+                                                continue;
                                             }
                                             _groupMoveStatus = GroupMoveStatus.MotionDone;
                                         }
@@ -1793,7 +1793,7 @@ namespace CutControl
                                             this._groupMotionDoneWatch.Reset();
                                             if (this.CmdStop)
                                             {
-                                                return;
+                                                continue;
                                             }
                                             _groupMoveStatus = GroupMoveStatus.MotionDone;
                                         }
@@ -2992,6 +2992,7 @@ namespace CutControl
                     this._curRunLine = this._curReadLine;
                     break;
 
+                case GType.ASPZ:
                 case GType.GSP:
                     _isGLineRunning = false;
                     this._curReadLine++;
