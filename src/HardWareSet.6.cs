@@ -69,15 +69,15 @@ namespace CutControl
 
             #region ---------A轴进料皮带--------
 
-            DI_FeedTable_MoveCW.Instance.DIChange += new DIChangeEventHander(DI_FeedTable_MoveCW_DIChange);
+            DI_FeedTable_MoveCW.Instance.DIChange -= new DIChangeEventHander(DI_FeedTable_MoveCW_DIChange);
 
-            DI_FeedTable_MoveCCW.Instance.DIChange += new DIChangeEventHander(DI_FeedTable_MoveCCW_DIChange);
+            DI_FeedTable_MoveCCW.Instance.DIChange -= new DIChangeEventHander(DI_FeedTable_MoveCCW_DIChange);
 
-            DI_FeedTable_Stop.Instance.DIChange += new DIChangeEventHander(DI_FeedTable_Stop_DIChange);
+            DI_FeedTable_Stop.Instance.DIChange -= new DIChangeEventHander(DI_FeedTable_Stop_DIChange);
 
-            DI_FeedTable_FootBtnSlow.Instance.DIChange += new DIChangeEventHander(DI_FeedTable_FootBtnSlow_DIChange);
+            DI_FeedTable_FootBtnSlow.Instance.DIChange -= new DIChangeEventHander(DI_FeedTable_FootBtnSlow_DIChange);
 
-            DI_FeedTable_FootBtnFast.Instance.DIChange += new DIChangeEventHander(DI_FeedTable_FootBtnFast_DIChange);
+            DI_FeedTable_FootBtnFast.Instance.DIChange -= new DIChangeEventHander(DI_FeedTable_FootBtnFast_DIChange);
 
             #endregion
 
