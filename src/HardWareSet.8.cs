@@ -590,17 +590,19 @@ namespace CutControl
                 Para_GetTrapPrm.dec = dec_Pulse;
                 Para_GetTrapPrm.smoothTime = 1;
                 Para_GetTrapPrm.velStart = 0;
-                // The return codes of these staging calls are overwritten unchecked. Only the
-                // GT_Update result decides the return value.
+                // The mode call stays unchecked: the card refuses it while the axis moves, and this
+                // variant retargets moving axes. The later staging calls return early on failure.
                 icardRtn = GuGaoAPI_Old.GT_PrfTrap(axis);
                 icardRtn = GuGaoAPI_Old.GT_SetTrapPrm(axis, ref Para_GetTrapPrm);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-54:" + Global.NowDateTime; return icardRtn; }
                 double dPulseRate = Vel_MMin_TO_PulseMS_Static(axis, getPPU_Static(axis), speedH);
                 icardRtn = GuGaoAPI_Old.GT_SetVel(axis, dPulseRate);
-                // Position uses getPPU_Static. For axis 8 that is always DPPU, unlike getPPU,
-                // which can return XPPU.
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-55:" + Global.NowDateTime; return icardRtn; }
+                // Position uses getPPU_Static, which follows the same axis 8 remap as getPPU.
                 int pos_target = Dis_MM_TO_Pulse_Static(getPPU_Static(axis), pos);
                 icardRtn = GuGaoAPI_Old.GT_SetPos(axis, pos_target);
                 targetpos.TargetPos_pulse = Dis_MM_TO_Pulse_Static(getPPU_Static(axis), pos);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-56:" + Global.NowDateTime; return icardRtn; }
 
 
                 // Axis bit mask: axis 1 is bit 0.
@@ -622,14 +624,18 @@ namespace CutControl
                 Para_GetTrapPrm.dec = dec_Pulse;
                 Para_GetTrapPrm.smoothTime = 0;
                 Para_GetTrapPrm.velStart = 0;
-                // As on the GG card, only the LH_Update result is checked.
+                // The mode call stays unchecked: the card refuses it while the axis moves, and this
+                // variant retargets moving axes. The later staging calls return early on failure.
                 icardRtn = WJAPI.LH_PrfTrap(axis, Global.DNum);
                 icardRtn = WJAPI.LH_SetTrapPrm(axis, ref Para_GetTrapPrm, Global.DNum);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-54:" + Global.NowDateTime; return icardRtn; }
                 double dPulseRate = Vel_MMin_TO_PulseMS_Static(axis, getPPU_Static(axis), speedH);
                 icardRtn = WJAPI.LH_SetVel(axis, dPulseRate, Global.DNum);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-55:" + Global.NowDateTime; return icardRtn; }
                 int pos_target = Dis_MM_TO_Pulse_Static(getPPU_Static(axis), pos);
                 icardRtn = WJAPI.LH_SetPos(axis, pos_target, Global.DNum);
                 targetpos.TargetPos_pulse = Dis_MM_TO_Pulse_Static(getPPU_Static(axis), pos);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-56:" + Global.NowDateTime; return icardRtn; }
 
 
                 int iValue = 1 << (axis - 1);
@@ -657,7 +663,8 @@ namespace CutControl
         public short AX_PTPMoveAbs_A(short axis, double pos, double speedH, double acc, double dec, ref MoveRealTimeData targetpos)
         {
             // This is the instance form of the reduced-traffic move. It uses getPPU, so axis 8
-            // follows the BZBC remap. Staging errors are not checked.
+            // follows the BZBC remap. As in the _Static move, staging errors after the mode call
+            // return early.
             int Status;
             short icardRtn = 0;
             uint uiRValue = 0;
@@ -677,14 +684,18 @@ namespace CutControl
                 Para_GetTrapPrm.dec = dec_Pulse;
                 Para_GetTrapPrm.smoothTime = 1;
                 Para_GetTrapPrm.velStart = 0;
-                // The trapezoid mode is still set before its parameters, even without checks.
+                // The trapezoid mode is still set before its parameters, unchecked as in the _Static
+                // move.
                 icardRtn = GuGaoAPI_Old.GT_PrfTrap(axis);
                 icardRtn = GuGaoAPI_Old.GT_SetTrapPrm(axis, ref Para_GetTrapPrm);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-54:" + Global.NowDateTime; return icardRtn; }
                 double dPulseRate = Vel_MMin_TO_PulseMS(axis, getPPU(axis), speedH);
                 icardRtn = GuGaoAPI_Old.GT_SetVel(axis, dPulseRate);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-55:" + Global.NowDateTime; return icardRtn; }
                 int pos_target = Dis_MM_TO_Pulse(getPPU(axis), pos);
                 icardRtn = GuGaoAPI_Old.GT_SetPos(axis, pos_target);
                 targetpos.TargetPos_pulse = Dis_MM_TO_Pulse(getPPU(axis), pos);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-56:" + Global.NowDateTime; return icardRtn; }
 
 
                 // Only this axis's bit is updated, so other axes keep running undisturbed.
@@ -707,14 +718,17 @@ namespace CutControl
                 Para_GetTrapPrm.dec = dec_Pulse;
                 Para_GetTrapPrm.smoothTime = 0;
                 Para_GetTrapPrm.velStart = 0;
-                // Same order on the Weijia card: mode, parameters, speed, target, update.
+                // Same order and checks on the Weijia card: mode, parameters, speed, target, update.
                 icardRtn = WJAPI.LH_PrfTrap(axis, Global.DNum);
                 icardRtn = WJAPI.LH_SetTrapPrm(axis, ref Para_GetTrapPrm, Global.DNum);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-54:" + Global.NowDateTime; return icardRtn; }
                 double dPulseRate = Vel_MMin_TO_PulseMS(axis, getPPU(axis), speedH);
                 icardRtn = WJAPI.LH_SetVel(axis, dPulseRate, Global.DNum);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-55:" + Global.NowDateTime; return icardRtn; }
                 int pos_target = Dis_MM_TO_Pulse(getPPU(axis), pos);
                 icardRtn = WJAPI.LH_SetPos(axis, pos_target, Global.DNum);
                 targetpos.TargetPos_pulse = Dis_MM_TO_Pulse(getPPU(axis), pos);
+                if (icardRtn != (short)CardReturn.RTN_OK) { Global.GuGaoApiErrorRtn = Convert.ToString(icardRtn) + "~Date-56:" + Global.NowDateTime; return icardRtn; }
 
 
                 int iValue = 1 << (axis - 1);
@@ -825,8 +839,7 @@ namespace CutControl
         /// <returns>轴每圈脉冲数</returns>
         private static double getPPU_Static(short axis)
         {
-            // This is the static counterpart for the _Static move. It matches getPPU except that
-            // axis 8 always returns DPPU.
+            // This is the static counterpart for the _Static move. It matches getPPU.
             switch (axis)
             {
                 case 1:
@@ -882,7 +895,14 @@ namespace CutControl
 
 
                 case 8:
-                    return DPPU;
+                    if (Global.BZBC_IsEnable && FactoryParaList.MotionCardAxisNum == MotionCardAxisNum_Enum.eight)
+                    {
+                        return XPPU;
+                    }
+                    else
+                    {
+                        return DPPU;
+                    }
 
 
                 case 9:
