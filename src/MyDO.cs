@@ -153,6 +153,11 @@ namespace CutControl
                             switch (Instance.Device)
                             {
                                 case IODevice.IOCard:
+                                    if (Instance.Channel < 0 || Instance.Channel >= IOCardDIONum)
+                                    {
+                                        return;
+                                    }
+
                                     uint rtemp1 = 0;
                                     // Stores 0 for on and 1 for off, the inverse the getter
                                     // expects.
@@ -211,6 +216,11 @@ namespace CutControl
                             switch (Instance.Device)
                             {
                                 case IODevice.IOCard:
+                                    if (Instance.Channel < 0 || Instance.Channel >= IOCardDIONum)
+                                    {
+                                        return;
+                                    }
+
                                     uint temp1 = 0;
                                     if (value)
                                     {
