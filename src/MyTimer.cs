@@ -64,6 +64,8 @@ namespace CutControl
                 {
                     GetTick(out curTime);
                 }
+                if (Thread.CurrentThread != this.thread)
+                    break;
                 // Each deadline is one interval after the moment the previous wait ended, not
                 // after the previous deadline, so lateness is never caught up.
                 nextTriggerTime = curTime + intevalTicks;
@@ -102,6 +104,7 @@ namespace CutControl
                 this.thread = new Thread(new ThreadStart(this.ThreadProc));
                 this.thread.Name = "HighAccuracyTimer";
                 this.thread.Priority = ThreadPriority.Highest;
+                this.thread.IsBackground = true;
                 this.thread.Start();
             }
             catch (Exception ex)
