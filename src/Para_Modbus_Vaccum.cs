@@ -478,7 +478,7 @@ namespace CutControl
         private static string ModbusPara = "ModbusPara";
         /// <summary>
         /// One IniFile instance is shared by every read and write. ReadFile(path) and
-        /// WriteFile(path) change its Path, and later calls keep using that changed path.
+        /// WriteFile(path) change its Path, and ReadFile() and WriteFile() set it back to the default path.
         /// </summary>
         private static IniFile inifile = null;
         /// <summary>
@@ -539,6 +539,8 @@ namespace CutControl
             // readfile does not hit a null object.
             if (inifile == null)
                 inifile = new IniFile(Path);
+            else
+                inifile.Path = Path;
             readfile();
         }
         /// <summary>
@@ -601,6 +603,8 @@ namespace CutControl
             CreatPath();
             if (inifile == null)
                 inifile = new IniFile(Path);
+            else
+                inifile.Path = Path;
             writefile();
         }
         /// <summary>
