@@ -179,8 +179,8 @@ namespace CutControl
         }
 
         /// <summary>
-        /// As in the Modbus class, this single instance is shared, and the path overloads redirect
-        /// it for every later call.
+        /// As in the Modbus class, this single instance is shared. The path overloads redirect
+        /// it, and the plain overloads point it back at the default file.
         /// </summary>
         private static IniFile inifile = null;
         /// <summary>
@@ -237,6 +237,8 @@ namespace CutControl
             CreatPath();
             if (inifile == null)
                 inifile = new IniFile(Path);
+            else
+                inifile.Path = Path;
             readfile();
         }
         /// <summary>
@@ -289,6 +291,8 @@ namespace CutControl
             CreatPath();
             if (inifile == null)
                 inifile = new IniFile(Path);
+            else
+                inifile.Path = Path;
             writefile();
         }
         /// <summary>
