@@ -1804,6 +1804,9 @@ namespace CutControl
                         case "IsBeside_Dis":
                             IsBeside_Dis = File_xml.GetInt32(node, "Simple", "Value", 1);
                             break;
+                        case "Beside_Dis_AccAft":
+                            Beside_Dis_AccAft = File_xml.GetInt32(node, "Simple", "Value", 500);
+                            break;
                         case "BesideDis_SpeedScale":
                            BesideDis_Speed = File_xml.GetInt32(node, "Simple", "Value", 40);
                             break;
@@ -1875,6 +1878,7 @@ namespace CutControl
             File_xml.WriteValue(xtw, "Simple", "Cut_Speed_LowSpeed", cut_Speed_LowSpeed);
             File_xml.WriteValue(xtw, "Simple", "AirPressCut", airPressCut);
             File_xml.WriteValue(xtw, "Simple", "IsBeside_Dis", isBeside_Dis);
+            File_xml.WriteValue(xtw, "Simple", "Beside_Dis_AccAft", beside_Dis_AccAft);
             File_xml.WriteValue(xtw, "Simple", "BesideDis_SpeedScale", besideDis_SpeedScale);
             File_xml.WriteValue(xtw, "Simple", "EndCutNum", endCutNum);
 
