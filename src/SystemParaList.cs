@@ -508,8 +508,8 @@ namespace CutControl
 		}
 		/// <summary>
 		/// CreatPath always runs against the default location, even when another path is given.
-		/// When the shared IniFile object already exists, its Path is switched to the given path.
-		/// That switch is not undone, so later default-path calls go on using it.
+		/// When the shared IniFile object already exists, its Path is switched to the given path
+		/// for the read and pointed back at the default path afterwards.
 		/// </summary>
 		public static void ReadFile(string path)
 		{
@@ -525,6 +525,7 @@ namespace CutControl
 				SystemParaList.inifile.Path = path;
 			}
 			SystemParaList.readfile();
+			SystemParaList.inifile.Path = SystemParaList.Path;
 		}
 		/// <summary>
 		/// Every key lives in the "System" section. The fallbacks are 10 s for alarm times, 1.0 s
@@ -595,8 +596,8 @@ namespace CutControl
 			SystemParaList.inifile.WriteValue("System", "WaitVaccumRunNormalAlarmTime", SystemParaList.WaitVaccumRunNormalAlarmTime);
 		}
 		/// <summary>
-		/// Writes all settings to the given path. The shared IniFile object keeps pointing at that
-		/// path after the call returns.
+		/// Writes all settings to the given path. The shared IniFile object is pointed back at the
+		/// default path after writing.
 		/// </summary>
 		public static void WriteFile(string path)
 		{
@@ -631,6 +632,7 @@ namespace CutControl
 			SystemParaList.inifile.WriteValue("System", "ClothPushCylinderUpMode", (int)SystemParaList.ClothPushCylinderUpMode);
 			SystemParaList.inifile.WriteValue("System", "ProductGcodeLog", SystemParaList.ProductGcodeLog);
 			SystemParaList.inifile.WriteValue("System", "WaitVaccumRunNormalAlarmTime", SystemParaList.WaitVaccumRunNormalAlarmTime);
+			SystemParaList.inifile.Path = SystemParaList.Path;
 		}
 		/// <summary>
 		/// This is the XML version of CreatPath and makes sure SystemPara.xml exists. Failures are
