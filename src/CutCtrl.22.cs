@@ -51,6 +51,7 @@ namespace CutControl
       checkHasPikes();
       if (m_CheckPikesInfoList.Count > 0 && CutParaList.IsUseChecksPikesPos)
       {
+       bool generated = true;
        try
        {
         GCodeProduce.Load_CheckPikes(
@@ -64,12 +65,13 @@ namespace CutControl
         ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
         Global.curInfo = Info.Alarm_FileIOError;
         FIleIOErrorIndex = 35;
+        generated = false;
        }
        // The file name plus a suffix labels the loaded program. It falls back to the suffix alone
        // when no file is loaded.
        string path = CurFileData == null ? "" : CurFileData.FileName;
        path += "-Load_CheckPikes";
-       bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
+       bool ret = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
        if (ret)
        {
         GcodeRun(29);
@@ -91,6 +93,7 @@ namespace CutControl
       else if (FactoryParaList.LockPlatenExit&&CutParaList.PlatenCtrl==Enum_PlatenCtrl.Hand)
       {
        
+       bool generated = true;
        try
        {
         GCodeProduce.LoadAdjustPlaten();
@@ -100,10 +103,11 @@ namespace CutControl
         ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
         Global.curInfo = Info.Alarm_FileIOError;
         FIleIOErrorIndex = 36;
+        generated = false;
        }
        string path = CurFileData == null ? "" : CurFileData.FileName;
        path += "-LoadAdjustPlaten";
-       bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
+       bool ret = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
        if (ret)
        {
         GcodeRun(35);
@@ -200,6 +204,7 @@ namespace CutControl
      checkHasPikes();
      if (m_CheckPikesInfoList.Count > 0 && CutParaList.IsUseChecksPikesPos)
      {
+      bool generated = true;
       try
       {
        GCodeProduce.Load_CheckPikes(
@@ -211,10 +216,11 @@ namespace CutControl
        ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
        Global.curInfo = Info.Alarm_FileIOError;
        FIleIOErrorIndex = 49;
+       generated = false;
       }
       string path = CurFileData == null ? "" : CurFileData.FileName;
       path += "-CheckPikes";
-      bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
+      bool ret = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
       if (ret)
       {
        GcodeRun(33);
@@ -234,6 +240,7 @@ namespace CutControl
      else if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
      {
       
+      bool generated = true;
       try
       {
        GCodeProduce.LoadAdjustPlaten();
@@ -243,10 +250,11 @@ namespace CutControl
        ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
        Global.curInfo = Info.Alarm_FileIOError;
        FIleIOErrorIndex = 50;
+       generated = false;
       }
       string path = CurFileData == null ? "" : CurFileData.FileName;
       path += "-LoadAdjustPlaten";
-      bool ret = HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
+      bool ret = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
       if (ret)
       {
        GcodeRun(48);
@@ -435,6 +443,7 @@ namespace CutControl
        if (FactoryParaList.LockPlatenExit && CutParaList.PlatenCtrl == Enum_PlatenCtrl.Hand)
        {
         
+        bool generated = true;
         try
         {
          GCodeProduce.LoadAdjustPlaten();
@@ -444,10 +453,11 @@ namespace CutControl
          ErrorInfo.ErrorMsg_Alarm_FileIOError = ex.Message;
          Global.curInfo = Info.Alarm_FileIOError;
          FIleIOErrorIndex = 51;
+         generated = false;
         }
         string path = CurFileData == null ? "" : CurFileData.FileName;
         path += "-LoadAdjustPlaten";
-        bool ret1 = HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
+        bool ret1 = generated && HardWareSet.LoadRGcode(GCodeProduce.NcPath, path);
         if (ret1)
         {
          GcodeRun(36);
