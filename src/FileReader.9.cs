@@ -78,8 +78,9 @@ namespace CutControl
                 else if (data[n].StartsWith("N") && Regex.IsMatch(data[n], Code_N))
                 {
                     // A new N line closes the previous piece. Paths left with no points are
-                    // dropped, and so is the piece if no paths remain. Only the last piece in the
-                    // file is cleaned after the loop. Every earlier piece is cleaned here.
+                    // dropped, and so is the piece if no paths and no punches remain. Only the
+                    // last piece in the file is cleaned after the loop. Every earlier piece is
+                    // cleaned here.
                     if (locusTmp != null)//最后一个记录点，系统认为是裁片结束的标记。
                     {
                         for (int i = 0; i < locusTmp.PosList.Count; i++)
@@ -92,7 +93,7 @@ namespace CutControl
                                 i--;
                             }
                         }
-                        if (locusTmp.PosList.Count == 0)
+                        if (locusTmp.PosList.Count == 0 && locusTmp.PolePosList.Count == 0)
                             datasave.LocusList.Remove(locusTmp);
                     }
                     flag = true;                                                        //模拟标记为真，说明行走至坐标模拟裁片点，裁片为模拟状态。
