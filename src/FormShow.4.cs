@@ -154,7 +154,7 @@ namespace CutControl
                                             DrawLines_Thread(GraphicsShowBufferList, pointfMG.ToArray());
                                             pointfMG.RemoveRange(0, pointfMG.Count - 1);//去掉前一部分显示坐标
                                         }
-                                        pointfMG = new List<PointF>();
+                                        pointfMG = new List<PointF>(pointfMG);
                                     }
                                     else if (TaskList.CutIndex_Point < j1)
                                         pen.Color = ColorPen.GetColor(ColorPen.Locus_Cutting);
@@ -215,7 +215,7 @@ namespace CutControl
                         // appears. For example, with BiaoJiDis = 0.5 and segments of 0.2, roughly
                         // every third point is kept. A skipped point never reaches pointfMG or the
                         // marker code below.
-                        if (j1 != 0)
+                        if (j1 != 0 && j1 != dataList.LocusList[i].PosList[j].PosList.Count - 2)
                         {
                             sumdis += pos1.LineDis;//根据线段距离，累加线段长度
                             if ((sumdis > BiaoJiDis || pos1.Pointtype != PointType.Locuspos
