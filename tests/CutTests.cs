@@ -363,6 +363,18 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void The_pick_up_table_solo_button_lights_the_solo_lamp()
+        {
+            MachineVersionChanged();
+            Keep(() => FactoryParaList.TidyTableExit, v => FactoryParaList.TidyTableExit = v, true);
+            Keep(() => FactoryParaList.TidyCtrlType, v => FactoryParaList.TidyCtrlType = v, TidyTableCtrl.LianDong_DanDong);
+            MachineVersionChanged();
+            Set(HardWareSet.DI_TidyTableType2_DanDongMoveBtn, true);
+            Assert.True(Until(() => HardWareSet.DO_TidyTableType2_DanDongBtnLamp.Value, 5), State);
+            Assert.False(HardWareSet.DO_TidyTableType2_LianDongBtnLamp.Value);
+        }
+
+        [Fact]
         public void Hand_code_6_grinds_the_knife_once()
         {
             Set(HardWareSet.DI_YPlatform_CodeNumSecBit, true);
@@ -385,6 +397,40 @@ namespace CutControl.Tests
             // The move is loaded while the task still reads Ready: wait for Ready at the origin.
             double x = 40.0 - MachineParaList.MAKERPilotLampPosX, y = 20.0 - MachineParaList.MAKERPilotLampPosY;
             Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready && Math.Abs(CutCtrl.XCmdPos - x) < 0.05 && Math.Abs(CutCtrl.YCmdPos - y) < 0.05, 30), $"{State} X={CutCtrl.XCmdPos} Y={CutCtrl.YCmdPos}");
+        }
+
+        [Fact]
+        public void Releasing_the_Z_hand_button_in_the_Z_PPU_routine_stops_Z()
+        {
+            Keep(() => CutParaList.BMP_ZAxisMove, v => CutParaList.BMP_ZAxisMove = v, 5);
+            Set(HardWareSet.DI_YPlatform_CodeNumFirBit, true);
+            Set(HardWareSet.DI_YPlatform_CodeNumThrBit, true);
+            C.StartTask_Debug_ZPPU();
+            try
+            {
+                Assert.Equal(SysRunStatus.Debug_ZPPU, CutCtrl.CurTask);
+                Set(HardWareSet.DI_YPlatform_HandBtn, true);
+                Assert.True(Until(() => CutCtrl.HardWare.AX_AxisIsMoving(3), 10), "Z never started");
+                Set(HardWareSet.DI_YPlatform_HandBtn, false);
+                Assert.True(Until(() => !CutCtrl.HardWare.AX_AxisIsMoving(3), 2), "Z still running after the release");
+            }
+            finally { C.StopTask_Debug_ZPPU(); CutCtrl.HardWare.ZStop(MachineParaList.ZAcc, 2 * MachineParaList.ZAcc); }
+        }
+
+        [Fact]
+        public void Releasing_the_fast_belt_pedal_stops_the_belt_though_the_knife_went_down_meanwhile()
+        {
+            Keep(() => FactoryParaList.CBeltCtrlStyle, v => FactoryParaList.CBeltCtrlStyle = v, CBeltControlStyle.WheelCtrl);
+            Keep(() => FactoryParaList.CBeltPosMode, v => FactoryParaList.CBeltPosMode = v, CBeltPosModeEnum.BianMaQi);
+            Keep(() => FactoryParaList.IsHave_CbeltFeed, v => FactoryParaList.IsHave_CbeltFeed = v, true);
+            MachineVersionChanged();
+            Keep(() => SystemParaList.KnifeCylinderUpMode, v => SystemParaList.KnifeCylinderUpMode = v, CylinderMode.DI);
+            undo.Add(() => HardWareSet.DO_CBelt_MoveCW.Value = false);
+            Set(HardWareSet.DI_CBelt_FootBtnFast, true);
+            Assert.True(Until(() => HardWareSet.DO_CBelt_MoveCW.Value, 10), "the belt never ran: " + State);
+            Set(HardWareSet.DI_Head_Knife_UPPos, false);
+            Set(HardWareSet.DI_CBelt_FootBtnFast, false);
+            Assert.True(Until(() => !HardWareSet.DO_CBelt_MoveCW.Value, 2), "the belt still runs: " + State);
         }
 
         [Fact]

@@ -111,6 +111,34 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void Cool_knife_forward_with_the_knife_still_back_raises_its_DI_fault()
+        {
+            MyDI back = HardWareSet.DI_Head_CoolKnifeBackPos;
+            MyDO fwd = HardWareSet.DO_CoolKnife_Forward;
+            var limit = typeof(CutCtrl).GetField("maxdiLoseTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            int oldLimit = (int)limit.GetValue(m.Ctrl);
+            uint c = back.Instance.Channel;
+            try
+            {
+                limit.SetValue(m.Ctrl, 300);
+                SimCard.SetExtInput((int)c / 16, (int)c % 16, true);
+                back.Enable = fwd.Enable = true;
+                Wait(() => back.Value, 5000);
+                fwd.Value = true;
+                Wait(() => Global.curInfo == Info.Alarm_DI_DIFaultOfCoolKnife, 5000);
+            }
+            finally
+            {
+                fwd.Value = false;
+                back.Enable = fwd.Enable = false;
+                SimCard.SetExtInput((int)c / 16, (int)c % 16, false);
+                limit.SetValue(m.Ctrl, oldLimit);
+                if (Global.curInfo == Info.Alarm_DI_DIFaultOfCoolKnife) Global.curInfo = Info.Space;
+                Unhome();
+            }
+        }
+
+        [Fact]
         public void Point_move_reaches_its_target()
         {
             var d = new MoveRealTimeData();
@@ -166,6 +194,23 @@ namespace CutControl.Tests
                 Wait(() => HardWareSet.G_State == GR_State.Ready && HardWareSet.CurRunRow >= code.Length - 1, 60000);
                 Assert.Equal(1000, Pulses(1));
                 Assert.Equal(400, Pulses(2));
+                Assert.Equal(SysRunStatus.Space, CutCtrl.CurTask);
+            }
+            finally { MoveToZero(); }
+        }
+
+        [Fact]
+        public void Program_with_a_Z_axis_speed_line_runs_past_it_to_GOVER()
+        {
+            string[] code = { "ORG X0 Y0 Z0", "ASP L1 H6 AC100 DC100", "ASPZ L1 H6 AC100 DC100", "GSP L1 H6 AC100 DC100", "G0 X4 Y1", "GOVER" };
+            string path = Path.GetFullPath("hardware_test_aspz.nc");
+            File.WriteAllLines(path, code);
+            try
+            {
+                Assert.True(HardWareSet.LoadRGcode(path, "hardware_test_aspz"));
+                HardWareSet.G_Run();
+                Wait(() => HardWareSet.G_State == GR_State.Ready && HardWareSet.CurRunRow >= code.Length - 1, 20000);
+                Assert.Equal(400, Pulses(1));
                 Assert.Equal(SysRunStatus.Space, CutCtrl.CurTask);
             }
             finally { MoveToZero(); }

@@ -20,7 +20,7 @@ namespace CutControl.Tests
 
         static string Sample(string n, [CallerFilePath] string src = "") { return Path.Combine(Path.GetDirectoryName(src), "samples", n); }
 
-        // addjs sets DealStop when the job is queued; a refused file leaves it false and sets the read-failed warning.
+        // addjs sets DealStop when it ends, whether the job is queued or not; a refused file also sets the read-failed warning.
         JobSheet Add(string name)
         {
             var js = new JobSheet { FilePath = Sample(name), FileName = name };
@@ -68,6 +68,23 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void The_cut_bounds_take_in_the_last_point_of_an_open_path()
+        {
+            Import("sample.mark", d =>
+            {
+                var part = new OnePosList();
+                foreach (var p in new[] { new Point(0, 0), new Point(100, 0), new Point(100, 80) }) part.PosList.Add(new LocusPos { Pos = p });
+                var data = new OneCutData();
+                data.LocusList.Add(new OneLocus());
+                data.LocusList[0].PosList.Add(part);
+                m.Ctrl.GetCurCutBoundRect(data, 0, 0);
+                Assert.Equal(80, data.B_Rect.Height_Y, 6);
+                Assert.Equal(80, data.LocusList[0].B_Rect.MaxY, 6);
+                Assert.Equal(180, data.B_Rect.Circumference, 6);
+            });
+        }
+
+        [Fact]
         public void Mark_file_gives_a_square_with_punch()
         {
             Import("sample.mark", d =>
@@ -108,6 +125,21 @@ namespace CutControl.Tests
             finally { CutParaList.DXF_Text_PieceName_Read = read; }
         }
 
+        // A point notch (layer 80) without its optional angle (code 50, default 0) ends where the punch point after it begins.
+        [Fact]
+        public void Astm_point_notch_without_angle_leaves_the_next_entity_alone()
+        {
+            CutParaList.DXFType = Enum_DXFType.ClothCad;
+            Import("astm_point_notch.dxf", d =>
+            {
+                OneLocus l = d.LocusList.Single();
+                At(50, 50, l.PolePosList.Single().Pos);
+                LocusPos notch = l.PosList.Single().PosList.Single(p => p.Pointtype == PointType.ICutpos);
+                At(0, 50, notch.Pos);
+                At(5, 50, notch.IVUCutPos.Pos);
+            });
+        }
+
         [Fact]
         public void Dxf_without_blocks_is_read_again_as_PGM()
         {
@@ -116,6 +148,49 @@ namespace CutControl.Tests
             {
                 Square(d.LocusList[0].PosList.Single(), 0, 0, 100, 0, 100, 50, 0, 50, 0, 0);
                 Square(d.LocusList[1].PosList.Single(), 200, 0, 260, 0, 230, 40, 200, 0);
+            });
+        }
+
+        [Fact]
+        public void Punch_and_notch_counts_are_those_of_the_file()
+        {
+            CutParaList.DXFType = Enum_DXFType.ClothCad;
+            Import("astm.dxf", d => { Assert.Equal(1, d.NumOfPunch); Assert.Equal(1, d.NumOfICut); });
+        }
+
+        // The second punch gives only X after M43; Y stays 50 from the first, which keeps its place.
+        [Fact]
+        public void Gerber_punch_with_X_alone_is_a_new_punch()
+        {
+            Import("punchx.cut", d =>
+            {
+                var p = d.LocusList.Single().PolePosList;
+                Assert.Equal(2, p.Count);
+                At(50, 50, p[0].Pos);
+                At(30, 50, p[1].Pos);
+            });
+        }
+
+        // Duplicate-line removal on a piece with an outline and an inner stroke, no earlier piece: both stay separate paths.
+        [Fact]
+        public void Duplicate_line_removal_keeps_the_parts_of_a_piece_apart()
+        {
+            CutParaList.DXFType = Enum_DXFType.ClothCad;
+            Import("pgm.dxf", d =>
+            {
+                var inner = new OnePosList();
+                foreach (var xy in new[] { new[] { 10.0, 10 }, new[] { 20.0, 10 }, new[] { 20.0, 20 } })
+                    inner.PosList.Add(new LocusPos { Pos = new Point(xy[0], xy[1]) });
+                d.LocusList[0].PosList.Add(inner);
+                try
+                {
+                    m.Ctrl.RemoveRepetLineTest(1);
+                    OneLocus l = m.Ctrl.RemoveRepetLineTest_FileData.LocusList[0];
+                    Assert.Equal(2, l.PosList.Count);
+                    Square(l.PosList[0], 0, 0, 100, 0, 100, 50, 0, 50, 0, 0);
+                    Square(l.PosList[1], 10, 10, 20, 10, 20, 20);
+                }
+                finally { m.Ctrl.TestClose(); }
             });
         }
 
@@ -153,6 +228,25 @@ namespace CutControl.Tests
                 Assert.All(rect.PosList.Single().PosList, p => Assert.True(MathHelper.Dis(p.Pos, new Point(125, 75)) > 75));
                 Assert.All(d.LocusList.Single(l => l != rect).PosList.Single().PosList, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(125, 75)), 29.99, 30.01));
             });
+        }
+
+        // An ARC read at DXF scale 2: centre and radius double, its angles (degrees) do not.
+        [Fact]
+        public void AutoCad_arc_angles_are_not_scaled_by_the_dxf_scale()
+        {
+            double scale = CutParaList.DXFScale;
+            CutParaList.DXFScale = 2;
+            try
+            {
+                ImportAutoCad("acad_arc.dxf", d =>
+                {
+                    var arc = d.LocusList.Single().PosList.Single().PosList;
+                    Assert.All(arc, p => Assert.InRange(MathHelper.Dis(p.Pos, new Point(200, 200)), 99.9, 100.1));
+                    At(300, 200, arc.First().Pos);
+                    At(200, 300, arc.Last().Pos);
+                });
+            }
+            finally { CutParaList.DXFScale = scale; }
         }
 
         [Fact]

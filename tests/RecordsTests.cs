@@ -227,6 +227,28 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void CutPara_ReadFile_after_a_save_elsewhere_reads_the_knife_up_delay_from_its_own_file()
+        {
+            double old = CutParaList.KnifeUp_KnifeFirst_DelayTime;
+            string other = Path.Combine(Path.GetTempPath(), "cc_cutpara_" + Guid.NewGuid().ToString("N") + ".ini");
+            try
+            {
+                CutParaList.KnifeUp_KnifeFirst_DelayTime = 100;
+                CutParaList.WriteFile();
+                CutParaList.KnifeUp_KnifeFirst_DelayTime = 200;
+                CutParaList.WriteFile(other);
+                CutParaList.ReadFile();
+                Assert.Equal(100, CutParaList.KnifeUp_KnifeFirst_DelayTime);
+            }
+            finally
+            {
+                CutParaList.KnifeUp_KnifeFirst_DelayTime = old;
+                CutParaList.WriteFile();
+                File.Delete(other);
+            }
+        }
+
+        [Fact]
         public void VerifyPassword_refuses_a_wrong_one_and_accepts_one_set_by_changePassword()
         {
             Register r = new Register();
