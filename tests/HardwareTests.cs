@@ -182,6 +182,44 @@ namespace CutControl.Tests
         }
 
         [Fact]
+        public void Feed_table_button_change_raises_its_DI_event_once()
+        {
+            int n = 0;
+            DIChangeHelper count = v => n++;
+            bool enable = HardWareSet.DI_FeedTable_MoveCW.Enable;
+            HardWareSet.DI_FeedTable_MoveCW.Enable = true;
+            Hw.DI_Event_FeedTable_MoveCW += count;
+            try
+            {
+                HardWareSet.DI_FeedTable_MoveCW.Instance.DIChange_Event(HardWareSet.DI_FeedTable_MoveCW);
+                Assert.Equal(1, n);
+            }
+            finally
+            {
+                Hw.DI_Event_FeedTable_MoveCW -= count;
+                HardWareSet.DI_FeedTable_MoveCW.Enable = enable;
+            }
+        }
+
+        [Fact]
+        public void IO_board_output_on_channel_64_leaves_the_output_image_alone()
+        {
+            var dout = new MyDO();
+            dout.Instance.Device = IODevice.IOCard;
+            dout.Instance.Channel = 64;
+            lock (HardWareSet.DIOLock)
+            {
+                ulong image = HardWareSet.DOGroupValue;
+                try
+                {
+                    dout.Value = (image & 1) != 0;
+                    Assert.Equal(image, HardWareSet.DOGroupValue);
+                }
+                finally { HardWareSet.DOGroupValue = image; }
+            }
+        }
+
+        [Fact]
         public void G0_G1_program_loaded_by_LoadRGcode_runs_to_GOVER()
         {
             string[] code = { "ORG X0 Y0 Z0", "ASP L1 H6 AC100 DC100", "GSP L1 H6 AC100 DC100", "G0 X5 Y3", "G1 X10 Y4", "GOVER" };
