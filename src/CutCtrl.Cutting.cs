@@ -1,4 +1,4 @@
-using pribevexCommon;
+using adtoCommon;
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;

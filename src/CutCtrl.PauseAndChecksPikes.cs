@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using pribevexCommon;
+using adtoCommon;
 using log4net;
 namespace CutControl
 {

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Threading;
 using System.Diagnostics;
-using pribevexCommon;
+using adtoCommon;
 
 namespace CutControl
 {

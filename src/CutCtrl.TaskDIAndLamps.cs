@@ -1,5 +1,5 @@
 
-using pribevexCommon;
+using adtoCommon;
 using CutControl;
 using log4net;
 

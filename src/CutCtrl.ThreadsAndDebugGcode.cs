@@ -6,7 +6,7 @@ using System.Xml.XPath;
 
 using System.Management;
 
-using pribevexCommon;
+using adtoCommon;
 
 using log4net;
 using log4net.Config;

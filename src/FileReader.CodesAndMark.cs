@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using pribevexCommon;
+using adtoCommon;
 
 namespace CutControl
 {

@@ -568,8 +568,8 @@ namespace CutControl
             onedata.FilePath = filepath;
             string FileName = "", Exten = "";
             //获取string型数据文本
-            pribevexCommon.FileHelper.GetFileContent(filepath, ref FileName, ref Exten);
-            String[] lineString = pribevexCommon.StringHelper.SplitString(FileName, '*');
+            adtoCommon.FileHelper.GetFileContent(filepath, ref FileName, ref Exten);
+            String[] lineString = adtoCommon.StringHelper.SplitString(FileName, '*');
             
             if (!GetPosData_Jsmg(onedata, lineString) || onedata.LocusList.Count == 0)
             {
@@ -625,8 +625,8 @@ namespace CutControl
             onedata.FilePath = filepath;
             string FileName = "", Exten = "";
             //获取string型数据文本
-            pribevexCommon.FileHelper.GetFileContent(filepath, ref FileName, ref Exten);
-            String[] lineString = pribevexCommon.StringHelper.SplitString(FileName, '*');
+            adtoCommon.FileHelper.GetFileContent(filepath, ref FileName, ref Exten);
+            String[] lineString = adtoCommon.StringHelper.SplitString(FileName, '*');
             
             if (!GetPosData_Mark(onedata, lineString) || onedata.LocusList.Count == 0)
             {

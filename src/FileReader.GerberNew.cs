@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using pribevexCommon;
+using adtoCommon;
 using System.Text.RegularExpressions;
 
 namespace CutControl
@@ -246,7 +246,7 @@ namespace CutControl
                         //新建打孔对象，并将此对象加入Pos集合newpolepos打孔点集合中
                         newpolepos = new PunchPos();
                         //获得GCode坐标点
-                        string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                        string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                         if (!IsNum(currpos[0].Substring(1))) return false;
                         if (!IsNum(currpos[1])) return false;
                         pointx = System.Convert.ToInt32(currpos[0].Substring(1));
@@ -266,7 +266,7 @@ namespace CutControl
                         {
                             // With the tool up, a coordinate line only moves the pending start
                             // position. Nothing is added until the next M14.
-                            string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if (currpos.Length == 2 && IsNum(currpos[0].Substring(1)) && IsNum(currpos[1]))
                             {
                                 pointx = System.Convert.ToInt32(currpos[0].Substring(1));
@@ -282,7 +282,7 @@ namespace CutControl
                             {
                                 LocusPos newpos = new LocusPos();
                                 //获得GCode坐标点
-                                string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                                string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                                 if (currpos.Length != 2) return false;
                                 if (!IsNum(currpos[0].Substring(1))) return false;
                                 if (!IsNum(currpos[1])) return false;
@@ -325,7 +325,7 @@ namespace CutControl
                                 if (newposlist.PosList.Count > 0)
                                 {
                                     //获得GCode坐标点
-                                    string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                                    string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                                     if (currpos.Length != 2) return false;
                                     if (!IsNum(currpos[0].Substring(1))) return false;
                                     if (!IsNum(currpos[1])) return false;
@@ -352,7 +352,7 @@ namespace CutControl
                                 else
                                 {
                                     //获得GCode坐标点
-                                    string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                                    string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                                     // With an empty path, the knife line only moves the raw
                                     // position.
                                     if (currpos.Length != 2) return false;
@@ -371,7 +371,7 @@ namespace CutControl
                                     //新建打孔对象，并将此对象加入Pos集合newpolepos打孔点集合中
                                     newpolepos = new PunchPos();
                                     //获得GCode坐标点
-                                    string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                                    string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                                     if (!IsNum(currpos[0].Substring(1))) return false;
                                     if (!IsNum(currpos[1])) return false;
                                     pointx = System.Convert.ToInt32(currpos[0].Substring(1));
@@ -385,7 +385,7 @@ namespace CutControl
                                 else
                                 {
                                     //获得GCode坐标点
-                                    string[] currpos = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                                    string[] currpos = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                                     if (currpos.Length != 2) return false;
                                     if (!IsNum(currpos[0].Substring(1))) return false;
                                     if (!IsNum(currpos[1])) return false;
@@ -466,7 +466,7 @@ namespace CutControl
                     //2、关闭换刀路的标识
                     outpunchon = true;
                     //3、取得坐标点
-                    string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                    string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                     // Exactly one Y separator is required. Anything else fails the read.
                     if (currpos.Length == 2 && IsNum(currpos[0].Substring(1)) && IsNum(currpos[1]))
                     {
@@ -551,7 +551,7 @@ namespace CutControl
                         newposlist.PosList.Add(tempposition);
 
                         LocusPos pos = new LocusPos();
-                        string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                        string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                         if (currpos.Length != 2) return false;
                         if (!IsNum(currpos[0].Substring(1))) return false;
                         if (!IsNum(currpos[1])) return false;
@@ -586,7 +586,7 @@ namespace CutControl
                         // If the tool was already down, the point just extends the current path.
                         LocusPos pos = new LocusPos();
                         //获得GCode坐标点
-                        string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                        string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                         if (currpos.Length != 2) return false;
                         if (!IsNum(currpos[0].Substring(1))) return false;
                         if (!IsNum(currpos[1])) return false;
@@ -815,7 +815,7 @@ namespace CutControl
                     //2、增加此定位孔
                     newpolepos = new PunchPos();
                     //取得坐标点
-                    string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                    string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                     if (!IsNum(currpos[0].Substring(1))) return false;
                     if (!IsNum(currpos[1])) return false;
                     pointx = System.Convert.ToInt32(currpos[0].Substring(1));
@@ -925,7 +925,7 @@ namespace CutControl
                     temppos = temppos.Replace("d2", "");
 
                     //2、取得坐标点
-                    string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                    string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                     if (!IsNum(currpos[0].Substring(1))) return false;
                     if (!IsNum(currpos[1])) return false;
                     pointx = System.Convert.ToInt32(currpos[0].Substring(1));
@@ -1236,7 +1236,7 @@ namespace CutControl
                     temppos = temppos.Replace("q", "");
 
                     // QX...Y... lines only move the raw position. Neither adds a point.
-                    string[] currpos = pribevexCommon.StringHelper.SplitString(temppos, 'Y');
+                    string[] currpos = adtoCommon.StringHelper.SplitString(temppos, 'Y');
                     if (!IsNum(currpos[0].Substring(1))) return false;
                     if (!IsNum(currpos[1])) return false;
                     pointx = System.Convert.ToInt32(currpos[0].Substring(1));

@@ -444,7 +444,7 @@ namespace CutControl
                     {
                         // XY lines are split on 'Y'. parts[0] still holds the leading X, which
                         // Substring(1) drops, and parts[1] is the Y number.
-                        string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                        string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                         // Both halves must be numeric. A line such as "X12Y" or one with a second
                         // Y fails the whole parse.
                         if ((parts.Length == 2) && IsNum(parts[0].Substring(1)) && IsNum(parts[1]))
@@ -460,7 +460,7 @@ namespace CutControl
                     else if (!inICutMode && !inPunchMode)
                     {
                         LocusPos pos = new LocusPos();
-                        string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                        string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                         if ((parts.Length != 2) || !IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                         {
                             return false;
@@ -503,7 +503,7 @@ namespace CutControl
                     {
                         if (currentPosList.PosList.Count > 0)
                         {
-                            string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if ((parts.Length != 2) || !IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                             {
                                 return false;
@@ -526,7 +526,7 @@ namespace CutControl
                         }
                         else
                         {
-                            string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if ((parts.Length != 2) || !IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                             {
                                 return false;
@@ -542,7 +542,7 @@ namespace CutControl
                         if (currentPosList.PosList.Count > 0)
                         {
                             punchPos = new PunchPos();
-                            string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if (!IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                             {
                                 return false;
@@ -559,7 +559,7 @@ namespace CutControl
                         }
                         else
                         {
-                            string[] parts = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] parts = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if ((parts.Length != 2) || !IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                             {
                                 return false;
@@ -577,7 +577,7 @@ namespace CutControl
                     string expression = data[i].Replace("M15", "");
                     expression = expression.Replace("m15", "");
                     penUp = true;
-                    string[] parts = pribevexCommon.StringHelper.SplitString(expression, 'Y');
+                    string[] parts = adtoCommon.StringHelper.SplitString(expression, 'Y');
                     if ((parts.Length == 2) && IsNum(parts[0].Substring(1)) && IsNum(parts[1]))
                     {
                         rawX = Convert.ToInt32(parts[0].Substring(1));
@@ -641,7 +641,7 @@ namespace CutControl
                         lastPos = startPos;
                         currentPosList.PosList.Add(startPos);
                         LocusPos pos = new LocusPos();
-                        string[] parts = pribevexCommon.StringHelper.SplitString(expression, 'Y');
+                        string[] parts = adtoCommon.StringHelper.SplitString(expression, 'Y');
                         // The start point is added before the coordinates are validated. On
                         // failure the segment is already attached with one point, and the method
                         // returns false.
@@ -686,7 +686,7 @@ namespace CutControl
                     else
                     {
                         LocusPos pos = new LocusPos();
-                        string[] parts = pribevexCommon.StringHelper.SplitString(expression, 'Y');
+                        string[] parts = adtoCommon.StringHelper.SplitString(expression, 'Y');
                         if ((parts.Length != 2) || !IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                         {
                             return false;
@@ -922,7 +922,7 @@ namespace CutControl
                     expression = expression.Replace("M44", "");
                     expression = expression.Replace("m44", "");
                     punchPos = new PunchPos();
-                    string[] parts = pribevexCommon.StringHelper.SplitString(expression, 'Y');
+                    string[] parts = adtoCommon.StringHelper.SplitString(expression, 'Y');
                     // parts.Length is not checked. The regex match is what guarantees that a 'Y'
                     // is present.
                     if (!IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
@@ -991,7 +991,7 @@ namespace CutControl
                     str3 = str3.Replace("d1", "");
                     str3 = str3.Replace("D2", "");
                     str3 = str3.Replace("d2", "");
-                    string[] parts = pribevexCommon.StringHelper.SplitString(str3, 'Y');
+                    string[] parts = adtoCommon.StringHelper.SplitString(str3, 'Y');
                     if (!IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                     {
                         return false;
@@ -1029,7 +1029,7 @@ namespace CutControl
                     // Substring(1) skips the axis letter.
                     string str6 = data[i].Replace("Q", "");
                     str6 = str6.Replace("q", "");
-                    string[] parts = pribevexCommon.StringHelper.SplitString(str6, 'Y');
+                    string[] parts = adtoCommon.StringHelper.SplitString(str6, 'Y');
                     if (!IsNum(parts[0].Substring(1)) || !IsNum(parts[1]))
                     {
                         return false;

@@ -452,7 +452,7 @@ namespace CutControl
                     // is the bare number.
                     if (start_locus)
                     {
-                        string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                        string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                         // Not a number
                         if (cont.Length == 2 && IsNum(cont[0].Substring(1)) && IsNum(cont[1]))
                         {
@@ -468,7 +468,7 @@ namespace CutControl
                     {
                         LocusPos tmp = new LocusPos();
 
-                        string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                        string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                         if (!(cont.Length == 2))
                         {
                             return false;
@@ -518,7 +518,7 @@ namespace CutControl
                         // move exceeds 0.01 on either axis.
                         if (dot_locus.PosList.Count > 0)
                         {
-                            string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
                             if (!(cont.Length == 2))
                             {
                                 return false;
@@ -555,7 +555,7 @@ namespace CutControl
                         }
                         else
                         {
-                            string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
 
                             if (!(cont.Length == 2))
                             {
@@ -578,7 +578,7 @@ namespace CutControl
                         if (dot_locus.PosList.Count > 0)
                         {
                             pos_punch = new PunchPos();
-                            string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
 
                             if (!IsNum(cont[0].Substring(1)))
                             {
@@ -598,7 +598,7 @@ namespace CutControl
                         }
                         else
                         {
-                            string[] cont = pribevexCommon.StringHelper.SplitString(data[i], 'Y');
+                            string[] cont = adtoCommon.StringHelper.SplitString(data[i], 'Y');
 
                             if (!(cont.Length == 2))
                             {
@@ -633,7 +633,7 @@ namespace CutControl
                     string newt = data[i].Replace("M15", ""); ;
                     newt = newt.Replace("m15", "");
                     start_locus = true;
-                    string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                    string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
                     if (cont.Length == 2 && IsNum(cont[0].Substring(1)) && IsNum(cont[1]))
                     {
                         Pos_x = System.Convert.ToInt32(cont[0].Substring(1, cont[0].Length - 1));
@@ -724,7 +724,7 @@ namespace CutControl
                         // only, and such a path is dropped later if it is the last locus.
                         LocusPos tmp_pos = new LocusPos();
 
-                        string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                        string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
                         if (!(cont.Length == 2))
                         {
                             return false;
@@ -773,7 +773,7 @@ namespace CutControl
                     {
                         LocusPos tmp_pos = new LocusPos();
 
-                        string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                        string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
                         if (!(cont.Length == 2))
                         {
                             return false;
@@ -1057,7 +1057,7 @@ namespace CutControl
                     newt = newt.Replace("M44", "");
                     newt = newt.Replace("m44", "");
                     pos_punch = new PunchPos();
-                    string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                    string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
 
                     if (!IsNum(cont[0].Substring(1)))
                     {
@@ -1161,7 +1161,7 @@ namespace CutControl
                     newt = newt.Replace("d1", "");
                     newt = newt.Replace("D2", "");
                     newt = newt.Replace("d2", "");
-                    string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                    string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
                     if (!IsNum(cont[0].Substring(1)))
                     {
                         return false;
@@ -1224,7 +1224,7 @@ namespace CutControl
                     // results.
                     string newt = data[i].Replace("Q", ""); ;
                     newt = newt.Replace("q", "");
-                    string[] cont = pribevexCommon.StringHelper.SplitString(newt, 'Y');
+                    string[] cont = adtoCommon.StringHelper.SplitString(newt, 'Y');
                     if (!IsNum(cont[0].Substring(1)))
                     {
                         return false;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
 using System.Linq;
-using pribevexCommon;
+using adtoCommon;
 
 namespace CutControl
 {

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using System.Timers;
 
-using pribevexCommon;
+using adtoCommon;
 using CutControl.Properties;
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
-using pribevexCommon;
+using adtoCommon;
 
 namespace CutControl
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using pribevexCommon;
+using adtoCommon;
 
 namespace CutControl
 {

@@ -1,4 +1,4 @@
-// Stand-in for the vendor helper libraries adtoCommon.dll and pribevexCommon.dll (string and file
+// Stand-in for the vendor helper library adtoCommon.dll (string and file
 // helpers, a small "saved" message window, and the TCP server setting used by the touch-screen
 // Modbus component). Only the members that src/ calls; written from those callers.
 using System;
@@ -105,25 +105,6 @@ namespace adtoCommon
         {
             public string ServerIPAddress = "127.0.0.1";
             public int ServerPort = 502;
-        }
-    }
-}
-
-namespace pribevexCommon
-{
-    public static class StringHelper
-    {
-        public static string[] SplitString(string text, char separator)
-        {
-            return adtoCommon.StringHelper.SplitString(text, separator);
-        }
-    }
-
-    public static class FileHelper
-    {
-        public static bool GetFileContent(string path, ref string content, ref string errorMsg)
-        {
-            return adtoCommon.FileHelper.GetFileContent(path, ref content, ref errorMsg);
         }
     }
 }
