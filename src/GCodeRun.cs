@@ -1117,7 +1117,7 @@ namespace CutControl
                         Global.curInfo = Info.analyzePath_curcodeLengthIsZero;
                         return false;
                     }
-                    for (int txiti = 1; txiti < lineTexts.Length; txiti++)
+                    for (int wordIndex = 1; wordIndex < lineTexts.Length; wordIndex++)
                     {
                         if (this.isExit)
                         {
@@ -1127,73 +1127,73 @@ namespace CutControl
                         {
                             return false;
                         }
-                        lineTexts[txiti].Trim();
-                        if (lineTexts[txiti].StartsWith("X"))
+                        lineTexts[wordIndex].Trim();
+                        if (lineTexts[wordIndex].StartsWith("X"))
                         {
-                            string x1 = lineTexts[txiti].Substring(1);
+                            string x1 = lineTexts[wordIndex].Substring(1);
                             axisdata o1 = new axisdata();
                             o1.axisnum = 1;
                             o1.pos = Convert.ToDouble(x1);
                             item.Axisdatalist.Add(o1);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("Y"))
+                        if (lineTexts[wordIndex].StartsWith("Y"))
                         {
-                            string y1 = lineTexts[txiti].Substring(1);
+                            string y1 = lineTexts[wordIndex].Substring(1);
                             axisdata o2 = new axisdata();
                             o2.axisnum = 2;
                             o2.pos = Convert.ToDouble(y1);
                             item.Axisdatalist.Add(o2);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("Z"))
+                        if (lineTexts[wordIndex].StartsWith("Z"))
                         {
-                            string z1 = lineTexts[txiti].Substring(1);
+                            string z1 = lineTexts[wordIndex].Substring(1);
                             axisdata o3 = new axisdata();
                             o3.axisnum = 3;
                             o3.pos = Convert.ToDouble(z1);
                             item.Axisdatalist.Add(o3);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("U"))
+                        if (lineTexts[wordIndex].StartsWith("U"))
                         {
-                            string u1 = lineTexts[txiti].Substring(1);
+                            string u1 = lineTexts[wordIndex].Substring(1);
                             axisdata axisd = new axisdata();
                             axisd.axisnum = 4;
                             axisd.pos = Convert.ToDouble(u1);
                             item.Axisdatalist.Add(axisd);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("A"))
+                        if (lineTexts[wordIndex].StartsWith("A"))
                         {
-                            string a = lineTexts[txiti].Substring(1);
+                            string a = lineTexts[wordIndex].Substring(1);
                             axisdata axisd1 = new axisdata();
                             axisd1.axisnum = 5;
                             axisd1.pos = Convert.ToDouble(a);
                             item.Axisdatalist.Add(axisd1);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("B"))
+                        if (lineTexts[wordIndex].StartsWith("B"))
                         {
-                            string b = lineTexts[txiti].Substring(1);
+                            string b = lineTexts[wordIndex].Substring(1);
                             axisdata axisd2 = new axisdata();
                             axisd2.axisnum = 6;
                             axisd2.pos = Convert.ToDouble(b);
                             item.Axisdatalist.Add(axisd2);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("C"))
+                        if (lineTexts[wordIndex].StartsWith("C"))
                         {
-                            string c1 = lineTexts[txiti].Substring(1);
+                            string c1 = lineTexts[wordIndex].Substring(1);
                             axisdata axisd3 = new axisdata();
                             axisd3.axisnum = 7;
                             axisd3.pos = Convert.ToDouble(c1);
                             item.Axisdatalist.Add(axisd3);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("D"))
+                        if (lineTexts[wordIndex].StartsWith("D"))
                         {
-                            string d1 = lineTexts[txiti].Substring(1);
+                            string d1 = lineTexts[wordIndex].Substring(1);
                             axisdata axisd4 = new axisdata();
                             axisd4.axisnum = 8;
                             axisd4.pos = Convert.ToDouble(d1);
@@ -1202,49 +1202,49 @@ namespace CutControl
                         }
                         // Multi-letter keys are tested after the single axis letters. "SP" and
                         // "SU" do not start with an axis letter, so they still reach these checks.
-                        if (lineTexts[txiti].StartsWith("SP"))
+                        if (lineTexts[wordIndex].StartsWith("SP"))
                         {
-                            string speed = lineTexts[txiti].Substring(2);
+                            string speed = lineTexts[wordIndex].Substring(2);
                             item.CutSpeed = Convert.ToDouble(speed);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("JA"))
+                        if (lineTexts[wordIndex].StartsWith("JA"))
                         {
-                            string speed2 = lineTexts[txiti].Substring(2);
+                            string speed2 = lineTexts[wordIndex].Substring(2);
                             item.jiupAngle = Convert.ToDouble(speed2);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("SU"))
+                        if (lineTexts[wordIndex].StartsWith("SU"))
                         {
-                            string speed1 = lineTexts[txiti].Substring(2);
+                            string speed1 = lineTexts[wordIndex].Substring(2);
                             item.USpeed = Convert.ToDouble(speed1);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("KO"))
+                        if (lineTexts[wordIndex].StartsWith("KO"))
                         {
                             item.KnifeOffset = true;
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("KC"))
+                        if (lineTexts[wordIndex].StartsWith("KC"))
                         {
                             item.KnifeOffset = false;
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("PART"))
+                        if (lineTexts[wordIndex].StartsWith("PART"))
                         {
-                            string part = lineTexts[txiti].Substring(4);
+                            string part = lineTexts[wordIndex].Substring(4);
                             item.PartNum = Convert.ToInt32(part);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith("PT"))
+                        if (lineTexts[wordIndex].StartsWith("PT"))
                         {
-                            string part1 = lineTexts[txiti].Substring(2);
+                            string part1 = lineTexts[wordIndex].Substring(2);
                             item.PointNum = Convert.ToInt32(part1);
                             continue;
                         }
-                        if (lineTexts[txiti].StartsWith(G_G1_MA))
+                        if (lineTexts[wordIndex].StartsWith(G_G1_MA))
                         {
-                            string strt = lineTexts[txiti].Substring(G_G1_MA.Length);
+                            string strt = lineTexts[wordIndex].Substring(G_G1_MA.Length);
                             item.MaxSpeed = Convert.ToDouble(strt);
                             continue;
                         }
@@ -3886,124 +3886,124 @@ namespace CutControl
                     Global.curInfo = Info.analyzePath_curcodeLengthIsZero;
                     return false;
                 }
-                for (int txiti = 1; txiti < lineTexts.Length; txiti++)
+                for (int wordIndex = 1; wordIndex < lineTexts.Length; wordIndex++)
                 {
-                    lineTexts[txiti].Trim();
-                    if (lineTexts[txiti].StartsWith("X"))
+                    lineTexts[wordIndex].Trim();
+                    if (lineTexts[wordIndex].StartsWith("X"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 1;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("Y"))
+                    if (lineTexts[wordIndex].StartsWith("Y"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 2;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("Z"))
+                    if (lineTexts[wordIndex].StartsWith("Z"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 3;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("U"))
+                    if (lineTexts[wordIndex].StartsWith("U"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 4;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("A"))
+                    if (lineTexts[wordIndex].StartsWith("A"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 5;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("B"))
+                    if (lineTexts[wordIndex].StartsWith("B"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 6;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("C"))
+                    if (lineTexts[wordIndex].StartsWith("C"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 7;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("D"))
+                    if (lineTexts[wordIndex].StartsWith("D"))
                     {
-                        string x = lineTexts[txiti].Substring(1);
+                        string x = lineTexts[wordIndex].Substring(1);
                         axisdata axisd = new axisdata();
                         axisd.axisnum = 8;
                         axisd.pos = Convert.ToDouble(x);
                         item.Axisdatalist.Add(axisd);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("SP"))
+                    if (lineTexts[wordIndex].StartsWith("SP"))
                     {
-                        string speed = lineTexts[txiti].Substring(2);
+                        string speed = lineTexts[wordIndex].Substring(2);
                         item.CutSpeed = Convert.ToDouble(speed);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("JA"))
+                    if (lineTexts[wordIndex].StartsWith("JA"))
                     {
-                        string speed = lineTexts[txiti].Substring(2);
+                        string speed = lineTexts[wordIndex].Substring(2);
                         item.jiupAngle = Convert.ToDouble(speed);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("SU"))
+                    if (lineTexts[wordIndex].StartsWith("SU"))
                     {
-                        string speed = lineTexts[txiti].Substring(2);
+                        string speed = lineTexts[wordIndex].Substring(2);
                         item.USpeed = Convert.ToDouble(speed);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("KO"))
+                    if (lineTexts[wordIndex].StartsWith("KO"))
                     {
                         item.KnifeOffset = true;
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("KC"))
+                    if (lineTexts[wordIndex].StartsWith("KC"))
                     {
                         item.KnifeOffset = false;
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("PART"))
+                    if (lineTexts[wordIndex].StartsWith("PART"))
                     {
-                        string part = lineTexts[txiti].Substring(4);
+                        string part = lineTexts[wordIndex].Substring(4);
                         item.PartNum = Convert.ToInt32(part);
                         continue;
                     }
-                    if (lineTexts[txiti].StartsWith("PT"))
+                    if (lineTexts[wordIndex].StartsWith("PT"))
                     {
-                        string part = lineTexts[txiti].Substring(2);
+                        string part = lineTexts[wordIndex].Substring(2);
                         item.PointNum = Convert.ToInt32(part);
                         continue;
                     }
-                    if (code[txiti].StartsWith(G_G1_MA))
+                    if (code[wordIndex].StartsWith(G_G1_MA))
                     {
-                        string strt = code[txiti].Substring(G_G1_MA.Length);
+                        string strt = code[wordIndex].Substring(G_G1_MA.Length);
                         item.MaxSpeed = Convert.ToDouble(strt);
                         continue;
                     }
