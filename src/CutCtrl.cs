@@ -1006,16 +1006,16 @@ namespace CutControl
                         if (IsVaccumCloseing)
                         {
                             {
-                                long aglo1 = Watch_Time_VaccumCloseing.ElapsedMilliseconds;
+                                long elapsedMs = Watch_Time_VaccumCloseing.ElapsedMilliseconds;
                                 // Close wait shrinks as the cut air-pressure level drops below 7.
                                 // For example, with VaccumCloseWaitTime_7Level 7000, DownTime 500
                                 // and AirPressCut 5, the wait is 7000 - 2*500 = 6000 ms.
-                                int aglo2 = MachineParaList.VaccumCloseWaitTime_7Level - (7 - SimpleParaList.AirPressCut) * MachineParaList.VaccumCloseWaitTime_DownTime;
+                                int closeWaitMs = MachineParaList.VaccumCloseWaitTime_7Level - (7 - SimpleParaList.AirPressCut) * MachineParaList.VaccumCloseWaitTime_DownTime;
                                 // Remaining wait shown to the UI. It goes negative once the
                                 // elapsed time passes the limit, until IsVaccumCloseing is
                                 // cleared.
-                                m_forTheRestOfVaccumCloseWaitTime = (int)(aglo2 - aglo1);
-                                if (aglo1 > aglo2)
+                                m_forTheRestOfVaccumCloseWaitTime = (int)(closeWaitMs - elapsedMs);
+                                if (elapsedMs > closeWaitMs)
                                 {
                                     IsVaccumCloseing = false;
                                     // The bed change was held until the vacuum fully stopped. Once
