@@ -847,16 +847,15 @@ namespace CutControl
         void LoadAlarmCode(ref uint alarmCodeList, int code, int value)
         {
             uint listValue = 0;
-            uint tesv3 = 1;
             if (value == 0)
             {
-                listValue = tesv3 << code;
+                listValue = 1u << code;
                 listValue = ~listValue;
                 alarmCodeList = alarmCodeList & listValue;
             }
             else
             {
-                listValue = tesv3 << code;
+                listValue = 1u << code;
                 alarmCodeList = alarmCodeList | listValue;
             }
         }

@@ -615,7 +615,7 @@ namespace CutControl
             TidyCtrlType = (TidyTableCtrl)inifile.GetInt32("FactoryPara", "TidyCtrlType", 0);
 
             //E0909,分段吸真空
-            E0909Section = inifile.GetInt32("FactoryPara", "E0909Section", (int)9);
+            E0909Section = inifile.GetInt32("FactoryPara", "E0909Section", 9);
             
 
             //E0909,传送带定位模式

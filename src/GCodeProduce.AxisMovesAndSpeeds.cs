@@ -16,13 +16,13 @@ namespace CutControl
         /// Tolerances for line geometry: slope, distance, x difference between two points, and the
         /// minimum turn angle.
         /// </summary>
-        private static double LINE_K_PRECISION = (double)6000;
+        private static double LINE_K_PRECISION = 6000;
         //斜率精度(调大点，,反正不敏感)
-        private static double LINE_DIS_PRECISION = (double)0.0001;
+        private static double LINE_DIS_PRECISION = 0.0001;
         //距离精度(调小点)
-        private static double LINE_X_PRECISION = (double)0.0000001;
+        private static double LINE_X_PRECISION = 0.0000001;
         //两点x差值精度(调小点)
-        private static double MINDIS_SmallAngle = (double)1; //最小转角
+        private static double MINDIS_SmallAngle = 1; //最小转角
         #endregion
 
         #region
@@ -69,8 +69,8 @@ namespace CutControl
             // Reduced speed for the last stretch of a line. Cut speed is scaled by a percentage,
             // e.g. Cut_Speed_Normal 200 with DecDis_SpeedScale 30 gives 60. Knife vibration is
             // scaled the same way by KnifeShock_LowSpeed.
-            _curCutSpeed = SimpleParaList.Cut_Speed_Normal * ((double)MachineParaList.DecDis_SpeedScale / (double)100.0);
-            _curUSpeed = SimpleParaList.KnifeShock_Normal * ((double)SimpleParaList.KnifeShock_LowSpeed / (double)100.0);
+            _curCutSpeed = SimpleParaList.Cut_Speed_Normal * ((double)MachineParaList.DecDis_SpeedScale / 100.0);
+            _curUSpeed = SimpleParaList.KnifeShock_Normal * ((double)SimpleParaList.KnifeShock_LowSpeed / 100.0);
         }
 
 
@@ -84,7 +84,7 @@ namespace CutControl
             // At a corner the cut speed is replaced outright by the Z move speed instead of being
             // scaled. The vibration uses the same low percentage as the line deceleration.
             _curCutSpeed = CutParaList.ZMoveSpeed;
-            _curUSpeed = SimpleParaList.KnifeShock_Normal * ((double)SimpleParaList.KnifeShock_LowSpeed / (double)100.0);
+            _curUSpeed = SimpleParaList.KnifeShock_Normal * ((double)SimpleParaList.KnifeShock_LowSpeed / 100.0);
         }
 
         #region 分解后的函数

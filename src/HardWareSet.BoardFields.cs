@@ -41,7 +41,7 @@ namespace CutControl
         /// MyDO reads a set bit as "off" for IO board outputs, so this start value leaves channels
         /// 0 to 59 off.
         /// </summary>
-        public static ulong DOGroupValue = (ulong)0x0FFFFFFFFFFFFFFF;
+        public static ulong DOGroupValue = 0x0FFFFFFFFFFFFFFF;
         public static bool ioBoardIsOpen = false; //标定IO板连接状态
 
         private static uint curRunRow = 0;
