@@ -422,6 +422,7 @@ namespace CutControl.Tests
         {
             Keep(() => FactoryParaList.CBeltCtrlStyle, v => FactoryParaList.CBeltCtrlStyle = v, CBeltControlStyle.WheelCtrl);
             Keep(() => FactoryParaList.CBeltPosMode, v => FactoryParaList.CBeltPosMode = v, CBeltPosModeEnum.BianMaQi);
+            Keep(() => FactoryParaList.CbeltPosCheckTime, v => FactoryParaList.CbeltPosCheckTime = v, 6000);
             Keep(() => FactoryParaList.IsHave_CbeltFeed, v => FactoryParaList.IsHave_CbeltFeed = v, true);
             MachineVersionChanged();
             Keep(() => SystemParaList.KnifeCylinderUpMode, v => SystemParaList.KnifeCylinderUpMode = v, CylinderMode.DI);
