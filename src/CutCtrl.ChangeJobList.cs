@@ -197,8 +197,7 @@ namespace CutControl
             }
 
             // These flags are reset here and on every early return above.
-            ShowMsg_DealDataClass.Dealing = false;
-            ShowMsg_DealDataClass.DealStop = true;
+            addjsEnd();
         }
 
         /// <summary>

@@ -326,7 +326,6 @@ namespace CutControl
                             Global.curInfoWarn = InfoWarn.Msg_LoadGcodeFailed;
                         m_curTask = SysRunStatus.Ready;
                         m_curCutPlasticTask = CutPlasticTaskEnum.None;
-                        initDo();
                         break;
                     }
                     GcodeRun(37);

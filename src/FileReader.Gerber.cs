@@ -320,7 +320,6 @@ namespace CutControl
                     {
                         if (!IsNum(data[m].Substring(1)))
                             return false;
-                        LocusPos lastpos = (tempPosList != null && tempPosList.PosList.Count > 0) ? tempPosList.PosList[tempPosList.PosList.Count - 1] : null;
 
                         double lastX = Convert.ToDouble(curY) * tempK;
                         double curfromX = Convert.ToDouble(data[m].Substring(1)) * tempK;
@@ -476,7 +475,6 @@ namespace CutControl
                     {
                         if (!IsNum(data[m].Substring(1)))
                             return false;
-                        LocusPos lastpos = (tempPosList != null && tempPosList.PosList.Count > 0) ? tempPosList.PosList[tempPosList.PosList.Count - 1] : null;
 
                         double lastY = Convert.ToDouble(curX) * tempK;
                         double cury = Convert.ToDouble(data[m].Substring(1)) * tempK;

@@ -984,7 +984,6 @@ namespace CutControl
                     if (writepolestart)
                     {
                         if (!IsNum(data[i].Substring(1))) return false;
-                        LocusPos sx = (newposlist != null && newposlist.PosList.Count > 0) ? newposlist.PosList[newposlist.PosList.Count - 1] : null;
                         newpolepos = new PunchPos();
                         double x = System.Convert.ToDouble(data[i].Substring(1)) * unit_multiple;
                         double y = System.Convert.ToDouble(pointy) * unit_multiple;
@@ -1109,7 +1108,6 @@ namespace CutControl
                     if (writepolestart)
                     {
                         if (!IsNum(data[i].Substring(1))) return false;
-                        LocusPos sx = (newposlist != null && newposlist.PosList.Count > 0) ? newposlist.PosList[newposlist.PosList.Count - 1] : null;
                         newpolepos = new PunchPos();
                         double x = System.Convert.ToDouble(pointx) * unit_multiple;
                         double y = System.Convert.ToDouble(data[i].Substring(1)) * unit_multiple;

@@ -197,16 +197,15 @@ namespace CutControl
                                         pen.Color = ColorPen.GetColor(ColorPen.Locus_Cutted);
                                         #region 绘制现在的线段
                                         // Reaching the knife's current point, the points gathered
-                                        // so far are flushed in the cut colour. A new list then
-                                        // starts from the last of them, so the segments after it
-                                        // take the cutting colour on later steps.
+                                        // so far are flushed in the cut colour. The list then keeps
+                                        // only the last of them, so the segments after it take the
+                                        // cutting colour on later steps.
                                         if (tmpPosList.Count > 1)
                                         {
                                             DrawLines(draw, tmpPosList.ToArray());
                                             tmpPosList.RemoveRange(0, tmpPosList.Count - 1);
                                         }
                                         #endregion
-                                        tmpPosList = new List<PointF>(tmpPosList);
                                     }
                                     else if (TaskList.CutIndex_Point < k)
                                     {

@@ -154,7 +154,6 @@ namespace CutControl
                                             DrawLines_Thread(GraphicsShowBufferList, pointfMG.ToArray());
                                             pointfMG.RemoveRange(0, pointfMG.Count - 1);//去掉前一部分显示坐标
                                         }
-                                        pointfMG = new List<PointF>(pointfMG);
                                     }
                                     else if (TaskList.CutIndex_Point < j1)
                                         pen.Color = ColorPen.GetColor(ColorPen.Locus_Cutting);
