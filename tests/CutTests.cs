@@ -422,11 +422,11 @@ namespace CutControl.Tests
         {
             Keep(() => FactoryParaList.CBeltCtrlStyle, v => FactoryParaList.CBeltCtrlStyle = v, CBeltControlStyle.WheelCtrl);
             Keep(() => FactoryParaList.CBeltPosMode, v => FactoryParaList.CBeltPosMode = v, CBeltPosModeEnum.BianMaQi);
-            Keep(() => FactoryParaList.CbeltPosCheckTime, v => FactoryParaList.CbeltPosCheckTime = v, 6000);
             Keep(() => FactoryParaList.IsHave_CbeltFeed, v => FactoryParaList.IsHave_CbeltFeed = v, true);
             MachineVersionChanged();
             Keep(() => SystemParaList.KnifeCylinderUpMode, v => SystemParaList.KnifeCylinderUpMode = v, CylinderMode.DI);
             undo.Add(() => HardWareSet.DO_CBelt_MoveCW.Value = false);
+            Thread.Sleep(500); // the stop-position check sees the belt idle in this mode and drops a timer an earlier test left running
             Set(HardWareSet.DI_CBelt_FootBtnFast, true);
             Assert.True(Until(() => HardWareSet.DO_CBelt_MoveCW.Value, 10), "the belt never ran: " + State);
             Set(HardWareSet.DI_Head_Knife_UPPos, false);
