@@ -538,9 +538,9 @@ namespace CutControl
                 int locusIndex = Global.BedList[TaskList.CutIndex_Bed].LocusList[indexOfLocus];
 
                 if (IsLog) LogWhole.log.Debug("WaitRotated");
-                // Polls every 1 ms until the locus has been rotated. The cutting-status and exit
-                // check is only reached while the index is within the list. A false return means
-                // nothing usable was produced.
+                // Polls every 1 ms until the locus has been rotated, or until cutting stops or the
+                // system exits, whether or not the index is within the list yet. A false return
+                // means nothing usable was produced.
                 while (true)
                 {
                     if (locusIndex < dxfdata.LocusList.Count)
@@ -550,12 +550,12 @@ namespace CutControl
                             if (IsLog) LogWhole.log.Debug("IsRotatedNormalExit");
                             break;
                         }
+                    }
 
-                        if (CurTask != SysRunStatus.Cutting || IsExitSystem)
-                        {
-                            LogWhole.log.Debug("IsRotatedExit");
-                            return false;//退出
-                        }
+                    if (CurTask != SysRunStatus.Cutting || IsExitSystem)
+                    {
+                        LogWhole.log.Debug("IsRotatedExit");
+                        return false;//退出
                     }
 
                     Thread.Sleep(1);

@@ -434,6 +434,18 @@ namespace CutControl.Tests
             Assert.True(Until(() => !HardWareSet.DO_CBelt_MoveCW.Value, 2), "the belt still runs: " + State);
         }
 
+        /// <summary>A piece not yet in the file when the cut has stopped: its program load gives up instead of waiting on.</summary>
+        [Fact]
+        public void Loading_a_piece_not_yet_in_the_file_gives_up_once_the_cut_has_stopped()
+        {
+            Keep(() => Global.BedList, v => Global.BedList = v, new List<OneBedLocus> { new OneBedLocus { LocusList = { 3 } } });
+            Keep(() => TaskList.CutIndex_Bed, v => TaskList.CutIndex_Bed = v, 0);
+            MethodInfo loadLocus = typeof(CutCtrl).Assembly.GetType("CutControl.GCodeProduce").GetMethod("Load_Locus");
+            var load = System.Threading.Tasks.Task.Run(() => (bool)loadLocus.Invoke(null, new object[] { new List<string>(), new OneCutData(), 0, false, true }));
+            Assert.True(load.Wait(5000), "the load still waits");
+            Assert.False(load.Result);
+        }
+
         [Fact]
         public void A_run_is_counted_across_a_restart_and_Run_is_refused_once_the_count_passes_an_unlocked_limit()
         {
