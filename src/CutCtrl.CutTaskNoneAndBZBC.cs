@@ -92,12 +92,13 @@ namespace CutControl
 
             for (int i = 0; i < Global.BedList.Count; ++i)
             {
-                // The screen bounds are saved before cutting so that a later unscaled restart in
-                // CutTask_None can put them back.
-                Global.BedList[i].MinXOfScreen_OldX =Global.BedList[i].MinXOfScreen;   //切割前原始数据
-                Global.BedList[i].MinYOfScreen_OldY = Global.BedList[i].MinYOfScreen;
-                Global.BedList[i].MaxXOfScreen_OldX = Global.BedList[i].MaxXOfScreen;
-                Global.BedList[i].MaxYOfScreen_OldY = Global.BedList[i].MaxYOfScreen;
+                // The unscaled screen bounds are saved before cutting so that a later unscaled
+                // restart in CutTask_None can put them back. The beds were just split from the
+                // scaled data, so the scale is taken out again.
+                Global.BedList[i].MinXOfScreen_OldX =Global.BedList[i].MinXOfScreen / CurCutScaleX;   //切割前原始数据
+                Global.BedList[i].MinYOfScreen_OldY = Global.BedList[i].MinYOfScreen / CurCutScaleY;
+                Global.BedList[i].MaxXOfScreen_OldX = Global.BedList[i].MaxXOfScreen / CurCutScaleX;
+                Global.BedList[i].MaxYOfScreen_OldY = Global.BedList[i].MaxYOfScreen / CurCutScaleY;
 
                 Global.BedList[i].MinXOfScreen = Global.BedList[i].MinXOfScreen;
                 Global.BedList[i].MinYOfScreen = Global.BedList[i].MinYOfScreen;

@@ -218,7 +218,9 @@ namespace CutControl
                 return;
             // An empty job list returns silently, with no message shown.
             if (JobList.Count > 0) {
-                CurFileData = JobList[0].FileData;
+                // A run at another scale left the beds split from its scaled copy: they are split
+                // again from the job's own data, as on a job change.
+                if (CurFileData != JobList[0].FileData) { CurFileData = JobList[0].FileData; ChangeBedDeal(); }
             } 
             else
                 return;

@@ -434,6 +434,28 @@ namespace CutControl.Tests
             Assert.True(Until(() => !HardWareSet.DO_CBelt_MoveCW.Value, 2), "the belt still runs: " + State);
         }
 
+        /// <summary>
+        /// A run at scale 1.1 splits the beds from the scaled file; the next run at scale one puts the file and the
+        /// beds back as they were before.
+        /// </summary>
+        [Fact]
+        public void A_run_at_scale_one_after_a_scaled_run_puts_the_beds_back_on_the_unscaled_file()
+        {
+            AddJob("two.cut");
+            double maxX = Global.BedList[0].MaxXOfScreen;
+            MainForm f = Window();
+            Keep(() => SimpleParaList.Scale_X_Set, v => SimpleParaList.Scale_X_Set = v, SimpleParaList.Scale_X_Norm * 1.1);
+            Run(f);
+            Assert.Equal(maxX * 1.1, Global.BedList[0].MaxXOfScreen, 3);
+            C.CutTask(CutTaskFeedBackEnum.EndCut);
+            Assert.True(Until(() => CutCtrl.CurTask == SysRunStatus.Ready, 30), State);
+            SimpleParaList.Scale_X_Set = SimpleParaList.Scale_X_Norm;
+            Click(f, "btn_Run");   // the vacuum is still on: straight to the origin step
+            Assert.True(Until(() => C.CurCutTask == CutTaskEnum.T3_ConfirmCutOrg_WaitDI, 30), State);
+            Assert.Equal(maxX, C.CurFileData.B_Rect.MaxX, 3);
+            Assert.Equal(maxX, Global.BedList[0].MaxXOfScreen, 3);
+        }
+
         /// <summary>A piece not yet in the file when the cut has stopped: its program load gives up instead of waiting on.</summary>
         [Fact]
         public void Loading_a_piece_not_yet_in_the_file_gives_up_once_the_cut_has_stopped()
