@@ -1452,9 +1452,10 @@ namespace CutControl
         }
 
         /// <summary>
-        /// Rebuilds every path's CCW list as the CW segments in reverse order. Each segment's
-        /// endpoints, angles and direction are copied unchanged. Any CCW list filled in
-        /// Find_CW_Locus, such as a circle's, is replaced.
+        /// Rebuilds every path's CCW list as the CW segments in reverse order, each one reversed
+        /// too: endpoints and angles swapped and the turning direction flipped, so the segments
+        /// still join end to start. Any CCW list filled in Find_CW_Locus, such as a circle's, is
+        /// replaced.
         /// </summary>
         public static DXF_AUTOCAD_ERRORCODE Find_CCW_Locus()
         {
@@ -1471,12 +1472,12 @@ namespace CutControl
                     if (Locus_Info.LocusList[i].SimpleList_CW[j].Type == DXF_AUTOCAD_STRUCT.LINE)
                     {
                         temp_LineArc.Type = DXF_AUTOCAD_STRUCT.LINE;
-                        temp_LineArc.my_line.End_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.x;
-                        temp_LineArc.my_line.End_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.y;
-                        temp_LineArc.my_line.End_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.z;
-                        temp_LineArc.my_line.Start_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.x;
-                        temp_LineArc.my_line.Start_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.y;
-                        temp_LineArc.my_line.Start_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.z;
+                        temp_LineArc.my_line.End_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.x;
+                        temp_LineArc.my_line.End_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.y;
+                        temp_LineArc.my_line.End_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.Start_Point.z;
+                        temp_LineArc.my_line.Start_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.x;
+                        temp_LineArc.my_line.Start_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.y;
+                        temp_LineArc.my_line.Start_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.End_Point.z;
                         temp_LineArc.my_line.k = Locus_Info.LocusList[i].SimpleList_CW[j].my_line.k;
                     }
                     else if (Locus_Info.LocusList[i].SimpleList_CW[j].Type == DXF_AUTOCAD_STRUCT.POINT)
@@ -1489,12 +1490,12 @@ namespace CutControl
                     else if (Locus_Info.LocusList[i].SimpleList_CW[j].Type == DXF_AUTOCAD_STRUCT.ARC)
                     {
                         temp_LineArc.Type = DXF_AUTOCAD_STRUCT.ARC;
-                        temp_LineArc.my_harc.End_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.x;
-                        temp_LineArc.my_harc.End_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.y;
-                        temp_LineArc.my_harc.End_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.z;
-                        temp_LineArc.my_harc.Start_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.x;
-                        temp_LineArc.my_harc.Start_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.y;
-                        temp_LineArc.my_harc.Start_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.z;
+                        temp_LineArc.my_harc.End_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.x;
+                        temp_LineArc.my_harc.End_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.y;
+                        temp_LineArc.my_harc.End_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Point.z;
+                        temp_LineArc.my_harc.Start_Point.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.x;
+                        temp_LineArc.my_harc.Start_Point.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.y;
+                        temp_LineArc.my_harc.Start_Point.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Point.z;
                         temp_LineArc.my_harc.Center.x = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Center.x;
                         temp_LineArc.my_harc.Center.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Center.y;
                         temp_LineArc.my_harc.Center.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Center.z;
@@ -1502,10 +1503,13 @@ namespace CutControl
                         temp_LineArc.my_harc.NormalVector.y = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.NormalVector.y;
                         temp_LineArc.my_harc.NormalVector.z = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.NormalVector.z;
                         temp_LineArc.my_harc.dwPlane = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.dwPlane;
-                        temp_LineArc.my_harc.End_Angle = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Angle;
-                        temp_LineArc.my_harc.MoveDirection = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.MoveDirection;
+                        temp_LineArc.my_harc.End_Angle = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Angle;
+                        if (Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.MoveDirection == DXF_AUTOCAD_STRUCT.CCW)
+                            temp_LineArc.my_harc.MoveDirection = DXF_AUTOCAD_STRUCT.CW;
+                        else
+                            temp_LineArc.my_harc.MoveDirection = DXF_AUTOCAD_STRUCT.CCW;
                         temp_LineArc.my_harc.r = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.r;
-                        temp_LineArc.my_harc.Start_Angle = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.Start_Angle;
+                        temp_LineArc.my_harc.Start_Angle = Locus_Info.LocusList[i].SimpleList_CW[j].my_harc.End_Angle;
                     }
                     Locus_Info.LocusList[i].SimpleList_CCW.Add(temp_LineArc);
 

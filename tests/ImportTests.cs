@@ -230,6 +230,33 @@ namespace CutControl.Tests
             });
         }
 
+        // Each path read the other way round (the CCW lists): every line or arc starts where the one before it ended.
+        [Fact]
+        public void AutoCad_paths_read_counter_clockwise_join_end_to_start()
+        {
+            ImportAutoCad("acad.dxf", d =>
+            {
+                int paths = 0, count = 0, type = 0, dir = 0, plane = 0, joins = 0;
+                double sx = 0, sy = 0, sz = 0, ex = 0, ey = 0, ez = 0, k = 0, r = 0, a1 = 0, a2 = 0;
+                DXF_AUTOCAD.AtGetLocusCount(ref paths);
+                for (int l = 0; l < paths; l++)
+                {
+                    DXF_AUTOCAD.AtGetSampleCount(ref count, l);
+                    double[] last = null;
+                    for (int i = 0; i < count; i++)
+                    {
+                        DXF_AUTOCAD.AtGetType(ref type, DXF_AUTOCAD_STRUCT.CCW, l, i);
+                        if (type == DXF_AUTOCAD_STRUCT.LINE) DXF_AUTOCAD.AtGetLine(ref sx, ref sy, ref sz, ref ex, ref ey, ref ez, ref k, DXF_AUTOCAD_STRUCT.CCW, l, i);
+                        else if (type == DXF_AUTOCAD_STRUCT.ARC) DXF_AUTOCAD.AtGetArc(ref k, ref k, ref k, ref r, ref sx, ref sy, ref sz, ref ex, ref ey, ref ez, ref dir, ref a1, ref a2, ref plane, DXF_AUTOCAD_STRUCT.CCW, l, i);
+                        else continue;
+                        if (last != null) { At(last[0], last[1], new Point(sx, sy)); joins++; }
+                        last = new[] { ex, ey };
+                    }
+                }
+                Assert.True(joins > 0);
+            });
+        }
+
         // An ARC read at DXF scale 2: centre and radius double, its angles (degrees) do not.
         [Fact]
         public void AutoCad_arc_angles_are_not_scaled_by_the_dxf_scale()
