@@ -15,6 +15,11 @@ namespace CutControl
       /// </summary>
       private static LanguageType _langType = LanguageType.Chinese;
         /// <summary>
+        /// A public, writable folder name. It stands before the paths below, which are built
+        /// from it when the type is initialised; changing it at run time does not rebuild them.
+        /// </summary>
+        public static string Directory_Lang = "Lang";
+        /// <summary>
         /// These paths are built once, when the type is first used, from the process's current
         /// working directory. If the program is started from another folder, they point somewhere
         /// else. Moving the working directory after startup does not update them.
@@ -31,11 +36,6 @@ namespace CutControl
         /// Chinese file name.
         /// </summary>
         private static string Path_xml = System.IO.Path.GetFullPath(".\\" + Directory_Lang + "\\chi.xml");
-        /// <summary>
-        /// A public, writable folder name. Changing it at run time does not rebuild the paths
-        /// above, because they were already computed when the type was initialised.
-        /// </summary>
-        public static string Directory_Lang = "Lang";
         /// <summary>
         /// Public and writable. Every form reads these static texts directly, so a change here, or
         /// to any text below, takes effect everywhere the text is next read.

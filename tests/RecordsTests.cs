@@ -191,6 +191,24 @@ namespace CutControl.Tests
             }
         }
 
+        /// <summary>The language paths, as the class starts (in a fresh domain), are in the language folder.</summary>
+        [Fact]
+        public void Language_paths_start_in_the_language_folder()
+        {
+            AppDomain d = AppDomain.CreateDomain("lang", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                d.DoCallBack(ReadLanguagePath);
+                Assert.Contains(Language.Directory_Lang, (string)d.GetData("Path_xml"));
+            }
+            finally { AppDomain.Unload(d); }
+        }
+
+        static void ReadLanguagePath()
+        {
+            AppDomain.CurrentDomain.SetData("Path_xml", typeof(Language).GetField("Path_xml", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+        }
+
         [Fact]
         public void HerpEncrypt_round_trips_a_request_file()
         {
