@@ -2558,6 +2558,9 @@ namespace CutControl
                         case "VaccumPress_ChangeTime":
                             VaccumPress_ChangeTime = File_xml.GetDouble(node, "MachinePara", "VaccumPress_ChangeTime", 1);
                             break;
+                        case "VaccumChangeNum_Per_Period":
+                            VaccumChangeNum_Per_Period = File_xml.GetInt32(node, "MachinePara", "VaccumChangeNum_Per_Period", 1);
+                            break;
                         case "VaccumPress_PWhen5000":
                             VaccumPress_PWhen5000 = File_xml.GetDouble(node, "MachinePara", "VaccumPress_PWhen5000", 1);
                             break;
@@ -2592,6 +2595,12 @@ namespace CutControl
                         case "BZBC_MoNi":
                             BZBC_MoNi = File_xml.GetBool(node, "MachinePara", "BZBC_MoNi", false);
                             break;
+                        case "BZBC_MoveOffDis":
+                            BZBC_MoveOffDis = File_xml.GetDouble(node, "MachinePara", "BZBC_MoveOffDis", 60);
+                            break;
+                        case "BZBC_MoveTriggerDis":
+                            BZBC_MoveTriggerDis = File_xml.GetDouble(node, "MachinePara", "BZBC_MoveTriggerDis", 0);
+                            break;
                         case "IsNeedWaitUSpeed":
                             IsNeedWaitUSpeed = File_xml.GetBool(node, "MachinePara", "IsNeedWaitUSpeed", false);
                             break;
@@ -2600,6 +2609,9 @@ namespace CutControl
                             break;
                         case "BoLangWenCalMinAngle":
                             BoLangWenCalMinAngle = File_xml.GetDouble(node, "MachinePara", "BoLangWenCalMinAngle", 15);
+                            break;
+                        case "HistorySaveMonthNum":
+                            HistorySaveMonthNum = File_xml.GetInt32(node, "MachinePara", "HistorySaveMonthNum", 12);
                             break;
                         case "X_Off_PianXin":
                             X_Off_PianXin = File_xml.GetDouble(node, "MachinePara", "X_Off_PianXin", 0);
@@ -2721,6 +2733,7 @@ namespace CutControl
             File_xml.WriteValue(xtw, "MachinePara", "VaccumDiff", vaccumDiff);
             File_xml.WriteValue(xtw, "MachinePara", "VaccumPress_MaxPWhenMoveCBelt", vaccumPress_MaxPWhenMoveCBelt);
             File_xml.WriteValue(xtw, "MachinePara", "VaccumPress_ChangeTime", vaccumPress_ChangeTime);
+            File_xml.WriteValue(xtw, "MachinePara", "VaccumChangeNum_Per_Period", vaccumChangeNum_Per_Period);
             File_xml.WriteValue(xtw, "MachinePara", "VaccumPress_PWhen5000", vaccumPress_PWhen5000);
             File_xml.WriteValue(xtw, "MachinePara", "IsUsePressDI", isUsePressDI);
 
@@ -2730,12 +2743,16 @@ namespace CutControl
             File_xml.WriteValue(xtw, "MachinePara", "RemRepetLineMaxDis", remRepetLineMaxDis);
             File_xml.WriteValue(xtw, "MachinePara", "BZBC_Enable", bzbc_Enable);
             File_xml.WriteValue(xtw, "MachinePara", "BZBC_MoNi", bzbc_MoNi);
+            File_xml.WriteValue(xtw, "MachinePara", "BZBC_MoveOffDis", bzbc_MoveOffDis);
+            File_xml.WriteValue(xtw, "MachinePara", "BZBC_MoveTriggerDis", bzbc_MoveTriggerDis);
             File_xml.WriteValue(xtw, "MachinePara", "RemRepetLineMinLength", remRepetLineMinLength);
             File_xml.WriteValue(xtw, "MachinePara", "IsUseRemRepetLine", isUseRemRepetLine);
 
             File_xml.WriteValue(xtw, "MachinePara", "IsNeedWaitUSpeed", isneedwaituspeed);
             File_xml.WriteValue(xtw, "MachinePara", "IsUseDuiGe", isUseDuiGe);
             File_xml.WriteValue(xtw, "MachinePara", "BoLangWenCalMinAngle", boLangWenCalMinAngle);
+
+            File_xml.WriteValue(xtw, "MachinePara", "HistorySaveMonthNum", historySaveMonthNum);
 
             File_xml.WriteValue(xtw, "MachinePara", "X_Off_PianXin", x_Off_PianXin);
             File_xml.WriteValue(xtw, "MachinePara", "Y_Off_PianXin", y_Off_PianXin);

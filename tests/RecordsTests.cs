@@ -73,7 +73,7 @@ namespace CutControl.Tests
         [Fact]
         public void Xml_restore_from_the_menu_brings_a_changed_colour_back_and_the_view_shows_its_background()
         {
-            int old = ColorPen.Locus_Cutted, back = ColorPen.Pen_BackGroundColor;
+            int old = ColorPen.Locus_Cutted, back = ColorPen.Pen_BackGroundColor, months = MachineParaList.HistorySaveMonthNum;
             var f = new MainForm { Ctrl = m.Ctrl };
             // The restore ends with a message box: close it once it shows.
             var close = new Timer { Interval = 100 };
@@ -85,6 +85,7 @@ namespace CutControl.Tests
                 ColorPen.Locus_Cutted = old == 5 ? 6 : 5;
                 ColorPen.Pen_BackGroundColor = back == 5 ? 6 : 5;
                 ColorParaListFile.WriteFile();
+                MachineParaList.HistorySaveMonthNum = months == 5 ? 6 : 5;
                 var pic = (PictureBox)typeof(MainForm).GetField("pic_Main", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                 pic.BackColor = ColorPen.GetColor(ColorPen.Pen_BackGroundColor);
                 var menu = (MenuStrip)typeof(MainForm).GetField("menu_Main", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -92,9 +93,10 @@ namespace CutControl.Tests
                 menu.Items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>())
                     .First(i => i.Text == Language.MF_btn_ParaRevert + " (XML)").PerformClick();
                 Assert.Equal(old, ColorPen.Locus_Cutted);
+                Assert.Equal(months, MachineParaList.HistorySaveMonthNum);
                 Assert.Equal(ColorPen.GetColor(back).ToArgb(), pic.BackColor.ToArgb());
             }
-            finally { close.Dispose(); f.Dispose(); ColorPen.Locus_Cutted = old; ColorPen.Pen_BackGroundColor = back; ColorParaListFile.WriteFile(); }
+            finally { close.Dispose(); f.Dispose(); ColorPen.Locus_Cutted = old; ColorPen.Pen_BackGroundColor = back; ColorParaListFile.WriteFile(); MachineParaList.HistorySaveMonthNum = months; }
         }
 
         [Fact]
