@@ -1565,7 +1565,7 @@ namespace CutControl
         private static double bzbc_MoveOffDis = 150;
         /// <summary>
         /// After clamping to 60..1000, the sum of this value and BZBC_MoveTriggerDis is capped at
-        /// ThisMacCanCutPosMax_X by shrinking this value.
+        /// ThisMacCanCutPosMax_X by shrinking this value, but not below its 60 minimum.
         /// </summary>
         public static double BZBC_MoveOffDis
         {
@@ -1578,9 +1578,7 @@ namespace CutControl
                 // two values are loaded decides which one gets shortened.
                 if (bzbc_MoveTriggerDis + bzbc_MoveOffDis > ThisMacCanCutPosMax_X)
                 {
-                    // No second clamp follows, so this can drop below 60 when the usable length is
-                    // short.
-                    bzbc_MoveOffDis = ThisMacCanCutPosMax_X - bzbc_MoveTriggerDis;
+                    bzbc_MoveOffDis = System.Math.Max(MinV_BZBC_MoveOffDis, ThisMacCanCutPosMax_X - bzbc_MoveTriggerDis);
                 }
             }
         }
@@ -1593,7 +1591,7 @@ namespace CutControl
         private static double bzbc_MoveTriggerDis = 150;
         /// <summary>
         /// Mirror of BZBC_MoveOffDis. After clamping to 0..2000, the trigger distance is cut so
-        /// that trigger plus offset fits within ThisMacCanCutPosMax_X.
+        /// that trigger plus offset fits within ThisMacCanCutPosMax_X, but not below 0.
         /// </summary>
         public static double BZBC_MoveTriggerDis
         {
@@ -1604,7 +1602,7 @@ namespace CutControl
                 bzbc_MoveTriggerDis = value;
                 if (bzbc_MoveTriggerDis + bzbc_MoveOffDis > ThisMacCanCutPosMax_X)
                 {
-                    bzbc_MoveTriggerDis = ThisMacCanCutPosMax_X - bzbc_MoveOffDis;
+                    bzbc_MoveTriggerDis = System.Math.Max(MinV_BZBC_MoveTriggerDis, ThisMacCanCutPosMax_X - bzbc_MoveOffDis);
                 }
             }
         }

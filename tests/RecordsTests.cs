@@ -211,6 +211,36 @@ namespace CutControl.Tests
             AppDomain.CurrentDomain.SetData("Path_xml", typeof(Language).GetField("Path_xml", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         }
 
+        /// <summary>
+        /// Walk-cut distances saved with a long trigger, read back after the cut length was made shorter: the
+        /// reserve keeps its 60 mm minimum and the trigger gives way.
+        /// </summary>
+        [Fact]
+        public void Walk_cut_distances_read_after_the_cut_length_shrank_stay_in_their_ranges()
+        {
+            double maxX = MachineParaList.CutMaxX, moveMaxX = MachineParaList.MoveMaxX, off = MachineParaList.BZBC_MoveOffDis, trigger = MachineParaList.BZBC_MoveTriggerDis;
+            try
+            {
+                MachineParaList.MoveMaxX = MachineParaList.CutMaxX = MachineParaList.CutMinX + 3000;
+                MachineParaList.BZBC_MoveOffDis = 100;
+                MachineParaList.BZBC_MoveTriggerDis = 1500;
+                MachineParaList.MoveMaxX = MachineParaList.CutMaxX = MachineParaList.CutMinX + 1000;
+                MachineParaList.WriteFile();
+                MachineParaList.ReadFile();
+                Assert.Equal(60, MachineParaList.BZBC_MoveOffDis);
+                Assert.Equal(MachineParaList.ThisMacCanCutPosMax_X - 60, MachineParaList.BZBC_MoveTriggerDis);
+            }
+            finally
+            {
+                MachineParaList.MoveMaxX = moveMaxX;
+                MachineParaList.CutMaxX = maxX;
+                MachineParaList.BZBC_MoveTriggerDis = 0;
+                MachineParaList.BZBC_MoveOffDis = off;
+                MachineParaList.BZBC_MoveTriggerDis = trigger;
+                MachineParaList.WriteFile();
+            }
+        }
+
         [Fact]
         public void HerpEncrypt_round_trips_a_request_file()
         {
